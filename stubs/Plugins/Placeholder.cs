@@ -1,0 +1,1 @@
+// Stand-ins for EZ GUI and iTween; see README.

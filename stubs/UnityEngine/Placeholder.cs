@@ -1,0 +1,2 @@
+// Stand-in for the Unity engine (UnityEngine); see README.
+namespace UnityEngine { }
