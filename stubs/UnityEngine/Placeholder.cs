@@ -1,2 +1,0 @@
-// Stand-in for the Unity engine (UnityEngine); see README.
-namespace UnityEngine { }
