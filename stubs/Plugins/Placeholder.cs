@@ -1,1 +1,0 @@
-// Stand-ins for EZ GUI and iTween; see README.
