@@ -253,14 +253,14 @@ public class UITextField : AutoSpriteControlBase, IKeyFocusable
     {
     }
 
-    // Typed input is cut to maxLength, passed through the validation delegates, and becomes the
+    // Typed input passes through the validation delegates, is cut to maxLength, and becomes the
     // field's text.
     public string SetInputText(string inputText)
     {
-        if (maxLength > 0 && inputText.Length > maxLength)
-            inputText = inputText.Substring(0, maxLength);
         if (validationDelegate != null)
             inputText = validationDelegate(this, inputText);
+        if (maxLength > 0 && inputText != null && inputText.Length > maxLength)
+            inputText = inputText.Substring(0, maxLength);
         Text = inputText;
         return inputText;
     }

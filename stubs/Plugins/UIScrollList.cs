@@ -322,23 +322,22 @@ public class UIScrollList : MonoBehaviour, IUIObject
         LinkVisibleProxies();
     }
 
-    // Proxies from the item at the target position on are linked to their rows, as long as no
-    // row is taken twice: that many rows are what the list can show at once.
+    // Proxies from the item at the target position on (and before it, at the list's end) are
+    // linked to their rows, as long as no row is taken twice: the rows are what the list shows.
     void LinkVisibleProxies()
     {
-        if (items.Count == 0)
-            return;
         int first = Mathf.RoundToInt(scrollTo * (items.Count - 1));
         HashSet<IUIListObject> rowsUsed = new HashSet<IUIListObject>();
-        for (int i = first; i < items.Count; i++)
-        {
-            UIListObjectProxy proxy = items[i] as UIListObjectProxy;
-            if (proxy == null)
-                continue;
-            if (proxy.GetImplement() == null || !rowsUsed.Add(proxy.GetImplement()))
-                break;
-            if (!proxy.CurrentLinked)
-                proxy.LinktoImp();
-        }
+        for (int step = 1; step >= -1; step -= 2)
+            for (int i = step > 0 ? first : first - 1; i >= 0 && i < items.Count; i += step)
+            {
+                UIListObjectProxy proxy = items[i] as UIListObjectProxy;
+                if (proxy == null)
+                    continue;
+                if (proxy.GetImplement() == null || !rowsUsed.Add(proxy.GetImplement()))
+                    break;
+                if (!proxy.CurrentLinked)
+                    proxy.LinktoImp();
+            }
     }
 }
