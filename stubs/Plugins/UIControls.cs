@@ -35,8 +35,6 @@ public struct POINTER_INFO
     }
 
     public INPUT_EVENT evt;
-    public IUIObject targetObj;
-    public Vector3 devicePos;
 }
 
 public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
@@ -64,9 +62,10 @@ public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
         }
     }
 
+    // The label's text when the control has a label, else its own.
     public virtual string Text
     {
-        get { return text; }
+        get { return m_spriteText != null ? m_spriteText.Text : text; }
         set
         {
             text = value;
