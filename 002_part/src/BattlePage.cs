@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System;
 using GameLogic;
 using LitJson;
-using GameInfo;
 using ProtoBuf;
 
 class BattlePage : PageBase

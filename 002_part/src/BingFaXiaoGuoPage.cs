@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameInfo;
 
 /// <summary>
 /// Formation-bonus dialog listing active, once-active and unreached bonuses, in that order.

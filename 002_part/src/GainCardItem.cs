@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using MyGameInfoSerializer;
 
 /// <summary>
 /// 获得卡 - 卡单项 使用者 GainCardInfoUI

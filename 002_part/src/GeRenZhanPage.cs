@@ -1,4 +1,3 @@
-using MyGameInfoSerializer;
 using System.Collections.Generic;
 using UnityEngine;
 

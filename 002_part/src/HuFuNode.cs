@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using GameInfo;
 using GameLogic;
 /// <summary>
 /// 武将List child

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using GameLogic;
-using GameInfo;
 
 /// <summary>
 /// Fragment tab: shows collected fragments two per row and rebuilds after an exchange.

@@ -1,5 +1,4 @@
 using System;
-using GameInfo;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using GameInfo;
 using LitJson;
 
 public class LoadingUIMeths : PageBase // 加载UI

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameInfo;
 using System;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using AssemblyCSharp;
-using GameInfo;
 
 public class SetUpCharacterUIMeths : PageBase
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameInfo;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameInfo;
 
 public class ShowBigMapInfo : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UIWidgets;
-using GameInfo;
 
 public class TreasureBoxInfoItemControll : UIListItemContainer
 {

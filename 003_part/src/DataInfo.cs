@@ -39,6 +39,9 @@ public enum ItemType
     /// VIP福袋
     /// </summary>
     VIP_FU_DAI = 11,
+    // the same values as the serializer (005_ProtoBuf) names them
+    Type_card_exp = YAO_JI, Type_lieu_Junling = ZHAO_MU_LING, Type_lieu_tili = GONG_NENG, Type_lieu_taofa = BAO_XIANG, Type_exchange_yuanbao = VIP_LI_BAO, Type_exchange_meigui = VIP_FU_DAI,
+    一级 = YAO_JI, 二级 = ZHAO_MU_LING, 三级 = GONG_NENG, 四级 = BAO_XIANG, 十级 = VIP_LI_BAO, 十一级 = VIP_FU_DAI,
 }
 
 
@@ -227,6 +230,9 @@ public enum CardArmType
     /// 成就`活动获得的试用将领
     /// </summary>
     CESHI =3,
+    // the same values as the serializer (005_ProtoBuf) names them
+    CardArm_Body = BU, CardArm_Some = GONG, CardArm_Hand = CESHI,
+    武器 = BU, 防御 = GONG, 组_装 = CESHI,
 }
 
 
@@ -255,7 +261,10 @@ public enum ZhenYingType
     /// <summary>
     /// 群
     /// </summary>
-    qun = 4
+    qun = 4,
+    // the same values as the serializer (005_ProtoBuf) names them
+    ZhenYing_Yan = wei, ZhenYing_Zhao = shu, ZhenYing_Han = wu, ZhenYing_Wei = qun,
+    NormalType = wei, Black = shu, Fire = wu, Water = qun,
 }
 #endregion
 
@@ -518,6 +527,8 @@ public enum LineupEffectTyep
     ShuXing =2,
     ID =3,
     ZhuJiang =4,
+    // the same values as the serializer (005_ProtoBuf) names them
+    Type_shuxing = BingZhong, Type_hofan = ShuXing, Type_tebie_hide = ID, Type_zhuji = ZhuJiang,
 
 }
 
@@ -534,6 +545,9 @@ public enum SiteTyep
     Qian = 1,
     Zhong =2,
     Hou =3,
+    // the same values as the serializer (005_ProtoBuf) names them
+    SiteTyep_ZhenYing = QuanJun, SiteTyep_Talent = Qian, SiteTyep_Skill = Zhong, SiteTyep_Combat = Hou,
+    World = QuanJun, Arena = Qian, Novice = Zhong, boss = Hou,
 }
 
 /// <summary>
@@ -545,6 +559,8 @@ public enum TargetTyep
     /// The only target here is zero, which is also what an absent field yields.
     /// </summary>
     QuanJun = 0,
+    // the same value as the serializer (005_ProtoBuf) names it
+    SITE_TARGET_TALENT = QuanJun,
 }
 
 #endregion

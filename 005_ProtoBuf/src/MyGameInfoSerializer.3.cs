@@ -9,7 +9,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
         int key = keyValuePair.Key;
         // The key is always written, so key 0 still appears on the wire. WriteInt32 sign-extends
         // negatives: a key of 300 takes two bytes, a key of -1 takes ten.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         UserLevelExpMax_t value = keyValuePair.Value;
         // A null value writes no field 2 at all. On read, the value then stays as whatever the
@@ -78,7 +78,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, OneStageInfo> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         OneStageInfo value = keyValuePair.Value;
         if (value != null) {
@@ -126,7 +126,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, OneTreasureScrap> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         OneTreasureScrap value = keyValuePair.Value;
         if (value != null) {
@@ -173,7 +173,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, OneBoss> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         OneBoss value = keyValuePair.Value;
         if (value != null) {
@@ -219,7 +219,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, OneSkillInfo> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         OneSkillInfo value = keyValuePair.Value;
         if (value != null) {
@@ -265,7 +265,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, CardOrgAttr> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         CardOrgAttr value = keyValuePair.Value;
         if (value != null) {
@@ -311,7 +311,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, EquipOrgAttr> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         EquipOrgAttr value = keyValuePair.Value;
         if (value != null) {
@@ -357,7 +357,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, BigCrossing> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         BigCrossing value = keyValuePair.Value;
         if (value != null) {
@@ -404,7 +404,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, OneAreaInfo> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         OneAreaInfo value = keyValuePair.Value;
         if (value != null) {
@@ -450,7 +450,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, OneAreaCityInfo> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         OneAreaCityInfo value = keyValuePair.Value;
         if (value != null) {
@@ -497,7 +497,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, OneItemInfo> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         OneItemInfo value = keyValuePair.Value;
         if (value != null) {
@@ -544,7 +544,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, CardArmInfo> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         CardArmInfo value = keyValuePair.Value;
         if (value != null) {
@@ -590,7 +590,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, PhotoInfo_m> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         PhotoInfo_m value = keyValuePair.Value;
         if (value != null) {
@@ -636,7 +636,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, activity> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         activity value = keyValuePair.Value;
         if (value != null) {
@@ -682,7 +682,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, bagReward> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         bagReward value = keyValuePair.Value;
         if (value != null) {
@@ -730,12 +730,12 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, int> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         int value = keyValuePair.Value;
         // There is no null check because an int value always exists. A value of -5 is
         // sign-extended and takes ten bytes.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(value, writer);
     }
 
@@ -771,7 +771,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, TalentType> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         TalentType value = keyValuePair.Value;
         if (value != null) {
@@ -817,7 +817,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, TalentInfo_M> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         TalentInfo_M value = keyValuePair.Value;
         if (value != null) {
@@ -863,7 +863,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, BattleAward> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         BattleAward value = keyValuePair.Value;
         if (value != null) {
@@ -911,7 +911,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(System.Collections.Generic.KeyValuePair<int, FightCityReward> keyValuePair, ProtoBuf.ProtoWriter writer) {
         int key = keyValuePair.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(key, writer);
         FightCityReward value = keyValuePair.Value;
         if (value != null) {

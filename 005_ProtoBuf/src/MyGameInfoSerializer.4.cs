@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
-using GameInfo;
 
 public sealed partial class MyGameInfoSerializer : TypeModel
 {
@@ -52,7 +51,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
 	private static void Write(KeyValuePair<int, SkillUpgradedataInfo> pair, ProtoWriter writer)
 	{
 		int key;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(key = pair.Key, writer);
 		SkillUpgradedataInfo value;
 		if ((value = pair.Value) == null)
@@ -103,7 +102,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
 	private static void Write(KeyValuePair<int, ToastBuffItem> pair, ProtoWriter writer)
 	{
 		int key;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(key = pair.Key, writer);
 		ToastBuffItem value;
 		if ((value = pair.Value) == null)
@@ -152,7 +151,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
 	private static void Write(KeyValuePair<int, cTask> pair, ProtoWriter writer)
 	{
 		int key;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(key = pair.Key, writer);
 		cTask value;
 		if ((value = pair.Value) == null)
@@ -215,7 +214,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
 		// starting value of the new object. An empty string is not null, so it is written.
 		if ((season = obj.Season) != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(season, writer);
 		}
 		string name;
@@ -227,7 +226,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
 		int cardID;
 		if ((cardID = obj.CardID) != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(cardID, writer);
 		}
 		string title;
@@ -579,7 +578,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
 	private static void Write(KeyValuePair<int, Dictionary<int, BossSeasionReward>> pair, ProtoWriter writer)
 	{
 		int key;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(key = pair.Key, writer);
 		Dictionary<int, BossSeasionReward> value;
 		if ((value = pair.Value) == null)
@@ -672,13 +671,13 @@ public sealed partial class MyGameInfoSerializer : TypeModel
 		int rank;
 		if ((rank = obj.Rank) != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(rank, writer);
 		}
 		int intergral;
 		if ((intergral = obj.Intergral) != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(intergral, writer);
 		}
 	}
@@ -776,7 +775,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
 	private static void Write(KeyValuePair<int, LineupEffectInfo> pair, ProtoWriter writer)
 	{
 		int key;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(key = pair.Key, writer);
 		LineupEffectInfo value;
 		if ((value = pair.Value) == null)
@@ -830,7 +829,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
 	private static void Write(KeyValuePair<int, Dictionary<int, int>> pair, ProtoWriter writer)
 	{
 		int key;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(key = pair.Key, writer);
 		Dictionary<int, int> value;
 		if ((value = pair.Value) == null)
@@ -902,7 +901,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
 	private static void Write(KeyValuePair<int, Dictionary<int, Dictionary<int, OneStageInfo>>> pair, ProtoWriter writer)
 	{
 		int key;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(key = pair.Key, writer);
 		Dictionary<int, Dictionary<int, OneStageInfo>> value;
 		if ((value = pair.Value) == null)

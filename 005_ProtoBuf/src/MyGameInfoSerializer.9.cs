@@ -39,7 +39,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
     private static void Write(TargetTyep obj, ProtoWriter dest)
     {
         // Field 1 as a varint must match the header the reader expects for this enum.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (obj)
         {
             case TargetTyep.SITE_TARGET_TALENT: ProtoWriter.WriteInt32(0, dest); break;
@@ -71,7 +71,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
         int keyTmp = item.Key;
         // Field 1 as a varint and field 2 as length-delimited are the numbers the pair readers
         // switch on.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, destination);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, destination);
         ProtoWriter.WriteInt32(keyTmp, destination);
         NoviceReward valueTmp = item.Value;
         if (valueTmp != null)
@@ -121,7 +121,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
         // This mirrors the reward pair writer: the key is always written, and a null condition is
         // left out.
         int keyTmp = item.Key;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, destination);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, destination);
         ProtoWriter.WriteInt32(keyTmp, destination);
         NoviceCondition valueTmp = item.Value;
         if (valueTmp != null)
@@ -178,55 +178,55 @@ public sealed partial class MyGameInfoSerializer : TypeModel
         int NLevel = obj.NLevel;
         if (NLevel != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(NLevel, dest);
         }
         int NExploit = obj.NExploit;
         if (NExploit != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(NExploit, dest);
         }
         int NCond1 = obj.NCond1;
         if (NCond1 != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(NCond1, dest);
         }
         int NCond1Lv = obj.NCond1Lv;
         if (NCond1Lv != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ProtoWriter.WriteInt32(NCond1Lv, dest);
         }
         int NCond2 = obj.NCond2;
         if (NCond2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
             ProtoWriter.WriteInt32(NCond2, dest);
         }
         int NCond2Lv = obj.NCond2Lv;
         if (NCond2Lv != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
             ProtoWriter.WriteInt32(NCond2Lv, dest);
         }
         int NGold = obj.NGold;
         if (NGold != 0)
         {
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
             ProtoWriter.WriteInt32(NGold, dest);
         }
         int NItem = obj.NItem;
         if (NItem != 0)
         {
-            ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
             ProtoWriter.WriteInt32(NItem, dest);
         }
         int NRank = obj.NRank;
         if (NRank != 0)
         {
-            ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
             ProtoWriter.WriteInt32(NRank, dest);
         }
     }
@@ -275,7 +275,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
         int CardID = obj.CardID;
         if (CardID != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(CardID, dest);
         }
         string Attack = obj.Attack;
@@ -299,7 +299,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
         int showType = obj.ShowType;
         if (showType != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ProtoWriter.WriteInt32(showType, dest);
         }
     }
@@ -347,13 +347,13 @@ public sealed partial class MyGameInfoSerializer : TypeModel
         int Type = obj.Type;
         if (Type != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(Type, dest);
         }
         int Params = obj.Params;
         if (Params != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(Params, dest);
         }
     }
@@ -391,7 +391,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
     /// The cast must match the key. A value of the wrong type throws InvalidCastException before
     /// anything is written. A key with no case writes nothing and raises no error.
     /// </summary>
-    protected internal override void Serialize(int key, object value, ProtoWriter dest)
+    protected override void Serialize(int key, object value, ProtoWriter dest)
     {
         switch (key)
         {
@@ -493,7 +493,7 @@ public sealed partial class MyGameInfoSerializer : TypeModel
     /// helpers, which cope with a null boxed value; the record keys cast directly, and their Read
     /// routines accept null.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoReader source)
     {
         switch (key)
         {

@@ -1,6 +1,5 @@
 using System;
 
-using GameInfo;
 
 namespace GameLogic
 {

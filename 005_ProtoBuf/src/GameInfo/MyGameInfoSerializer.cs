@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf;
 
-namespace GameInfo
-{
     public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -74,11 +72,11 @@ namespace GameInfo
             int type = reward.Type;
             // Zero is omitted. Reading back then leaves Type at whatever a new BossDayReward
             // starts with, without setting it.
-            if (type != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(type, writer); }
+            if (type != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(type, writer); }
             int rank = reward.Rank;
-            if (rank != 0) { ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); ProtoWriter.WriteInt32(rank, writer); }
+            if (rank != 0) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt32(rank, writer); }
             int rewardId = reward.RewardID;
-            if (rewardId != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(rewardId, writer); }
+            if (rewardId != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(rewardId, writer); }
         }
 
         /// <summary>
@@ -208,7 +206,7 @@ namespace GameInfo
             Type actual = gift.GetType();
             if (actual != typeof(NoviceGift)) ThrowUnexpectedSubtype(typeof(NoviceGift), actual);
             int time = gift.Time;
-            if (time != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(time, writer); }
+            if (time != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(time, writer); }
             bagReward reward = gift.Reward;
             if (reward != null)
             {
@@ -258,15 +256,15 @@ namespace GameInfo
             Type actual = tip.GetType();
             if (actual != typeof(TipInfo)) ThrowUnexpectedSubtype(typeof(TipInfo), actual);
             int levelMin = tip.LevelMin;
-            if (levelMin != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(levelMin, writer); }
+            if (levelMin != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(levelMin, writer); }
             int levelMax = tip.LevelMax;
-            if (levelMax != 0) { ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); ProtoWriter.WriteInt32(levelMax, writer); }
+            if (levelMax != 0) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt32(levelMax, writer); }
             int attributeType = tip.ShuxingLeixing;
-            if (attributeType != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(attributeType, writer); }
+            if (attributeType != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(attributeType, writer); }
             int op = tip.Yunsuanfu;
-            if (op != 0) { ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer); ProtoWriter.WriteInt32(op, writer); }
+            if (op != 0) { ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer); ProtoWriter.WriteInt32(op, writer); }
             int operand = tip.Yunsuanzhi;
-            if (operand != 0) { ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer); ProtoWriter.WriteInt32(operand, writer); }
+            if (operand != 0) { ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt32(operand, writer); }
             string buttonName = tip.ButtonName;
             // Only null is omitted; any other string is written.
             if (buttonName != null) { ProtoWriter.WriteFieldHeader(6, WireType.String, writer); ProtoWriter.WriteString(buttonName, writer); }
@@ -316,7 +314,7 @@ namespace GameInfo
         {
             // Each enum is written as field 1 of its own message. The field is written even when
             // the wire value is 0.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch (value)
             {
                 case ZhenYingType.ZhenYing_Yan: ProtoWriter.WriteInt32(1, writer); break;
@@ -347,7 +345,7 @@ namespace GameInfo
 
         private static void Write(ItemType value, ProtoWriter writer)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch (value)
             {
                 case ItemType.Type_card_exp: ProtoWriter.WriteInt32(1, writer); break;
@@ -381,7 +379,7 @@ namespace GameInfo
 
         private static void Write(CardArmType value, ProtoWriter writer)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch (value)
             {
                 case CardArmType.CardArm_Body: ProtoWriter.WriteInt32(1, writer); break;
@@ -413,7 +411,7 @@ namespace GameInfo
         {
             int key = pair.Key;
             // The key is always written, even when it is 0.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(key, writer);
             TalentOrgInfo value = pair.Value;
             // A null value is omitted and reads back as a pair with a null value.
@@ -463,7 +461,7 @@ namespace GameInfo
         private static void Write(KeyValuePair<int, float> pair, ProtoWriter writer)
         {
             int key = pair.Key;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(key, writer);
             float value = pair.Value;
             // The value is always written as a 4-byte fixed-width float, even when it is 0.
@@ -493,7 +491,7 @@ namespace GameInfo
 
         private static void Write(LineupEffectTyep value, ProtoWriter writer)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch (value)
             {
                 case LineupEffectTyep.Type_shuxing: ProtoWriter.WriteInt32(1, writer); break;
@@ -524,7 +522,7 @@ namespace GameInfo
         /// </summary>
         private static void Write(SiteTyep value, ProtoWriter writer)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch (value)
             {
                 // World is wire value 0 but is still written, since enum Write never omits its
@@ -537,4 +535,3 @@ namespace GameInfo
             }
         }
     }
-}

@@ -1,5 +1,5 @@
-namespace ProtoBuf.Meta
-{
+using ProtoBuf;
+using ProtoBuf.Meta;
   using System;
   using System.Collections.Generic;
 
@@ -317,21 +317,21 @@ namespace ProtoBuf.Meta
 			if (((int)instance.EnergyReply) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(25, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(25, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.EnergyReply, dest);
             }
 			if (((int)instance.BpReply) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(26, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(26, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.BpReply, dest);
             }
 			if (((int)instance.AttackNumReply) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(27, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(27, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.AttackNumReply, dest);
             }
@@ -351,28 +351,28 @@ namespace ProtoBuf.Meta
 			if (((int)instance.TaskDailyYuanbao) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(29, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(29, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.TaskDailyYuanbao, dest);
             }
 			if (((int)instance.AwardLiQuan) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(30, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(30, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.AwardLiQuan, dest);
             }
 			if (((int)instance.TalentLindao) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(31, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(31, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.TalentLindao, dest);
             }
 			if (((int)instance.TalentFangHu) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(32, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(32, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.TalentFangHu, dest);
             }
@@ -399,7 +399,7 @@ namespace ProtoBuf.Meta
 			if (((int)instance.OpenFighting) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(36, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(36, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.OpenFighting, dest);
             }
@@ -420,168 +420,168 @@ namespace ProtoBuf.Meta
 			if (((int)instance.CombinationGold) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(39, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(39, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.CombinationGold, dest);
             }
 			if (((int)instance.PumpingIntimacy) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(40, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(40, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.PumpingIntimacy, dest);
             }
 			if (((int)instance.PumpingYuanBao_50) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(41, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(41, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.PumpingYuanBao_50, dest);
             }
 			if (((int)instance.PumpingWuHun_50) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(42, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(42, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.PumpingWuHun_50, dest);
             }
 			if (((int)instance.PumpingYuanBao_300) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(43, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(43, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.PumpingYuanBao_300, dest);
             }
 			if (((int)instance.PumpingWuHun_300) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(44, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(44, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.PumpingWuHun_300, dest);
             }
 			if (((int)instance.PumpingTen) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(45, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(45, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.PumpingTen, dest);
             }
 			if (((int)instance.PumpingShowFirstID) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(46, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(46, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.PumpingShowFirstID, dest);
             }
 			if (((int)instance.PumpingShowLastID) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(47, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(47, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.PumpingShowLastID, dest);
             }
 			if (((int)instance.ArenaLevel) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(48, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(48, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.ArenaLevel, dest);
             }
 			if (((int)instance.ArenaYuanBao) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(49, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(49, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.ArenaYuanBao, dest);
             }
 			if (((int)instance.ComNMax) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(50, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(50, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.ComNMax, dest);
             }
 			if (((int)instance.ComSys) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(51, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(51, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.ComSys, dest);
             }
 			if (((int)instance.ComLowSys) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(52, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(52, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.ComLowSys, dest);
             }
 			if (((int)instance.ComHighSys) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(53, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(53, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.ComHighSys, dest);
             }
 			if (((int)instance.AddSkillUpProTalentID) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(54, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(54, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.AddSkillUpProTalentID, dest);
 			}
 			if (((int)instance.ReduceJunLingTimeTalentID) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(55, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(55, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.ReduceJunLingTimeTalentID, dest);
 			}
 			if (((int)instance.ReduceTiLiTimeTalentID) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(56, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(56, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.ReduceTiLiTimeTalentID, dest);
 			}
 			if (((int)instance.chanllengFriendInvite) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(57, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(57, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.chanllengFriendInvite, dest);
 			}
 			if (((int)instance.chanllengeAttactNumUsed) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(58, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(58, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.chanllengeAttactNumUsed, dest);
 			}
 			if (((int)instance.TalentCaolian) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(59, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(59, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.TalentCaolian, dest);
 			}
 			if (((int)instance.CoolingCost) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(60, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(60, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.CoolingCost, dest);
 			}
 			if (((int)instance.ComposeAttrAdd) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(61, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(61, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.ComposeAttrAdd, dest);
 			}
 			if (((int)instance.PumpingMaxNum) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(62, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(62, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.PumpingMaxNum, dest);
 			}
@@ -686,21 +686,21 @@ namespace ProtoBuf.Meta
 			if (((int)instance.CardSkillMaxLevel) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(71, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(71, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.CardSkillMaxLevel, dest);
 			}
 			if (((int)instance.Notice) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(72, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(72, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.Notice, dest);
 			}
 			if (((int)instance.OpenXunLianLevel) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(73, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(73, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.OpenXunLianLevel, dest);
 			}
@@ -838,14 +838,14 @@ namespace ProtoBuf.Meta
 			if (((int)instance.PerfectCrossRecovery) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(202, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(202, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.PerfectCrossRecovery, dest);
 			}
 			if (((int)instance.TaskMaxNum) != 0) /* int */
 		    {
 		        /* int */
-		        ProtoWriter.WriteFieldHeader(203, WireType.Varint, dest);
+		        ProtoWriter.WriteFieldHeader(203, WireType.Variant, dest);
 		        /* int */
 		        ProtoWriter.WriteInt32(instance.TaskMaxNum, dest);
 		    }
@@ -878,7 +878,7 @@ namespace ProtoBuf.Meta
 			if (((int)instance.BossGroupLevel) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(206, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(206, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.BossGroupLevel, dest);
 			}
@@ -917,29 +917,28 @@ namespace ProtoBuf.Meta
 			}
 			if(instance.TaofaHuifuMax != 0)
 			{
-				ProtoWriter.WriteFieldHeader(303, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(303, WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32((instance.TaofaHuifuMax), dest);
 			}
 			if(instance.TiaozhanHuifuMax != 0)
 			{
-				ProtoWriter.WriteFieldHeader(304, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(304, WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32((instance.TiaozhanHuifuMax), dest);
 			}
 			if (((int)instance.FightNumReply) != 0) /* int */
             {
                 /* int */
-                ProtoWriter.WriteFieldHeader(307, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(307, WireType.Variant, dest);
                 /* int */
                 ProtoWriter.WriteInt32(instance.FightNumReply, dest);
             }
 			if (((int)instance.OpenChibizhizhan) != 0) /* int */
 			{
 			    /* int */
-			    ProtoWriter.WriteFieldHeader(400, WireType.Varint, dest);
+			    ProtoWriter.WriteFieldHeader(400, WireType.Variant, dest);
 			    /* int */
 			    ProtoWriter.WriteInt32(instance.OpenChibizhizhan, dest);
 			}
 		}
 	}
 #endif
-}

@@ -1,6 +1,4 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace ProtoBuf.Serializers
-{
     public sealed partial class MyGameInfoSerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -8,7 +6,7 @@ namespace ProtoBuf.Serializers
         /// on the first field; an existing instance has only the fields found in the stream
         /// overwritten, and the others keep their values.
         /// </summary>
-        private static global::GameInfo.PhotoInfo_m Read(global::GameInfo.PhotoInfo_m instance, global::ProtoBuf.ProtoReader source)
+        private static global::PhotoInfo_m Read(global::PhotoInfo_m instance, global::ProtoBuf.ProtoReader source)
         {
             int num;
             // ReadFieldHeader returns 0 at the end of the message or sub-message, which ends the
@@ -23,7 +21,7 @@ namespace ProtoBuf.Serializers
                         // references to it while the rest of the message is read.
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.ID = source.ReadInt32();
@@ -31,7 +29,7 @@ namespace ProtoBuf.Serializers
                     case 2:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         {
@@ -44,7 +42,7 @@ namespace ProtoBuf.Serializers
                     case 3:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         {
@@ -55,7 +53,7 @@ namespace ProtoBuf.Serializers
                     case 4:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.Card1 = source.ReadInt32();
@@ -63,7 +61,7 @@ namespace ProtoBuf.Serializers
                     case 5:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.Card2 = source.ReadInt32();
@@ -71,7 +69,7 @@ namespace ProtoBuf.Serializers
                     case 6:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.Card3 = source.ReadInt32();
@@ -79,7 +77,7 @@ namespace ProtoBuf.Serializers
                     case 7:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.Card4 = source.ReadInt32();
@@ -87,7 +85,7 @@ namespace ProtoBuf.Serializers
                     case 8:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.Card5 = source.ReadInt32();
@@ -95,7 +93,7 @@ namespace ProtoBuf.Serializers
                     case 9:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.RewardID = source.ReadInt32();
@@ -103,7 +101,7 @@ namespace ProtoBuf.Serializers
                     case 10:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         {
@@ -114,7 +112,7 @@ namespace ProtoBuf.Serializers
                     case 11:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         // The three bonus fields are read as 32-bit floats; a writer must emit
@@ -124,7 +122,7 @@ namespace ProtoBuf.Serializers
                     case 12:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.Adddefense = source.ReadSingle();
@@ -132,7 +130,7 @@ namespace ProtoBuf.Serializers
                     case 13:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.AddHP = source.ReadSingle();
@@ -143,7 +141,7 @@ namespace ProtoBuf.Serializers
                     default:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.PhotoInfo_m();
+                            instance = new global::PhotoInfo_m();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         source.SkipField();
@@ -153,18 +151,15 @@ namespace ProtoBuf.Serializers
             // An empty message, with no fields at all, still yields a new default object.
             if (instance is null)
             {
-                instance = new global::GameInfo.PhotoInfo_m();
+                instance = new global::PhotoInfo_m();
                 global::ProtoBuf.ProtoReader.NoteObject(instance, source);
             }
             return instance;
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
 
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace ProtoBuf.Serializers
-{
     public sealed partial class MyGameInfoSerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -172,17 +167,17 @@ namespace ProtoBuf.Serializers
         /// dictionaries are left out, so the reader sees them as absent and keeps the target's
         /// existing values.
         /// </summary>
-        private static void Write(global::GameInfo.activity instance, global::ProtoBuf.ProtoWriter dest)
+        private static void Write(global::activity instance, global::ProtoBuf.ProtoWriter dest)
         {
             // Only the exact activity type is accepted; a subclass would lose its extra members,
             // so it throws.
-            if (instance.GetType() != typeof(global::GameInfo.activity)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameInfo.activity), instance.GetType());
+            if (instance.GetType() != typeof(global::activity)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::activity), instance.GetType());
             int num;
             // Zero is not written, so a round trip cannot tell 0 from an unset ID; a reader
             // filling an existing instance keeps its old ID.
             if ((num = instance.ID) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((object)(instance.Name) is not null)
@@ -229,29 +224,26 @@ namespace ProtoBuf.Serializers
             }
             if ((num = instance.STime) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.ETime) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
 
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace ProtoBuf.Serializers
-{
     public sealed partial class MyGameInfoSerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
         /// Reads an activity. Every case first makes sure the instance exists, because the fields
         /// may arrive in any order.
         /// </summary>
-        private static global::GameInfo.activity Read(global::GameInfo.activity instance, global::ProtoBuf.ProtoReader source)
+        private static global::activity Read(global::activity instance, global::ProtoBuf.ProtoReader source)
         {
             int num;
             while ((num = source.ReadFieldHeader()) > 0)
@@ -261,7 +253,7 @@ namespace ProtoBuf.Serializers
                     case 1:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.activity();
+                            instance = new global::activity();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.ID = source.ReadInt32();
@@ -269,7 +261,7 @@ namespace ProtoBuf.Serializers
                     case 2:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.activity();
+                            instance = new global::activity();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         {
@@ -280,7 +272,7 @@ namespace ProtoBuf.Serializers
                     case 3:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.activity();
+                            instance = new global::activity();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         {
@@ -291,7 +283,7 @@ namespace ProtoBuf.Serializers
                     case 4:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.activity();
+                            instance = new global::activity();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         {
@@ -302,7 +294,7 @@ namespace ProtoBuf.Serializers
                     case 5:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.activity();
+                            instance = new global::activity();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         System.Collections.Generic.Dictionary<int, string> field0, orig0;
@@ -337,7 +329,7 @@ namespace ProtoBuf.Serializers
                     case 6:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.activity();
+                            instance = new global::activity();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         System.Collections.Generic.Dictionary<int, int> field1, orig1;
@@ -367,7 +359,7 @@ namespace ProtoBuf.Serializers
                     case 7:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.activity();
+                            instance = new global::activity();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.STime = source.ReadInt32();
@@ -375,7 +367,7 @@ namespace ProtoBuf.Serializers
                     case 8:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.activity();
+                            instance = new global::activity();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.ETime = source.ReadInt32();
@@ -383,7 +375,7 @@ namespace ProtoBuf.Serializers
                     default:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.activity();
+                            instance = new global::activity();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         source.SkipField();
@@ -392,29 +384,26 @@ namespace ProtoBuf.Serializers
             }
             if (instance is null)
             {
-                instance = new global::GameInfo.activity();
+                instance = new global::activity();
                 global::ProtoBuf.ProtoReader.NoteObject(instance, source);
             }
             return instance;
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
 
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace ProtoBuf.Serializers
-{
     public sealed partial class MyGameInfoSerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
         /// Writes a bagReward as fields 1 to 16 in number order. Zero counts and null or empty
         /// dictionaries are left out, so a reward with only Gold set costs just a few bytes.
         /// </summary>
-        private static void Write(global::GameInfo.bagReward instance, global::ProtoBuf.ProtoWriter dest)
+        private static void Write(global::bagReward instance, global::ProtoBuf.ProtoWriter dest)
         {
             // Exact-type check as for activity; a subclass throws rather than being written as the
             // base type.
-            if (instance.GetType() != typeof(global::GameInfo.bagReward)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameInfo.bagReward), instance.GetType());
+            if (instance.GetType() != typeof(global::bagReward)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::bagReward), instance.GetType());
             int num;
             if ((object)(instance.Name) is not null)
             {
@@ -423,37 +412,37 @@ namespace ProtoBuf.Serializers
             }
             if ((num = instance.Type) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.TypeId) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.Gold) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.YuanBao) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.WuHun) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.Intimacy) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.Exploit) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             // Item, Card and CShred are written one sub-message per entry, under fields 9, 10 and
@@ -483,27 +472,27 @@ namespace ProtoBuf.Serializers
             // Fields 11 to 15 come after the Card map, keeping the written order by field number.
             if ((num = instance.Soul) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.Exp) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.EnergyMax) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.AttackNumMax) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.MaxCardNum) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((object)instance.CShred is not null)
@@ -519,19 +508,16 @@ namespace ProtoBuf.Serializers
             }
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
 
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace ProtoBuf.Serializers
-{
     public sealed partial class MyGameInfoSerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
         /// Reads a bagReward. Scalars overwrite and dictionaries merge into the given instance, so
         /// reading into a reused object adds to its maps instead of replacing them.
         /// </summary>
-        private static global::GameInfo.bagReward Read(global::GameInfo.bagReward instance, global::ProtoBuf.ProtoReader source)
+        private static global::bagReward Read(global::bagReward instance, global::ProtoBuf.ProtoReader source)
         {
             int num;
             while ((num = source.ReadFieldHeader()) > 0)
@@ -541,7 +527,7 @@ namespace ProtoBuf.Serializers
                     case 1:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         {
@@ -552,7 +538,7 @@ namespace ProtoBuf.Serializers
                     case 2:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         // Type and TypeId are read as plain int32; a negative value costs ten
@@ -562,7 +548,7 @@ namespace ProtoBuf.Serializers
                     case 3:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.TypeId = source.ReadInt32();
@@ -570,7 +556,7 @@ namespace ProtoBuf.Serializers
                     case 4:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.Gold = source.ReadInt32();
@@ -578,7 +564,7 @@ namespace ProtoBuf.Serializers
                     case 5:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.YuanBao = source.ReadInt32();
@@ -586,7 +572,7 @@ namespace ProtoBuf.Serializers
                     case 6:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.WuHun = source.ReadInt32();
@@ -594,7 +580,7 @@ namespace ProtoBuf.Serializers
                     case 7:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.Intimacy = source.ReadInt32();
@@ -602,7 +588,7 @@ namespace ProtoBuf.Serializers
                     case 8:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.Exploit = source.ReadInt32();
@@ -610,7 +596,7 @@ namespace ProtoBuf.Serializers
                     case 9:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         System.Collections.Generic.Dictionary<int, int> field0, orig0;
@@ -640,7 +626,7 @@ namespace ProtoBuf.Serializers
                     case 10:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         System.Collections.Generic.Dictionary<int, int> field1, orig1;
@@ -666,7 +652,7 @@ namespace ProtoBuf.Serializers
                     case 11:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.Soul = source.ReadInt32();
@@ -674,7 +660,7 @@ namespace ProtoBuf.Serializers
                     case 12:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.Exp = source.ReadInt32();
@@ -682,7 +668,7 @@ namespace ProtoBuf.Serializers
                     case 13:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.EnergyMax = source.ReadInt32();
@@ -690,7 +676,7 @@ namespace ProtoBuf.Serializers
                     case 14:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.AttackNumMax = source.ReadInt32();
@@ -698,7 +684,7 @@ namespace ProtoBuf.Serializers
                     case 15:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         instance.MaxCardNum = source.ReadInt32();
@@ -706,7 +692,7 @@ namespace ProtoBuf.Serializers
                     case 16:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         System.Collections.Generic.Dictionary<int, int> field2, orig2;
@@ -731,7 +717,7 @@ namespace ProtoBuf.Serializers
                     default:
                         if (instance is null)
                         {
-                            instance = new global::GameInfo.bagReward();
+                            instance = new global::bagReward();
                             global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                         }
                         source.SkipField();
@@ -740,46 +726,43 @@ namespace ProtoBuf.Serializers
             }
             if (instance is null)
             {
-                instance = new global::GameInfo.bagReward();
+                instance = new global::bagReward();
                 global::ProtoBuf.ProtoReader.NoteObject(instance, source);
             }
             return instance;
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
 
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace ProtoBuf.Serializers
-{
     public sealed partial class MyGameInfoSerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
         /// Writes a TalentType as fields 1 to 10; zero integers and null strings are left out.
         /// </summary>
-        private static void Write(global::GameInfo.TalentType instance, global::ProtoBuf.ProtoWriter dest)
+        private static void Write(global::TalentType instance, global::ProtoBuf.ProtoWriter dest)
         {
             // Only the exact TalentType is written; a subclass throws.
-            if (instance.GetType() != typeof(global::GameInfo.TalentType)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameInfo.TalentType), instance.GetType());
+            if (instance.GetType() != typeof(global::TalentType)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::TalentType), instance.GetType());
             int num;
             if ((num = instance.ID) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.MType) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.Type) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.Propety) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             // A null string is omitted, but an empty one is written as a zero-length field, so a
@@ -801,20 +784,19 @@ namespace ProtoBuf.Serializers
             }
             if ((num = instance.MaxLevel) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.FType) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             if ((num = instance.TabType) != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
