@@ -1,7 +1,10 @@
-using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
+/// <summary>
+/// The Read/Write routines and _N helpers that the key switches call and no other part held, in
+/// the same layout as the other parts (fields from the [ProtoMember] numbers of 003_part).
+/// </summary>
 public sealed partial class MyGameInfoSerializer : TypeModel
 {
     private static TalentType Read(TalentType obj, ProtoReader source)
