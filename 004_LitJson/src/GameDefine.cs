@@ -249,6 +249,10 @@ public enum ToastType
     /// 好友和玩家自己
     /// </summary>
     selfAndFriend = 3,   
+    NO = ToastDefault, NotDrink = ToastDefault,
+    YI_JINGJIU = self, FriendDrink = self,
+    HUI_JING = friend, MyDrink = friend, FriendToUser = friend,
+    SHUANG_FANG_YI_JING = selfAndFriend, CupMeetDrink = selfAndFriend, BothWayToast = selfAndFriend,
 }
 
 /// <summary>

@@ -187,9 +187,9 @@ public class WebMessageDisposer
         // The reply text is decrypted to Base64, then decoded to bytes and zlib-inflated as UTF-8.
         // A nonzero return from the unpack means failure and yields null.
         byte[] byteSource = System.Convert.FromBase64String(GameEncrypt.decrypt(msg));
-        byte[] destinationBytes;
+        byte[] destinationBytes = null;
         int destLength = 0;
-        if (0 != AppActions.Func_ZlibUnCompress(out destinationBytes, ref destLength, byteSource, byteSource.Length))
+        if (0 != AppActions.Func_ZlibUnCompress(ref destinationBytes, ref destLength, byteSource, byteSource.Length))
         {
             MyDebug.Log("zlib uncompress failed " + byteSource.Length);
             return null;

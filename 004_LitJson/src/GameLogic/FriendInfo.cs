@@ -1,6 +1,5 @@
 using System;
 
-using GameInfo;
 
 namespace GameLogic
 {
@@ -16,6 +15,7 @@ namespace GameLogic
         ADD_FIREND = 0,
         RECEIVE_ADD_FIRENT = 1,
     }
+}
 
     /// <summary>
     /// 好友信息类
@@ -72,4 +72,3 @@ namespace GameLogic
         /// </summary>
         public int Vip { get; set; }
     }
-}
