@@ -46,7 +46,7 @@ public struct GB_CELL_INFO{
 	{
 	}
 	
-	public GB_CELL_INFO(GBE_DrawType drawType,Vector2 ng_TL,Vector2 ng_BR,Rect sizeRect,Rect uvRect,GB_CELL_ANIM_FRAME[] anim)
+	public GB_CELL_INFO(GBE_DrawType drawType,Vector2 ng_TL,Vector2 ng_BR,Rect sizeRect,Rect uvRect,params GB_CELL_ANIM_FRAME[] anim)
 	{
 		this.DrawType = drawType;
 		this.NG_TL = ng_TL;
@@ -77,7 +77,7 @@ public class GB_Goblin_Info
 	public float FrameRate;
 	public GB_CELL_INFO[] Cells;
 	
-	public GB_Goblin_Info(float frameRate,GB_CELL_INFO[] cells)
+	public GB_Goblin_Info(float frameRate,params GB_CELL_INFO[] cells)
 	{
 		FrameRate = frameRate;
 		Cells = cells;
@@ -96,6 +96,12 @@ public class GB_Goblin_Info
 	
 	public void SetCellTexture(string texture, int cellId = 0){
 		Cells[cellId].AnimFrames[0].TexName = texture;
+	}
+
+	// The texture of the first cell's first frame names the layout.
+	public string AssetPath
+	{
+		get { return Cells[0].AnimFrames[0].TexName; }
 	}
 }
 
@@ -134,6 +140,12 @@ public class Goblin : MonoBehaviour{
     public Vector3 BottomRightEdge
     {
         get { return bottomRight; }
+    }
+
+    public bool Visible
+    {
+        get { return GetComponent<MeshRenderer>().enabled; }
+        set { GetComponent<MeshRenderer>().enabled = value; }
     }
 
     //如果图片是由多次出现到消失，或者是消失到边界的，那么需要渐隐效果的话，需要设置渐隐事件, 0秒表示没有渐隐的

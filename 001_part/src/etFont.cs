@@ -284,7 +284,9 @@ public class etFont : SpriteFont
 
     public static void ReleaseInst()
     {
-        ET_FontRelease();
+        // Only a font made on a platform CreateInst names has a plugin to release.
+        if (s_Inst != null)
+            ET_FontRelease();
 
         s_Inst = null;
     }
