@@ -15,6 +15,7 @@ namespace GameLogic
         ADD_FIREND = 0,
         RECEIVE_ADD_FIRENT = 1,
     }
+}
 
     /// <summary>
     /// 好友信息类
@@ -71,4 +72,3 @@ namespace GameLogic
         /// </summary>
         public int Vip { get; set; }
     }
-}
