@@ -28,7 +28,7 @@ public class CWStoreHelper : StoreHelper
     public override void Verify(string productId, string orderId, string receipt)
     {
 		MyDebug.Log("CWStoreHelper.Verify " + productId + " " + orderId + " " + receipt);
-		MyPopTip popTip = MyPanelBase.CreatePopTip<Tip>(new Vector3(0,50,0),null);
+		Tip popTip = MyPanelBase.CreatePopTip<Tip>(new Vector3(0,50,0),null);
 		popTip.SetData(edStr.Inst.GetStr("DENG_DAI_YAN_ZHENG"), 2.5f);
         // The response is ignored here; only the waiting tip gives feedback.
         new WebRequest("AppStore", string.Empty,

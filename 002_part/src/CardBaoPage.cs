@@ -144,7 +144,7 @@ public class cCardBaoPage : PageBase, IGuiZePage
             {
                 // Only cards whose status is below InFormation are toggled, so cards in a
                 // formation are never selected in bulk.
-                if ((UserCardStatusType)itemProxy.cardInfo.UseStatus < UserCardStatusType.InFormation)
+                if (itemProxy.cardInfo.UseStatus < OneCardInfo.CardUseStatues.zhuJiang)
                 {
                     itemProxy.BaoSelected = (targetValue == 2);
                     count++;

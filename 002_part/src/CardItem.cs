@@ -334,7 +334,7 @@ public class CardBaoItem:CardListItemBase
         {
             // Only cards whose UseStatus is below Combination can be toggled; the others show a
             // tip.
-            if (itemScript.m_proxy != null && (int)itemScript.m_proxy.cardInfo.UseStatus < (int)UseCardStatus.Combination)
+            if (itemScript.m_proxy != null && (int)itemScript.m_proxy.cardInfo.UseStatus < (int)OneCardInfo.CardUseStatues.zhuJiang)
             {
                 itemScript.m_proxy.BaoSelected = !itemScript.m_proxy.BaoSelected;
             }

@@ -80,7 +80,7 @@ class CardItemComparer : IComparer<IUIListObject>
             case "InCardGroup":
                 int value = (int)card.UseStatus;
                 // Statuses below 在镇魂碑 are shifted up by 100 so they sort after the rest.
-                return value < (int)CardUseStatus.在镇魂碑 ? value + 100 : value;
+                return value < (int)OneCardInfo.CardUseStatues.zhuJiang ? value + 100 : value;
 
             case "Attack_Defence_HP":
                 return card.Attack + card.Defence + card.HP;

@@ -121,9 +121,9 @@ public class MainCardSelectMeths : PageBase, IGuiZePage {
 		if (usingCardsPriorityButton.getState() != StateButton.STATE_UP) {
 			bjQi = delegate (OneCardInfo x, OneCardInfo y) {
 				int result;
-				if (x.UseStatus < EUseStatus.InUse && y.UseStatus < EUseStatus.InUse)
+				if (x.UseStatus < OneCardInfo.CardUseStatues.zhuJiang && y.UseStatus < OneCardInfo.CardUseStatues.zhuJiang)
 					result = BiJiaoQi(x, y);
-				else if (x.UseStatus >= EUseStatus.InUse && y.UseStatus >= EUseStatus.InUse)
+				else if (x.UseStatus >= OneCardInfo.CardUseStatues.zhuJiang && y.UseStatus >= OneCardInfo.CardUseStatues.zhuJiang)
 					result = Comparer<int>.Default.Compare((int)x.UseStatus, (int)y.UseStatus);
 				else
 					result = -Comparer<int>.Default.Compare((int)x.UseStatus, (int)y.UseStatus);

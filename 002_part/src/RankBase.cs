@@ -21,6 +21,8 @@ class RankBase : PageBase
     int RANK_LIST_LEN = 25;
 
     float y_Top = 57.20314f;
+    // Offset of the whole layout; the page sits where it is built.
+    UnityEngine.Vector3 fromToPosition = UnityEngine.Vector3.zero;
     public override void Start()
     {
 

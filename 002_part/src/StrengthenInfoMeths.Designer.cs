@@ -10,6 +10,9 @@ public class StrengthenInfoMeths : PageBase
 	#region 静态技术条中慰问卡牌坐标
 	private const float y_1 = 29.43318f;
 	private const float y_2 = 2.518524f;
+	// Confirm/cancel buttons: drop below the info strip, and half the spacing between them.
+	private const float BtnDis = -40f;
+	private const int BtnInteval = 5;
 
 	private static Vector3[] ViceCardPos =
    {

@@ -116,7 +116,7 @@ public class TalentInfoUI : PageBase
         compList.AddRange(MainMenuMeths.mainCards);
         compList.AddRange(MainMenuMeths.viceCards);
 
-        UIListComponent cardGroupList = ComUICtrl.CreateComponent<cCardGroupListText>(base.transform, Vector3.zero);
+        cCardGroupListText cardGroupList = ComUICtrl.CreateComponent<cCardGroupListText>(base.transform, Vector3.zero);
         (cardGroupList as cCardGroupListText).SetCompList(cardIDList, compList);
     }
 

@@ -75,6 +75,17 @@ public class cCaiDan : UIPanel
     }
 
     /// <summary>
+    /// Runs the menu action only when no guide is running; during a guide the menu closes itself.
+    /// </summary>
+    private void IsValidOperation(System.Action action)
+    {
+        if (!NewGuidePage.isGuiding)
+        {
+            action();
+        }
+    }
+
+    /// <summary>
     /// Every button handler below follows one pattern: run the action through IsValidOperation,
     /// then destroy the menu so it does not stay over the new page.
     /// </summary>
