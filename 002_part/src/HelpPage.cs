@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Help index opened from the menu: one button per help topic; a topic opens OneHelpPage over
-/// this page with the topic's text ("HT_" + topic) and its title ("HELP_" + topic).
+/// Help index opened from the menu: one button per help topic the string library holds; a topic
+/// opens OneHelpPage over this page with the topic's text ("HT_" + topic) and its title
+/// ("HELP_" + topic).
 /// </summary>
 public class HelpPage : PageBase
 {
@@ -33,6 +34,9 @@ public class HelpPage : PageBase
             new Vector2(130.5f, 142.0f), false, UIScrollList.ORIENTATION.VERTICAL, 4);
         foreach (string topic in topics)
         {
+            // Only topics the string library holds a text for are listed.
+            if (string.IsNullOrEmpty(edStr.Inst.GetStr("HT_" + topic)))
+                continue;
             string name = topic;
             string title = edStr.Inst.GetStr("HELP_" + name);
             UIListItemContainer item = ComUICtrl.CreateComponent<UIListItemContainer>(null, Vector3.zero);
