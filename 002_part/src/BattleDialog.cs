@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class BattleDialog : MyPanelBase
 {
     private string image;

@@ -141,7 +141,7 @@ public class BossRankListItem : CardAndUserListItemBase
         // to the new profile page.
         LookPlayerInfoMsg lookPlayerInfoMsg = GameDataMng.JsonToObject<LookPlayerInfoMsg>(msg);
 
-        LookPlayerInfoPage lookPlayerInfoPage = getParentPage(gameObject).CreatePage<LookPlayerInfoPage>(false);
+        LookPlayerInfoPage lookPlayerInfoPage = PageBase.getParentPage(gameObject).CreatePage<LookPlayerInfoPage>(false);
         //赋值页面
         lookPlayerInfoPage.lookPlayerInfoMsg = lookPlayerInfoMsg.result;
     }

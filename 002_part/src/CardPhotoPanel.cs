@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using LitJson;
-using Dy;
 
 /// <summary>
 /// Album tab listing card sets; the toggle button switches between claimed sets and sets still in

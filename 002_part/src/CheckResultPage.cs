@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using editer;
 
 /// <summary>
 /// Popup that shows a purchase or reward result and closes itself on the next tap.

@@ -1,4 +1,3 @@
-using editer;
 using UnityEngine;
 
 /// <summary>
@@ -52,7 +51,7 @@ public class ChongZhiItem : UIListItemContainer
                 "Total", edStr.Inst.GetStr("COMMON_YELLOW") + totalYuanbao + edStr.Inst.GetStr("YUAN_BAO"), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0);
             }
         }
-        else if (GameConfig.Language == Language.ZH)
+        else if (GameConfig.Language == LanguageType.ZH)
         {
             Goblin huaiXian = Goblin.CreateSimple(transform, new Vector3(-4.854313f, 4.7f, -1), "CommonBtnUI/bg_xian");
             huaiXian.transform.localScale = new Vector3(speRMB.boundary.x * 1.5f / 180, 1, 1);

@@ -1,9 +1,6 @@
 using System;	
 using UnityEngine;
-using VELVATECBasic;
 using System.Collections.Generic;
-using VELVATECTooltip;
-using Utils;
 
 //放所有创建
 public class ComUICtrl

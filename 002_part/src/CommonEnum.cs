@@ -89,6 +89,7 @@ public enum SocialNetworkType
     None = 0,
     SinaWeibo = 1,
     Facebook = 2,
+    EChina = 3,
 }
 
 /// <summary>

@@ -28,7 +28,7 @@ public class DaoJuPanel : MyPanelBase {
         {
             this.theUpdateCallBack = (x) =>
             {
-                if (getParentPage(this.gameObject).CheckifActivePage() == true)
+                if (PageBase.getParentPage(this.gameObject).CheckifActivePage() == true)
                 {
                     PagesRoot.CreatePage<cStageListUiPage>(true).setBigMapID(MainMenuMeths.curBigMapID);
                 }
@@ -69,7 +69,7 @@ public class DaoJuPanel : MyPanelBase {
 
     void CreatListObj()
     {
-        scrollList = getParentPage(this.gameObject).CreatScrolList(start, end, "list", 140f);
+        scrollList = PageBase.getParentPage(this.gameObject).CreatScrolList(start, end, "list", 140f);
         scrollList.transform.parent = this.transform;
     }
 

@@ -2,11 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using DataCenter;
-using com.nucleus;
-using com.nucleus.commonui;
-using GameDataEditor;
-using GameDataEditor.DataType;
 
 //一个格子的阵型
 public class EditUsingCardsItem : CardListItemBase

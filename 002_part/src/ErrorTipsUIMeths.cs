@@ -28,7 +28,7 @@ public class ErrorTipsUIMeths :PageBase{
         base.Start();
         ComUICtrl.CreatBlackBg(gameObject, new Vector3(0, 0, 5), 20, 30, 1, true);
         Goblin.Create(transform, "PopWin/bg",Vector3.zero,gbd_PopWin.bg);
-        Error_text = ComUICtrl.CreatText(gameObject, new Vector3(-40, 30, -5), "error_Tip", error_Tip, Color.white, ComUICtrl.FontSize.BIG, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 80);
+        Error_text = ComUICtrl.CreatText(gameObject, new Vector3(-40, 30, -5), "error_Tip", error_Tip, Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Left, SpriteText.Alignment_Type.Left, 80);
         Error_text.Text = ErrorTextInfo;
         CreatButtonInfo();
        

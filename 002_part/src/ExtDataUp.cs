@@ -155,7 +155,7 @@ public class ExtDataUp : PageBase {
 	{
 		if( myThread != null ) {
 			while( myThread.IsAlive ) {
-				myThread.Abort();
+				try { myThread.Abort(); } catch( PlatformNotSupportedException ) { myThread.IsBackground = true; break; }
 				Thread.Sleep(5);
 			}
 		}
@@ -163,13 +163,13 @@ public class ExtDataUp : PageBase {
 	}
 
 	
-	static WebRequest lHttpWebRequest;
+	static System.Net.WebRequest lHttpWebRequest;
 	static bool CheckURLCanDownload( string url, string srvfileName ) {
 		bool ret = false;
 		FileStream file = null;
 		bool using_aliyun_cdn = url.Contains("oss.aliyuncs.com");
 		try {
-			lHttpWebRequest = WebRequest.CreateDefault( 
+			lHttpWebRequest = System.Net.WebRequest.CreateDefault( 
 				new System.Uri( url + srvfileName )
 				);
 			lHttpWebRequest.Timeout = kHttpTimeOut_Short;
@@ -198,7 +198,7 @@ public class ExtDataUp : PageBase {
 			if( dlInfoPath == null ) {
 				du_CurDLInfo = null;
 				file = new FileStream( localPath, FileMode.Create );
-				lHttpWebRequest = WebRequest.CreateDefault( 
+				lHttpWebRequest = System.Net.WebRequest.CreateDefault( 
 					new System.Uri( url + srvfileName )
 					);
 				lHttpWebRequest.Timeout = kHttpTimeOut_Short;
@@ -229,7 +229,7 @@ public class ExtDataUp : PageBase {
 						file.Close();
 					}
 					if( dlInfo.DownSize > 0 ) {
-						lHttpWebRequest = WebRequest.CreateDefault( 
+						lHttpWebRequest = System.Net.WebRequest.CreateDefault( 
 							new System.Uri( url + srvfileName )
 							);
 						lHttpWebRequest.Timeout = kHttpTimeOut_Short;
@@ -256,7 +256,7 @@ public class ExtDataUp : PageBase {
 					dlInfo.localFileName = localPath;
 					dlInfo.DownSize = 0;
 					file = new FileStream( localPath, FileMode.Create );
-					lHttpWebRequest = WebRequest.CreateDefault( 
+					lHttpWebRequest = System.Net.WebRequest.CreateDefault( 
 						new System.Uri( url + srvfileName )
 						);
 					lHttpWebRequest.Timeout = kHttpTimeOut_Short;
@@ -545,7 +545,7 @@ public class ExtDataUp : PageBase {
 		// magic to test web request in main thread in a way that can be aborted...
 		if( Application.internetReachability == NetworkReachability.NotReachable ) {
 			dtttCheckNetRet = 1;
-			WebRequest hr = lHttpWebRequest;
+			System.Net.WebRequest hr = lHttpWebRequest;
 			if( hr != null ) {
 				hr.Abort();
 				Thread.Sleep( 1 );

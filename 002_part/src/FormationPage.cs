@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using com.nucleus;
-using com.nucleus.commonui;
 using System.Reflection;
-using GameDataEditor;
-using GameDataEditor.DataType;
 // 武将阵型编辑界面
 public class FormationPage : PageBase
 {

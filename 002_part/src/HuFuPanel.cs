@@ -23,7 +23,7 @@ internal class HuFuPanel : MyPanelBase
     {
         base.Start();
 
-        scrollList = getParentPage(this.gameObject).CreatScrolList(start, end, "list", 140f);
+        scrollList = PageBase.getParentPage(this.gameObject).CreatScrolList(start, end, "list", 140f);
         scrollList.transform.parent = this.transform;
 
         CreatShredItemList();
@@ -91,7 +91,7 @@ internal class HuFuPanel : MyPanelBase
     {
         // The animation page is opened before the list rebuild so the new counts appear beneath
         // it.
-        getParentPage(this.gameObject).CreatePage<HuFuHeChengAnimationPage>(false).SetData(cardInfo);
+        PageBase.getParentPage(this.gameObject).CreatePage<HuFuHeChengAnimationPage>(false).SetData(cardInfo);
         CreatShredItemList();
     }
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameMessage;
 
 class LackTroopsPanel : MyPanelBase
 {

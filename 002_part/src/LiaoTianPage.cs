@@ -60,7 +60,7 @@ internal class LiaoTianPage : PageBase
         Goblin.CreateSimple(base.transform, new UnityEngine.Vector3(0f, num4 + (num3 - num) / 2f / UIManager.ScreenPos2LocalPos, -10f), "LiaoTian/kuang", new UnityEngine.Rect?(new UnityEngine.Rect(0f, 0f, 640f, num)), GBE_Anchor.Center);
         Goblin goblin = Goblin.CreateSimple(base.transform, new UnityEngine.Vector3(0f, -62.53131f, -10f), "LiaoTian/kuang", new UnityEngine.Rect?(new UnityEngine.Rect(0f, num2, 640f, num3 - num2)), GBE_Anchor.Center);
         Goblin goblin2 = Goblin.CreateSimple(base.transform, new UnityEngine.Vector3(0f, -6.145203f, -1f), "LiaoTian/kuang", null, GBE_Anchor.Center);
-        SpriteText spriteText = ComUICtrl.CreatText(goblin2.gameObject, new UnityEngine.Vector3(0f, 70.899f, -15f), "Title", edStr.Inst.GetStr("COMMON_TIP_COLOR") + edStr.Inst.GetStr("LIAO_TIAN_SHI"), UnityEngine.Color.white, ComUICtrl.FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
+        SpriteText spriteText = ComUICtrl.CreatText(goblin2.gameObject, new UnityEngine.Vector3(0f, 70.899f, -15f), "Title", edStr.Inst.GetStr("COMMON_TIP_COLOR") + edStr.Inst.GetStr("LIAO_TIAN_SHI"), UnityEngine.Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
         spriteText.transform.localScale = new UnityEngine.Vector3(1.19626f, 1.19626f, 1f);
         chatList = ComUICtrl.CreatScrolList(goblin2.gameObject, new UnityEngine.Vector3(0f, 11.78357f, -1f), "ChatList", new UnityEngine.Vector2(135f, 108f), false, UIScrollList.ORIENTATION.VERTICAL, 2f);
         chatList.snap = true;
@@ -83,9 +83,9 @@ internal class LiaoTianPage : PageBase
         }
 
 
-        faYanNote = ComUICtrl.CreatText(goblin.gameObject, new UnityEngine.Vector3(-27.92209f, -6.725616f, -10f), "FaYanNote", string.Empty, UnityEngine.Color.white, ComUICtrl.FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
+        faYanNote = ComUICtrl.CreatText(goblin.gameObject, new UnityEngine.Vector3(-27.92209f, -6.725616f, -10f), "FaYanNote", string.Empty, UnityEngine.Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
         Goblin.Create(faYanNote.transform, "NoteBianXian", new UnityEngine.Vector3(0f, 1.789734f, -1f), gbd_comm.BtnNote);
-        quanFuNote = ComUICtrl.CreatText(goblin.gameObject, new UnityEngine.Vector3(27.92209f, -6.725616f, -10f), "QuanFuNote", string.Empty, UnityEngine.Color.white, ComUICtrl.FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
+        quanFuNote = ComUICtrl.CreatText(goblin.gameObject, new UnityEngine.Vector3(27.92209f, -6.725616f, -10f), "QuanFuNote", string.Empty, UnityEngine.Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100, 0f);
         Goblin.Create(quanFuNote.transform, "NoteBianXian", new UnityEngine.Vector3(0f, 1.789734f, -1f), gbd_comm.BtnNote);
 
         //对聊天项按时间升序排列
@@ -153,7 +153,7 @@ internal class LiaoTianPage : PageBase
                 t = contex.Time;
 
             float boundaryX = -60.0f;
-            SpriteText name = ComUICtrl.CreatText(cell.gameObject, new Vector3(boundaryX, 0f, -1f), "Name", edStr.Inst.GetStr("COMMON_BlUE") + contex.NickName, Color.white, ComUICtrl.FontSize.BIG, SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Left, 100, 0f);
+            SpriteText name = ComUICtrl.CreatText(cell.gameObject, new Vector3(boundaryX, 0f, -1f), "Name", edStr.Inst.GetStr("COMMON_BlUE") + contex.NickName, Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Upper_Left, SpriteText.Alignment_Type.Left, 100, 0f);
             name.transform.localScale = new Vector3(1.2072f, 1.2072f, 1f);
 
             string space = "  ";

@@ -340,7 +340,7 @@ public class MainMenuMeths : PagesRoot
     public void SetBtnCardGroup()
     {
         InitEditGroup();
-        if (NewGuidePage.curGuideType != GuideType.EquipHighest)
+        if (NewGuidePage.curGuideType != NewGuidePage.GuideType.EquipHighest)
         {
             CreatePageAtRoot<EditUsingCardsPage>();
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using scg = global::System.Collections.Generic;
 
 using System;
-using MyWeb;
 using LitJson;
 
 public class MainPageMeths : MyPanelBase

@@ -1,6 +1,5 @@
 using UnityEngine;
 using LitJson;
-using PCCountAll;
 
 /// <summary>
 /// Shared friend list row: maps friend data onto the base row fields and adds the relationship icon

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using LitJson;
-using PCCountAll;
 
 /// <summary>
 /// UI row for the friend list: sparring, toasting and the head button for player info.

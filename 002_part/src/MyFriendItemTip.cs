@@ -1,6 +1,5 @@
 using UnityEngine;
 using LitJson;
-using Net;
 
 /// <summary>
 /// Plain data holder for a friend tip: nickname, relationship, friendship points and display

@@ -1,4 +1,3 @@
-using MELBEZA.JsonData;
 using UnityEngine;
 public  class MyTime
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameGlobal;
 
 /// <summary>
 ///加载阵营，名字，等级，卡牌的容器

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameGlobal;
 using System;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using LitJson;
-using Dy;
  
  /// <summary>
  /// Album page with two tabs; the treasure tab button is scaled to zero, so only the card tab can

@@ -1,5 +1,4 @@
 using UnityEngine;
-using AssemblyCSharp;
 using GameInfo;
 
 public class SetUpCharacterUIMeths : PageBase

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameGlobal;
 
 /// <summary>
 ///强化卡牌的左边的卡牌的加载容器

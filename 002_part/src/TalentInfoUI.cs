@@ -1,5 +1,4 @@
 using UnityEngine;
-using UIWidgets;
 using System;
 using System.Collections.Generic;
 

@@ -93,7 +93,7 @@ public class TiLiJunLingBuZuPage : PageBase
 		
 		// Outside the EChina network, only the stamina and order cases get a share button. The
 		// return button then moves right to make room for it.
-		if( GameConfig.SocialNetwork != SocialNetwork.EChina
+		if( GameConfig.SocialNetwork != SocialNetworkType.EChina
 			&& ( fromType == FromTyep.tiLiBuZu || fromType == FromTyep.junLingBuZu ) )
 		{
 			// 海外版且体力/军令不足，显示分享按钮和返回

@@ -1,7 +1,6 @@
 using UnityEngine;
 using LitJson;
 using System;
-using Spine.Unity;
 
 internal class TiaoZhanHomePanel : PageBase
 {

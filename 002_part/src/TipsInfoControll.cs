@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameGlobal;
 
 /// <summary>
 /// Row holding a tip text, with callbacks to set and read a selection state.

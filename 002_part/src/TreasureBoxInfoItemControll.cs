@@ -1,5 +1,4 @@
 using UnityEngine;
-using UIWidgets;
 using GameInfo;
 
 public class TreasureBoxInfoItemControll : UIListItemContainer

@@ -1,10 +1,3 @@
-using com.taltenia.Helper;
-using com.taltenia.MyGame.Buss;
-using com.taltenia.MyGame.DataMng;
-using com.taltenia.MyGame.EventInf;
-using com.taltenia.MyGame.head;
-using com.taltenia.MyGame.Helper;
-using com.taltenia.MyGame.UI;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using com.taltenia.MyGame.UI;
-using com.taltenia.MyGame.Helper;
 using UnityEngine;
-using com.taltenia.MyGame.DataMng;
-using com.taltenia.MyGame.EventInf;
 
 /// <summary>
 /// Reward page listing each drop card with stats and skill, grouped under its drop type.

@@ -2,10 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using System;
-using Goblin2dEditor;
-using com.nucleus.mengine;
-using com.nucleus.message;
-using com.nucleus.utility;
 
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using LitJson;
-using Dy;
 
 /// <summary>
 /// Panel for entering a gift code; the field starts with a hint text that is treated as "no input"
