@@ -50,7 +50,7 @@ public class Card : MyPanelBase
         // Cell 7 is a black overlay, half transparent when WantBlack is set and fully clear
         // otherwise.
         m_CardGoblin.SetCellColor(new Color(0, 0, 0, WantBlack ? 0.5f : 0f), 7, 0);
-        transform.localScale = (cardType == CardType.normal ? Vector3.one : (Vector3.one * 0.6162791f));
+        transform.localScale = (cardType == CardType.big ? Vector3.one : (Vector3.one * 0.6162791f));
         m_CardGoblin.SetCellTexture("CardHead/" + attr.Image, 0, 0);        
         m_CardGoblin.SetCellTexture("comm/ico_" + GameDataMng.GameInfo.CardArm[attr.ArmsID].Image, 6, 0);
         string res = "comm/kuang_";

@@ -10,13 +10,13 @@ public class ComFunc
 				// run together in one string; an empty reward list gives an empty string.
 				string rewardStr = string.Empty;
 				foreach (bagRewardGet reward in GameInfoHelp.GetBagReward (rewardId)) {
-						if (reward.bagRewardGetType == bagRewardGetType.JunLing) {
+						if (reward.bagRewardGetType == bagRewardGetType.AttackNumMax) {
 								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_JUNLING") + reward.bagObjValue;
 						}
-						if (reward.bagRewardGetType == bagRewardGetType.TiLi) {
+						if (reward.bagRewardGetType == bagRewardGetType.EnergyMax) {
 								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_TILI") + reward.bagObjValue;
 						}
-						if (reward.bagRewardGetType == bagRewardGetType.KaBao) {
+						if (reward.bagRewardGetType == bagRewardGetType.Cardid) {
 								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_KABAO") + reward.bagObjValue;
 						}
 						if (reward.bagRewardGetType == bagRewardGetType.Exploit) {
@@ -33,12 +33,12 @@ public class ComFunc
 								// value, so bagObjValue must be a valid key in the item table.
 								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_EXPLOIT") + GameDataMng.GameInfo.Item [reward.bagObjValue].Name + " x " + reward.bagObjNum;
 						}
-						if (reward.bagRewardGetType == bagRewardGetType.KaBao) {
+						if (reward.bagRewardGetType == bagRewardGetType.Cardid) {
 								// KaBao rewards also pass this check, so each KaBao reward adds
 								// both the text above and this card text.
 								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_CARD") + GameDataMng.GameInfo.CardAllInfo [reward.bagObjValue];
 						}
-						if (reward.bagRewardGetType == bagRewardGetType.SoulId) {
+						if (reward.bagRewardGetType == bagRewardGetType.Soulid) {
 								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_SOULID") + reward.bagObjValue;
 						}
 						if (reward.bagRewardGetType == bagRewardGetType.WuHun) {

@@ -17,6 +17,8 @@ public enum FightFromType
 	Prologue1 = 4,	// 序章1
 
 	Prologue2 = 5,	// 序章2
+
+	ChuangGuan = 6,
 }
 
 public enum LanguageType
@@ -79,6 +81,7 @@ public enum ThirdPartyType
     Fenvevia = 4,
     UC = 5,
     ChangWan = 6,
+    TorraBex = 7,
 }
 
 /// <summary>
@@ -204,6 +207,7 @@ public enum ProgressBarType
     blue,
     red,
     green,
+    PBT_RANDOM_GAIN,
 }
 
 /// <summary>

@@ -92,7 +92,7 @@ class CurTiaoZhanPanel : MyPanelBase
 
         // Checked every frame. FaileAction's own status guard keeps the failure overlay from being
         // built more than once.
-        if (GameDataMng.UserInfo.bossData.getBossStatus() == BossStatus.Failure)
+        if (GameDataMng.UserInfo.bossData.getBossStatus() == BossStatus.Loss)
         {
             FaileAction();
         }
@@ -273,14 +273,14 @@ class CurTiaoZhanPanel : MyPanelBase
     void FaileAction()
     {
         // bossStatus is set only after the overlay is built, so this block runs once per panel.
-        if (bossStatus != BossStatus.Failure)
+        if (bossStatus != BossStatus.Loss)
         {
             bossCardTex.SetGray();
             Goblin.CreateSimple(m_PanelRoot.transform, new Vector3(0f, 32.22025f, -42.64534f), mainPath + "shibai");
             ComUICtrl.CreatBlackBgFullScreen(this.gameObject, new Vector3(0, 0, -350f), 0.4f);
             ComUICtrl.CreateBlinkBase(this.gameObject, toHomePanel, 1f, 1f, edStr.Inst.GetStr("DIAN_JI_PING_MU_JI_XU"), new Vector3(1.25f, 1.25f, 1f), -350f, -36.09741f);
 
-            bossStatus = BossStatus.Failure;
+            bossStatus = BossStatus.Loss;
         }
     }
 

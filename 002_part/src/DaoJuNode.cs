@@ -54,16 +54,16 @@ public class DaoJuNode : DaoJuNodeBase
             VipInfo vip = GameDataMng.UserInfo.getVipInfo();
             switch (itemInfo.Type)
             {
-                case ItemType.ItemType_Baoxiang:
+                case ItemType.BAO_XIANG:
                     btnCallBack = ConditionsOfBaoXiang();
                     break;
-                case ItemType.ItemType_Lingpai:
+                case ItemType.ZHAO_MU_LING:
                     btnCallBack = ConditionsOfZhaoMuLing();
                     break;
                 default:
                     switch (itemInfo.ID)
                     {
-                        case (int)DaoJuID.TiLiHuiFu:
+                        case (int)DaoJuID.Ji_Tui:
                             if (GameDataMng.UserInfo.Energy >= GameDataMng.UserInfo.EnergyMax)
                             {
                                 btnCallBack = delegate()
@@ -72,7 +72,7 @@ public class DaoJuNode : DaoJuNodeBase
                                 };
                             }
                             break;
-                        case (int)DaoJuID.JunlingHuifu:
+                        case (int)DaoJuID.Xing_Jun_Ling:
                             // Blocks when a use would overflow the cap, not only when already
                             // full: with AttackNum 8, AttackNumMax 10 and a resume of 3, 8+3 > 10
                             // blocks.
@@ -84,7 +84,7 @@ public class DaoJuNode : DaoJuNodeBase
                                 };
                             }
                             break;
-                        case (int)DaoJuID.JunLingZhuang:
+                        case (int)DaoJuID.Jing_Ji_Zhuang:
                             // The daily limit is the game limit plus the VIP addend; it is checked
                             // before the BP cap, so its notice wins when both apply.
                             int biPaoHuiFuMax = GameDataMng.GameInfo.TiaozhanHuifuMax + vip.TiaozhanHuifuMaxAddend;
@@ -106,7 +106,7 @@ public class DaoJuNode : DaoJuNodeBase
                                 };
                             }
                             break;
-                        case (int)DaoJuID.TaoFa:
+                        case (int)DaoJuID.Tao_Fa_Ling:
                             // Same overflow check against the fixed cap of 6: FightNum 4 + 3 > 6
                             // blocks.
                             if (GameDataMng.UserInfo.FightNum + TaoFaResumeNum > TaoFaMaxNum)
@@ -130,7 +130,7 @@ public class DaoJuNode : DaoJuNodeBase
                                 }
                             }
                             break;
-                        case (int)DaoJuID.NickName:
+                        case (int)DaoJuID.Gai_Ming_Ka:
                             // The rename item gets its own callback, which opens the dialog
                             // instead of calling the use request; CreatShiYongBtn keeps it
                             // clickable.
@@ -160,7 +160,7 @@ public class DaoJuNode : DaoJuNodeBase
     {
         // A blocking callback gives a grayed button that still runs the callback, so the tap shows
         // its notice.
-        if ((btnCallBack != null) && (itemInfo.ID != (int)DaoJuID.NickName))
+        if ((btnCallBack != null) && (itemInfo.ID != (int)DaoJuID.Gai_Ming_Ka))
         {
             ShiYongBtn = ComUICtrl.CreateTexButton(gameObject, new Vector3(40, -15, -2), btnCallBack, 
                 edStr.Inst.GetStr("SHI_YONG"), "CommonBtnUI/tex_button", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center);
@@ -184,7 +184,7 @@ public class DaoJuNode : DaoJuNodeBase
     {
         int itemNumUsed;
 
-        if (itemInfo.Type == ItemType.ItemType_Baoxiang)
+        if (itemInfo.Type == ItemType.BAO_XIANG)
         {
             int ownedJinpaiNum = 0;
             // The indexer throws KeyNotFoundException for chests missing from DaoJuMatchDic; this
@@ -250,19 +250,19 @@ public class DaoJuNode : DaoJuNodeBase
             {
                 switch (itemInfo.ID)
                 {
-                    case (int)DaoJuID.TiLiHuiFu:
+                    case (int)DaoJuID.Ji_Tui:
                         MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0)).SetData(edStr.Inst.GetStr("TI_LI_SHI_YONG_TIP"), 2.5f);
                         UpdateData(GetScrollList().ScrollPosition);
                         break;
-                    case (int)DaoJuID.JunlingHuifu:
+                    case (int)DaoJuID.Xing_Jun_Ling:
                         MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0)).SetData(edStr.Inst.GetStr("JUN_LING_SHI_YONG_TIP"), 2.5f);
                         UpdateData(GetScrollList().ScrollPosition);
                         break;
-                    case (int)DaoJuID.JunLingZhuang:
+                    case (int)DaoJuID.Jing_Ji_Zhuang:
                         MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0)).SetData(edStr.Inst.GetStr("JUN_LING_ZHUANG_SHI_YONG_TIP"), 2.5f);
                         UpdateData(GetScrollList().ScrollPosition);
                         break;
-                    case (int)DaoJuID.TaoFa:
+                    case (int)DaoJuID.Tao_Fa_Ling:
                         MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0)).SetData(edStr.Inst.GetStr("TAO_FA_LING_SHI_YONG_TIP"), 2.5f);
                         UpdateData(GetScrollList().ScrollPosition);
                         break;
@@ -286,7 +286,7 @@ public class DaoJuNode : DaoJuNodeBase
         {
             // Tokens show a ten-card gain; other items show shreds. In both cases the bag is
             // reopened at the same scroll position when it closes.
-            if (itemInfo.Type == ItemType.ItemType_Lingpai)
+            if (itemInfo.Type == ItemType.ZHAO_MU_LING)
             {
                 Dictionary<int, int> cardIDBuffer = GameDataMng.JsonToObject<Dictionary<int, int>>(msg["ID"]);
                 List<int> buffer = new List<int>(cardIDBuffer.Values);

@@ -102,13 +102,13 @@ public class FormationPage : PageBase
     {
         switch (type)
         {
-            case LineupEffectTyep.Army:
+            case LineupEffectTyep.BingZhong:
                 return new AnalyseParams(FenXiBingZhong);
-            case LineupEffectTyep.Attr:
+            case LineupEffectTyep.ShuXing:
                 return new AnalyseParams(FenXiShuXing);
             case LineupEffectTyep.ID:
                 return new AnalyseParams(FenXiID);
-            case LineupEffectTyep.Main:
+            case LineupEffectTyep.ZhuJiang:
                 return new AnalyseParams(FenXiZhuJiang);
             default:
                 MyDebug.LogError("Wrong LineupEffectType");
@@ -136,7 +136,7 @@ public class FormationPage : PageBase
             switch (kv.Value.Site)
             {
                 //0号格范围指9格全部
-                case SiteTyep.Full:
+                case SiteTyep.QuanJun:
                     if (analyseParams(0, 9, kv.Value, gridsCardsInfo))
                     {
                         applied.Add(kv.Key);
@@ -144,7 +144,7 @@ public class FormationPage : PageBase
                     }
                     break;
                 //1号格船首区域对应3格
-                case SiteTyep.First:
+                case SiteTyep.Qian:
                     if (analyseParams(0, 3, kv.Value, gridsCardsInfo))
                     {
                         applied.Add(kv.Key);
@@ -152,7 +152,7 @@ public class FormationPage : PageBase
                     }
                     break;
                 //2号格出航区域对应3格
-                case SiteTyep.Middle:
+                case SiteTyep.Zhong:
                     if (analyseParams(3, 6, kv.Value, gridsCardsInfo))
                     {
                         applied.Add(kv.Key);
@@ -160,7 +160,7 @@ public class FormationPage : PageBase
                     }
                     break;
                 //3号格船尾区域对应3格
-                case SiteTyep.Last:
+                case SiteTyep.Hou:
                     if (analyseParams(6, 9, kv.Value, gridsCardsInfo))
                     {
                         applied.Add(kv.Key);

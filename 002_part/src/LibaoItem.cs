@@ -37,7 +37,7 @@ public class LibaoItem : DaoJuNodeBase
 
         // The VIP level is checked before purchase history, so an under-level player sees the VIP
         // button even for a gift already owned.
-        if (itemInfo.Type == ItemType.OnceTimeGift)//一次性礼包
+        if (itemInfo.Type == ItemType.VIP_LI_BAO)//一次性礼包
         {
             if (itemInfo.VipBuyLv > vipLevel)
             {
@@ -55,7 +55,7 @@ public class LibaoItem : DaoJuNodeBase
                 }
             }
         }
-        else if (itemInfo.Type == ItemType.DayTimeGift)//每日礼包
+        else if (itemInfo.Type == ItemType.VIP_FU_DAI)//每日礼包
         {
             if (itemInfo.VipBuyLv > vipLevel)
             {

@@ -61,8 +61,8 @@ public class LibaoPanel : MyPanelBase
             // Keeps only one-time and daily gifts whose Status is nonzero. This is the opposite of
             // the shop panel's type filter.
             if (it.Status == 0 || 
-               (it.Type != ItemType.OnceTimeGift
-               && it.Type != ItemType.DayTimeGift))
+               (it.Type != ItemType.VIP_LI_BAO
+               && it.Type != ItemType.VIP_FU_DAI))
                 continue;
             ItemSort.Add(it);
         }

@@ -305,7 +305,7 @@ public class LoadingUIMeths : PageBase // 加载UI
         {
             myStart();
         }
-        else if(GameConfig.ThirdParty == ThirdPartyType.Default || Application.isEditor)
+        else if(GameConfig.ThirdParty == ThirdPartyType.None || Application.isEditor)
         {
             myStart();
         }
@@ -319,7 +319,7 @@ public class LoadingUIMeths : PageBase // 加载UI
     protected override void Update()
     {
         base.Update();
-        if(GameConfig.PlatformType == PlatformType.Default)
+        if(GameConfig.PlatformType == PlatformType.None)
         {
             myUpdate();
         }

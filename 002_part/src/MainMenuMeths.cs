@@ -119,7 +119,7 @@ public class MainMenuMeths : PagesRoot
             // taken; afterwards it hands over to the activity page through the callback.
             if (GameDataMng.UserInfo.CurrentTime >= GameDataMng.GameInfo.Activity[10].STime &&
                 GameDataMng.UserInfo.CurrentTime <= GameDataMng.GameInfo.Activity[10].ETime &&
-                GameDataMng.UserInfo.LoginAward == LoginAwardType.None) {
+                GameDataMng.UserInfo.LoginAward == LoginAwardType.NoGetAward) {
                 WebRequestHelper.DailyLogin(msg => {
                     CreateQianDaoPage(msg, CreatHuoDongPage);
                 });
@@ -340,7 +340,7 @@ public class MainMenuMeths : PagesRoot
     public void SetBtnCardGroup()
     {
         InitEditGroup();
-        if (NewGuidePage.curGuideType != NewGuidePage.GuideType.EquipHighest)
+        if (NewGuidePage.curGuideType != (int)NewGuidePage.GuideType.EquipHighest)
         {
             CreatePageAtRoot<EditUsingCardsPage>();
         }

@@ -95,7 +95,7 @@ class MeiRiQianDaoPage : PageBase
 
 		// The server is asked only while today's reward is undone; otherwise today's slot is
 		// stamped as received right away.
-		if (GameDataMng.UserInfo.LoginAward == LoginAwardType.Undone)
+		if (GameDataMng.UserInfo.LoginAward == LoginAwardType.NoGetAward)
 		{
 			Request();
 		}

@@ -62,23 +62,23 @@ public abstract class MyFriendItemBase : FriendItemBase
         // Clamp so the last tier never shows past 100/100.
         relationInfo = relationInfo > 100 ? 100 : relationInfo;
         IntimacyType tmpType = UserInfoUtils.getIntimacyType(relationInfo);
-        if (tmpType == IntimacyType.renshi)
+        if (tmpType == IntimacyType.RenShi)
         {
             guanXi.setDynamicTexture("CardGroupItem/Friend_RenShi");
             qinMiDu.Text = edStr.Inst.GetStr("QIN_MI_DU") + " " + relationInfo + "/" + 10;
 
         }
-        else if (tmpType == IntimacyType.shuxi)
+        else if (tmpType == IntimacyType.ShuXi)
         {
             guanXi.setDynamicTexture("CardGroupItem/Friend_ShuXi");
             qinMiDu.Text = edStr.Inst.GetStr("QIN_MI_DU") + " " + relationInfo + "/" + 20;
         }
-        else if (tmpType == IntimacyType.zhiji)
+        else if (tmpType == IntimacyType.ZhiJi)
         {
             guanXi.setDynamicTexture("CardGroupItem/Friend_ZhiJi");
             qinMiDu.Text = edStr.Inst.GetStr("QIN_MI_DU") + " " + relationInfo + "/" + 40;
         }
-        else if (tmpType == IntimacyType.jiebai)
+        else if (tmpType == IntimacyType.JieBai)
         {
             guanXi.setDynamicTexture("CardGroupItem/Friend_JieBai");
             qinMiDu.Text = edStr.Inst.GetStr("QIN_MI_DU") + " " + relationInfo + "/" + 70;

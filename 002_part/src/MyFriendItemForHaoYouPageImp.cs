@@ -27,7 +27,7 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
         btnQieCuo.ButtonCallBack = ()=>{
             int relationship = m_itemInfo.friendInfo.Intimacy;
             IntimacyType tmpType = UserInfoUtils.getIntimacyType(relationship);
-            if (tmpType == IntimacyType.renshi)
+            if (tmpType == IntimacyType.RenShi)
             {
                 MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0.0f)).SetData(edStr.Inst.GetStr("BU_NENG_QIE_CUO"), 2.5f);
 
@@ -71,7 +71,7 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
         base.updateCtrls();
 
         // 根据好友亲密度 设置切磋按钮是否可点
-        if (UserInfoUtils.getIntimacyType(m_itemInfo.friendInfo.Intimacy) == IntimacyType.renshi)
+        if (UserInfoUtils.getIntimacyType(m_itemInfo.friendInfo.Intimacy) == IntimacyType.RenShi)
         {
             btnQieCuo.SetGray();
         }
@@ -167,7 +167,7 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
         // state.
         btnJingJiu.Btn.controlIsEnabled = false;
         friendInfoBase.Intimacy += tmpQinMiDu;
-        if(UserInfoUtils.getIntimacyType(friendInfoBase.Intimacy) != IntimacyType.renshi)
+        if(UserInfoUtils.getIntimacyType(friendInfoBase.Intimacy) != IntimacyType.RenShi)
         {
             btnQieCuo.SetCommon();
         }

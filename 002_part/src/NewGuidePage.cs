@@ -67,6 +67,11 @@ public class NewGuidePage : MyPanelBase
         GuideStep4_End            ,   //引导4完
         GuideStep5_End            ,   //引导5完
         Max,
+        // named by pages outside the five guides above; no step leads to them
+        TaoFa_GongCheng_ChengZhu,
+        TaoFa_GongCheng_ChengZhu_follow,
+        TaoFa_GongCheng_MiaoQian,
+        EquipHighest,
     }
 
 

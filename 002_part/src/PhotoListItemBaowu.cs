@@ -150,7 +150,7 @@ public class PhotoListItemBaowu : UIListItemContainer
 		{
 			// Another boss is active or unfinished, so the user is told and sent to that challenge
 			// instead of starting a new one.
-			if (GameDataMng.UserInfo.bossData.getBossStatus() != BossStatus.None)
+			if (GameDataMng.UserInfo.bossData.getBossStatus() != BossStatus.NoBoss)
 			{
 				PopWindowRoot.instance.MsgBox(edStr.Inst.GetStr("XIN_TIAOZHAN_TISHI"), edStr.Inst.GetStr("QUE_DING"), gotoCurTiaozhanPanel);
 			}

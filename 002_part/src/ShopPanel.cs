@@ -65,8 +65,8 @@ class ShopPanel : MyPanelBase
         foreach(KeyValuePair<int, OneItemInfo> kVP in GameDataMng.GameInfo.Item)
         {
             OneItemInfo it = kVP.Value;
-            if (it.Status == 0 || it.Type == ItemType.OnceTimeGift
-                || it.Type == ItemType.DayTimeGift)
+            if (it.Status == 0 || it.Type == ItemType.VIP_LI_BAO
+                || it.Type == ItemType.VIP_FU_DAI)
                 continue;
             ShangDianItem node = ComUICtrl.CreateComponent<ShangDianItem>(transform, Vector3.zero);
             node.SetCardIDInfo(it);

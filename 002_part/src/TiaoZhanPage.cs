@@ -31,14 +31,14 @@ internal class TiaoZhanPage : PageBase
         {
             SelectPanel(startPanel);
         }
-        else if (BossStatus.Defeat == status)
+        else if (BossStatus.Loss == status)
         {
             SelectPanel(TiaoZhanPanel.Home);
             // A defeated boss still returns the player to Home, but with a 2.5 s tip; an expired
             // boss goes Home silently, and any other status opens the active challenge.
             MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50), null).SetData(edStr.Inst.GetStr("BOSS_TAO_PAO"), 2.5f);
         }
-        else if (BossStatus.Expired == status)
+        else if (BossStatus.NoBoss == status)
         {
             SelectPanel(TiaoZhanPanel.Home);
         }

@@ -141,7 +141,7 @@ class TreasureNode : UIListItemContainer
     bool isFull;
     bool isCurTiaozhan()
     {
-        return GameDataMng.UserInfo.bossData.treasureId == bossInfo.TID && GameDataMng.UserInfo.bossData.getBossStatus() == BossStatus.Going;
+        return GameDataMng.UserInfo.bossData.treasureId == bossInfo.TID && GameDataMng.UserInfo.bossData.getBossStatus() == BossStatus.InProgress;
     }
     /// <summary>
     /// Three cases: open the current challenge, confirm before leaving a different running
@@ -151,7 +151,7 @@ class TreasureNode : UIListItemContainer
     {
         if (isCurTiaozhan())
             toCurTiaozhanPanel();
-        else if (GameDataMng.UserInfo.bossData.getBossStatus() == BossStatus.Going)
+        else if (GameDataMng.UserInfo.bossData.getBossStatus() == BossStatus.InProgress)
         {
             PopWindowRoot.instance.MsgBox(edStr.Inst.GetStr("XIN_TIAOZHAN_TISHI"), edStr.Inst.GetStr("QUE_DING"), toCurTiaozhanPanel);
             return;

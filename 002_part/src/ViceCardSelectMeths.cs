@@ -200,7 +200,7 @@ public class ViceCardSelectMeths : PageBase, IGuiZePage
                 if (item.Value.Name == GameDataMng.UserInfo.cards[mainCardID].Name
                     && item.Value.ID != mainCardID
                     && item.Value.Grade == GameDataMng.UserInfo.cards[mainCardID].Grade
-                    && item.Value.UseStatus != OneCardInfo.CardUseStatues.INGROUP)
+                    && item.Value.UseStatus != OneCardInfo.CardUseStatues.zhuJiang)
                 {
                     _cardList.Add(item.Key);
                 }
@@ -425,7 +425,7 @@ public class ViceCardSelectMeths : PageBase, IGuiZePage
             {
                 // The chosen card is rechecked, because related cards added from the pool were
                 // never filtered by group status.
-                if (GameDataMng.UserInfo.cards[cardID[0]].UseStatus != OneCardInfo.CardUseStatues.INGROUP)
+                if (GameDataMng.UserInfo.cards[cardID[0]].UseStatus != OneCardInfo.CardUseStatues.zhuJiang)
                 {
                     if (cost > GameDataMng.UserInfo.Gold)
                     {

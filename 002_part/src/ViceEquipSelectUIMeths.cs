@@ -31,7 +31,7 @@ public class ViceEquipSelectUIMeths : PageBase
         foreach           (int tempId in         GameDataMng.UserInfo.OwnEquip)
         {
             // Leaves out the main equipment itself and anything that is currently equipped.
-            if (tempId != MainMenuMeths.strengthenMainEquip && GameDataMng.UserInfo.cardEquips[tempId].Status == OneEquipInfo.EquipUseStatues.notUse)
+            if (tempId != MainMenuMeths.strengthenMainEquip && GameDataMng.UserInfo.cardEquips[tempId].Status == OneEquipInfo.EquipUseStatues.own)
             {
                 tempEquip.Add(tempId);
             }
@@ -96,7 +96,7 @@ public class ViceEquipSelectUIMeths : PageBase
                 List<int> tempEquip = new List<int>();
                 foreach (int tempId in GameDataMng.UserInfo.OwnEquip)
                 {
-                    if (tempId != MainMenuMeths.strengthenMainEquip && GameDataMng.UserInfo.cardEquips[tempId].Status == OneEquipInfo.EquipUseStatues.notUse)
+                    if (tempId != MainMenuMeths.strengthenMainEquip && GameDataMng.UserInfo.cardEquips[tempId].Status == OneEquipInfo.EquipUseStatues.own)
                     {
                         tempEquip.Add(tempId);
                     }
@@ -118,7 +118,7 @@ public class ViceEquipSelectUIMeths : PageBase
                List<int> tempEquip = new List<int>();
                foreach (int tempId in GameDataMng.UserInfo.AttackEquip)
                {
-                   if (tempId != MainMenuMeths.strengthenMainEquip && GameDataMng.UserInfo.cardEquips[tempId].Status == OneEquipInfo.EquipUseStatues.notUse)
+                   if (tempId != MainMenuMeths.strengthenMainEquip && GameDataMng.UserInfo.cardEquips[tempId].Status == OneEquipInfo.EquipUseStatues.own)
                    {
                        tempEquip.Add(tempId);
                    }
@@ -140,7 +140,7 @@ public class ViceEquipSelectUIMeths : PageBase
                 List<int> tempEquip = new List<int>();
                 foreach (int tempId in GameDataMng.UserInfo.DefenseEquip)
                 {
-                    if (tempId != MainMenuMeths.strengthenMainEquip && GameDataMng.UserInfo.cardEquips[tempId].Status == OneEquipInfo.EquipUseStatues.notUse)
+                    if (tempId != MainMenuMeths.strengthenMainEquip && GameDataMng.UserInfo.cardEquips[tempId].Status == OneEquipInfo.EquipUseStatues.own)
                     {
                         tempEquip.Add(tempId);
                     }

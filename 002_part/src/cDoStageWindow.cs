@@ -852,19 +852,19 @@ public class cDoStageWindow : PageBase
             case EventTypes.TongBaoXiang:
                 EventRequest((jsonData) =>
                 {
-                    CreatePanelBaoxiang(DaoJuID.TongBaoXiang);
+                    CreatePanelBaoxiang(DaoJuID.Tong_Bao_Xiang);
                 }, str);
                 break;
             case EventTypes.YinBaoXiang:
                 EventRequest((jsonData) =>
                 {
-                    CreatePanelBaoxiang(DaoJuID.YinBaoXiang);
+                    CreatePanelBaoxiang(DaoJuID.Yin_Bao_Xiang);
                 }, str);
                 break;
             case EventTypes.JinBaoXiang:
                 EventRequest((jsonData) =>
                 {
-                    CreatePanelBaoxiang(DaoJuID.JinBaoXiang);
+                    CreatePanelBaoxiang(DaoJuID.Jin_Bao_Xiang);
                 }, str);
                 break;
             case EventTypes.Stranger:
@@ -905,13 +905,13 @@ public class cDoStageWindow : PageBase
                 getCityPage.Init(areaEventResult.CityID,CreateSuccess);
                 break;
             case EventTypes.TongBaoXiang:
-                CreatePanelBaoxiang(DaoJuID.TongBaoXiang);
+                CreatePanelBaoxiang(DaoJuID.Tong_Bao_Xiang);
                 break;
             case EventTypes.YinBaoXiang:
-                CreatePanelBaoxiang(DaoJuID.YinBaoXiang);
+                CreatePanelBaoxiang(DaoJuID.Yin_Bao_Xiang);
                 break;
             case EventTypes.JinBaoXiang:
-                CreatePanelBaoxiang(DaoJuID.JinBaoXiang);
+                CreatePanelBaoxiang(DaoJuID.Jin_Bao_Xiang);
                 break;
             case EventTypes.HongBao:
                 CreateSuccess();

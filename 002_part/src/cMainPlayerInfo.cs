@@ -279,9 +279,9 @@ public class cMainPlayerInfo : UIPanel
 			carsList.Add (i);
 		}
 
-		sum += ConfirmArms (carsList,CardArmType.Bu);
-		sum += ConfirmArms (carsList,CardArmType.Qi);
-		sum += ConfirmArms (carsList,CardArmType.Juan);
+		sum += ConfirmArms (carsList,CardArmType.BU);
+		sum += ConfirmArms (carsList,CardArmType.CESHI);
+		sum += ConfirmArms (carsList,CardArmType.GONG);
 
 		float boOfArms = 0;
 		// Each attribute term is the summed attribute, divided by the summed original totals,
@@ -318,17 +318,17 @@ public class cMainPlayerInfo : UIPanel
 			string attrName = string.Empty;
 			int bingZhongLev = 0,changYong = 0;
 			switch (bingZhong) {
-			case CardArmType.Bu:
+			case CardArmType.BU:
 				attrName = "DefenceAndAdd";
 				GameDataMng.UserInfo.Talents.TryGetValue (4,out bingZhongLev);
 				GameDataMng.UserInfo.Talents.TryGetValue (7,out changYong);
 				break;
-			case CardArmType.Juan:
+			case CardArmType.GONG:
 				attrName = "AttackAndAdd";
 				GameDataMng.UserInfo.Talents.TryGetValue (5,out bingZhongLev);
 				GameDataMng.UserInfo.Talents.TryGetValue (8,out changYong);
 				break;
-			case CardArmType.Qi:
+			case CardArmType.CESHI:
 				attrName = "AttackAndAdd";
 				GameDataMng.UserInfo.Talents.TryGetValue (6,out bingZhongLev);
 				GameDataMng.UserInfo.Talents.TryGetValue (9,out changYong);

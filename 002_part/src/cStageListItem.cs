@@ -65,7 +65,7 @@ public class cStageListItem : UIListItemContainer
             // inside that window and only when the award is still unclaimed.
             if (GameDataMng.UserInfo.CurrentTime >= GameDataMng.GameInfo.Activity[10].STime &&
             GameDataMng.UserInfo.CurrentTime <= GameDataMng.GameInfo.Activity[10].ETime &&
-            GameDataMng.UserInfo.LoginAward == LoginAwardType.canGetAward)
+            GameDataMng.UserInfo.LoginAward == LoginAwardType.NoGetAward)
             {
                 new WebRequest("Activity","dailyLogin", (msg) => {
                                  var newbie = GameDataMng.JsonToObject<MeiRiQianDaoConfig>(msg);

@@ -173,7 +173,7 @@ public class cUpgradePage : UpgradeBase
 				GameDataMng.UserInfo.CurrentTime <= GameDataMng.GameInfo.Activity[10].ETime)
 			{
 				// 如果今天还没有签领就会弹出签到界面
-				if (GameDataMng.UserInfo.LoginAward == LoginAwardType.NotRec) {
+				if (GameDataMng.UserInfo.LoginAward == LoginAwardType.NoGetAward) {
 
 					WebRequestHelper.DailyLogin (delegate (LitJson.JsonData msg) {
 						MainMenuMeths.Inst.CreateQianDaoPage (msg, MainMenuMeths.Inst.SetBtnMainZhuYe);

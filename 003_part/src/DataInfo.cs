@@ -39,6 +39,12 @@ public enum ItemType
     /// VIP福袋
     /// </summary>
     VIP_FU_DAI = 11,
+
+    TianFu = 12,
+    EquipMaterial = 13,
+    EquipMaterialRare = 14,
+    MoNeng_XiaoHaoDaoJu = 15,
+    ZhanLue_XiaoHaoDaoJu = 16,
 }
 
 

@@ -231,7 +231,8 @@ public enum DaoJuID
     /// <summary>
     /// 元宝红包
     /// </summary>
-    Hong_Bao = 1002
+    Hong_Bao = 1002,
+    ChaipuBaoxiang = 1003,
 }
 
 /// <summary>
@@ -275,7 +276,8 @@ public enum IntimacyType
     /// <summary>
     /// 生死之交
     /// </summary>
-    ShengSiZhiJiao
+    ShengSiZhiJiao,
+    stranger,
 
 }
 
