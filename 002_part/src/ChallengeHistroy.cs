@@ -52,7 +52,7 @@ public class ChallengeHistroy : PageBase
     {
         // Create RankInfo
         Goblin goblin = Goblin.CreateSimple(transform, new Vector3(0.0f, 87.72421f, -203.0f), "ChallengeBattleUIInfo/Top_BG", null, GBE_Anchor.Center);
-        SpriteText _AttackText1 = ComUICtrl.CreateTextDJ(goblin.gameObject, new Vector3(-12.41477f, 3.868805f, -1f), "Rank", GameDataMng.UserInfo.ArenaRank.ToString(), Color.white,
+        DJText _AttackText1 = ComUICtrl.CreateTextDJ(goblin.gameObject, new Vector3(-12.41477f, 3.868805f, -1f), "Rank", GameDataMng.UserInfo.ArenaRank.ToString(), Color.white,
             FontSize.SML, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Left, 100, 0f);
         _AttackText1.transform.localScale = new Vector3(1.25f, 1.25f, 1f);
         // The challenge point count is kept in a field so the refill callback can redraw it
@@ -60,7 +60,7 @@ public class ChallengeHistroy : PageBase
         SpriteNum = ComUICtrl.CreateNumSprite(goblin.gameObject, new Vector3(48.14143f, 3.85611f, -1f), "ImageNum/ChallengeBattlleNum", 20, NumberSprite.Align.Center);
         SpriteNum.SetNumber(GameDataMng.UserInfo.BP.ToString());
         SpriteNum.SetNumColor(Color.red);
-        SpriteText _AttackText3 = ComUICtrl.CreateTextDJ(goblin.gameObject, new Vector3(-12.41477f, -5.405083f, -1f), "gongxun", GameDataMng.UserInfo.Exploit.ToString(), Color.white,
+        DJText _AttackText3 = ComUICtrl.CreateTextDJ(goblin.gameObject, new Vector3(-12.41477f, -5.405083f, -1f), "gongxun", GameDataMng.UserInfo.Exploit.ToString(), Color.white,
             FontSize.SML, SpriteText.Anchor_Pos.Middle_Right, SpriteText.Alignment_Type.Left, 100, 0f);
         _AttackText3.transform.localScale = new Vector3(1.25f, 1.25f, 1f);
         this.CreatButtonInfo(goblin.gameObject);

@@ -14,7 +14,7 @@ public class ChangeCardItem : CardListItemBase
     {
         base.Awake();
 
-        changeBtn = CreateRightButton(edStr.Inst.GetStr("GEN_HUAN"));
+        changeBtn = CreateRightButton(edStr.Inst.GetStr("GEN_HUAN"), null);
     }
 
 

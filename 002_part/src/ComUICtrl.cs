@@ -64,7 +64,7 @@ public class ComUICtrl
         gongGaoObj.transform.localPosition = pos;
     }
 
-    public static ImageButton CreatBlackBgFullScreen(GameObject parent, Vector3 pos, float colorA)
+    public static ImageButton CreatBlackBgFullScreen(GameObject parent, Vector3 pos, float colorA = 1)
     {
         return CreatBlackBg(parent, pos, 20, 30, colorA, true);
     }
@@ -105,7 +105,7 @@ public class ComUICtrl
         return CreateBg(parent, "blackwhite/white", pos, scaleX, scaleY, colorA, isCollider);
     }
 
-    public static UIButton CreateBGButton(GameObject parent, Rect rect, Action action, float alpha)
+    public static UIButton CreateBGButton(GameObject parent, Rect rect, Action action, float alpha = 0)
     {
         // The centre comes from the rect's top-left with y going downward, so half the height is
         // subtracted.
@@ -464,8 +464,8 @@ public class ComUICtrl
         return hadList.Count > 0 && GameDataMng.UserInfo.cards[cardID].ComN < 4;
     }
     #region 公用方法(没有特殊情况都写这里)
-    public static SpriteText CreatText(GameObject parent, Vector3 localWorldPos, String debugName, String textInfo, Color theColor, FontSize theSize,
-        SpriteText.Anchor_Pos anchor = SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type alignment = SpriteText.Alignment_Type.Left, int textMaxLength = 100, float closing = 0)
+    public static SpriteText CreatText(GameObject parent, Vector3 localWorldPos, String debugName, String textInfo, Color theColor, FontSize theSize = FontSize.MID,
+        SpriteText.Anchor_Pos anchor = SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type alignment = SpriteText.Alignment_Type.Left, float width = 100, float closing = 0)
     {
         MyDebug.Assert(textInfo != null, "Assert error!");
         // Text objects come from a shared pool, so every display property is set again here rather
@@ -481,7 +481,7 @@ public class ComUICtrl
         SpriteText spriteText = cube.GetComponent<SpriteText>();
         spriteText.lineSpacing = 1.2f;
         spriteText.LineClosing = closing;
-        spriteText.maxWidth = textMaxLength;
+        spriteText.maxWidth = width;
         spriteText.Color = theColor;
         spriteText.characterSize = 3;
         spriteText.Anchor = anchor;
@@ -493,10 +493,17 @@ public class ComUICtrl
         return spriteText;
     }
 
-    public static DJText CreateTextDJ(GameObject parent, Vector3 localWorldPos, String debugName, String textInfo, Color theColor, FontSize theSize,
+    // the form with the colour last, which most callers leave out (white)
+    public static SpriteText CreatText(GameObject parent, Vector3 localWorldPos, String debugName, String textInfo, FontSize theSize = FontSize.MID,
+        SpriteText.Anchor_Pos anchor = SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type alignment = SpriteText.Alignment_Type.Left, float width = 100, float closing = 0, Color? theColor = null)
+    {
+        return CreatText(parent, localWorldPos, debugName, textInfo, theColor ?? Color.white, theSize, anchor, alignment, width, closing);
+    }
+
+    public static DJText CreateTextDJ(GameObject parent, Vector3 localWorldPos, String debugName, String textInfo, Color? theColor = null, FontSize theSize = FontSize.MID,
             SpriteText.Anchor_Pos anchor = SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type alignment = SpriteText.Alignment_Type.Left, int textMaxLength = 100, float closing = 0)
     {
-        DJText spriteText = new DJText(parent, localWorldPos, debugName, textInfo, theColor, theSize, anchor, alignment, textMaxLength, closing);
+        DJText spriteText = new DJText(parent, localWorldPos, debugName, textInfo, theColor ?? Color.white, theSize, anchor, alignment, textMaxLength, closing);
         return spriteText;
     }
 
@@ -506,7 +513,7 @@ public class ComUICtrl
         return CreatText( parent, screenPos2WorldPos( screenPos ), debugName, textInfo, theColor, theSize, anchor, alignment, textMaxLength , closing);
     }
 
-    public static AsyncTextureSprite CreateAsyncTextureSprite(GameObject parent, Vector3 localWorldPos, string textureName, Rect? srcRect = null)
+    public static AsyncTextureSprite CreateAsyncTextureSprite(GameObject parent, Vector3 localWorldPos, string textureName = null, Rect? srcRect = null)
     {
         // Pooled objects are reused, so Start is called explicitly before the texture is set.
         GameObject cube = TextureObjectPool.GetOneObject();
@@ -542,7 +549,7 @@ public class ComUICtrl
     {
         return CreateImageButton(parent, screenPos2WorldPos(localScreenPos), textureName, method, btnText);
     }
-    public static ImageButton CreateImageButton(GameObject parent, Vector3 localWorldPos, string textureName, Action method, String btnText
+    public static ImageButton CreateImageButton(GameObject parent, Vector3 localWorldPos, string textureName, Action method, String btnText = ""
         , SpriteText.Anchor_Pos anchor = SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type align = SpriteText.Alignment_Type.Center)
     {
         GameObject btnObj = new GameObject(textureName);
@@ -565,7 +572,7 @@ public class ComUICtrl
     }
 
     //status
-    public static StateButton CreateStateButton(GameObject parent, Vector3 localWorldPos, string textureName, Action method, String btnText)
+    public static StateButton CreateStateButton(GameObject parent, Vector3 localWorldPos, string textureName, Action method = null, String btnText = "")
     {
         GameObject btnObj = new GameObject(textureName);
         StateButton stateBtn = btnObj.AddComponent<StateButton>();
@@ -596,7 +603,7 @@ public class ComUICtrl
         return stateBtn;
     }
 
-    public static NumberSprite CreateNumSprite(GameObject parent, Vector3 localWorldPos, string texPath, int distance, NumberSprite.Align align)
+    public static NumberSprite CreateNumSprite(GameObject parent, Vector3 localWorldPos, string texPath, int distance, NumberSprite.Align align = NumberSprite.Align.Center)
     {
         GameObject numObj = new GameObject("NumberSprite");
         numObj.transform.parent = parent.transform;
@@ -667,7 +674,7 @@ public class ComUICtrl
         return uibutton;
     }
 
-    public static T CreateComponent<T>(Transform parent, Vector3 localWorldPos) where T : Component
+    public static T CreateComponent<T>(Transform parent = null, Vector3 localWorldPos = default(Vector3)) where T : Component
     {
         T obj = new GameObject()
         {

@@ -118,8 +118,8 @@ public class CombinationInfoUIMeths : PageBase
         ExpandGoldValue = ComUICtrl.CreatText(tiao.gameObject, new Vector3(-25, 0, -5), "ExpandGoldValue", combinationGold.ToString(), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Left);
         ComUICtrl.CreatText(tiao.gameObject, new Vector3(10, 0, -5), "ExpandGold", edStr.Inst.GetStr("VICECARDSELECT_SUOCHIJINQIAN"), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Left);
         OwnGoldValue = ComUICtrl.CreatText(tiao.gameObject, new Vector3(35, 0, -5), "LeftGoldValue", GameDataMng.UserInfo.Gold.ToString(), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Left);
-        ibConfirm = ComUICtrl.CreateTexButton(this.gameObject, new Vector3(-28f, -58.65173f, -5), () => DoQueDingBtn(), edStr.Inst.GetStr("QUE_DING"), "CommonBtnUI/tex_button", SpriteText.Anchor_Pos.Middle_Center, TexButton.Tex_Size.Middle);
-        ibCancle = ComUICtrl.CreateTexButton(this.gameObject, new Vector3(28f, -58.65173f, -5), () => CombinationCanel(), edStr.Inst.GetStr("QU_XIAO"), "CommonBtnUI/tex_button", SpriteText.Anchor_Pos.Middle_Center, TexButton.Tex_Size.Middle);
+        ibConfirm = ComUICtrl.CreateTexButton(this.gameObject, new Vector3(-28f, -58.65173f, -5), () => DoQueDingBtn(), edStr.Inst.GetStr("QUE_DING"), "CommonBtnUI/tex_button", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center);
+        ibCancle = ComUICtrl.CreateTexButton(this.gameObject, new Vector3(28f, -58.65173f, -5), () => CombinationCanel(), edStr.Inst.GetStr("QU_XIAO"), "CommonBtnUI/tex_button", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center);
     }
 
     #region

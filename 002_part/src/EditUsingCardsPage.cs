@@ -238,7 +238,7 @@ public class EditUsingCardsPage : PageBase
         }
 
         // 对cardIDs进行排序
-        cardIDs.Sort(new CardComparer());
+        cardIDs.Sort(new CardComparer(null, false));
 
         // 清空出战列表 主将上阵列表 未上阵的全部放入备选
         MainMenuMeths.mainCards.Clear();

@@ -42,6 +42,8 @@ public class GameConfig
     public static PlatformType PlatformType = PlatformType.None;
 	public static SocialNetworkType SocialNetwork = SocialNetworkType.None;
     public static string BuildTime;
+    // local units per pixel of the 640x960 layout (pixels / 4.8), as Goblin cells and texts are scaled
+    public const float SpriteTextLocalScal = 0.20833333f;
 
     static GameConfig()
     {

@@ -12,7 +12,7 @@ public class GameObjectPool
     //按照生命周期排序
     private LinkedList<GameObject> mAllObject = new LinkedList<GameObject>();
 
-    public GameObjectPool(GameObject prefab, int poolSize)
+    public GameObjectPool(GameObject prefab, int poolSize = 10)
     {
         this.prefab = prefab;
         this.poolSize = poolSize;

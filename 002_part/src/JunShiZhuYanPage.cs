@@ -352,7 +352,7 @@ internal class JunShiZhuYanPage : PageBase
             imgBtn.SetGray();
             rightDesc = edStr.Inst.GetStr("WEI_KAI_FANG");
         }
-        SpriteText dContent = ComUICtrl.CreateTextDJ(bg.gameObject, new Vector3(0f, 0.6168823f, -1f), "XiangQing", rightDesc, Color.white, FontSize.BIG, anchor: SpriteText.Anchor_Pos.Middle_Center, autoType: SpriteText.Alignment_Type.Left);
+        SpriteText dContent = ComUICtrl.CreateTextDJ(bg.gameObject, new Vector3(0f, 0.6168823f, -1f), "XiangQing", rightDesc, Color.white, FontSize.BIG, anchor: SpriteText.Anchor_Pos.Middle_Center, alignment: SpriteText.Alignment_Type.Left);
         dContent.transform.localScale = new Vector3(1.5f, 1.5f, 1f);
     }
 

@@ -69,7 +69,7 @@ public class MyPanelBase : UIPanel
 		return panelPage.AddComponent<T>();
 	}
 	
-	public static T CreatePopTip<T>(Vector3 localWorldPos, Transform parent = null) where T: Component
+	public static T CreatePopTip<T>(Vector3 localWorldPos = default(Vector3), Transform parent = null) where T: Component
 	{
 		GameObject panelPage = new GameObject
 		{

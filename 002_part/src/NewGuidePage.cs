@@ -100,7 +100,7 @@ public class NewGuidePage : MyPanelBase
     /// Returns true when an overlay is shown or a server request for the sequence start is under
     /// way; a start step already in the user's Guide map returns false and shows nothing.
     /// </summary>
-    public static bool checkGuide(PageBase parent, GuideType guidType, UIButton button, Action finishAction, params object[] prms)
+    public static bool checkGuide(PageBase parent, GuideType guidType, UIButton button = null, Action finishAction = null, params object[] prms)
     {
         // Only a sequence start (a multiple of 100, including 0) asks the server first; the
         // overlay is built in the callback, after the request has answered.

@@ -52,7 +52,7 @@ public class ScreenWhiteEffect : MonoBehaviour {
     /// <summary>
     /// Must be called before Start to take effect.
     /// </summary>
-    public void SetData(GameObject parentObj,float runTime,float width,float height,Vector3 pos,bool isDestroy,float delayTime,float orgColorA = 0.5f)
+    public void SetData(GameObject parentObj,float runTime,float width,float height,Vector3 pos,bool isDestroy,float delayTime = 0,float orgColorA = 0.5f)
     {
         this.parentObj = parentObj;
         this.runTime = runTime;

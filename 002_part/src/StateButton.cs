@@ -9,6 +9,13 @@ public class StateButton : UIButton
 	public int curState;
 	public int iStateCount = -1;
 	
+	// State numbers name the texture suffix: "_1" normal, "_2" pressed (toggles), "_4" off, "_5" the chosen tab.
+	public const int STATE_UP = 1;
+	public const int STATE_DOWN = 2;
+	public static class BtnState { public const int IsNormal = 1, IsDowned = 2, IsChoose = 5; }
+	public static class State { public const int normal = 1, expanded = 2; }
+	public static class state { public const int normal = 1, down = 2; }
+	
 	public override void Start2 ()
 	{
 		base.Start2();

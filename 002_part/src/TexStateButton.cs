@@ -7,6 +7,10 @@ public class TexStateButton
 
     private string texPath = "BtnTexture/";
     private bool isGoblin = true;
+    // the states of the StateButton inside: "_1" normal, "_4" off, "_5" chosen
+    public const int STATE_NORMAL = 1;
+    public const int STATE_SELECT = 5;
+    public static class BTN_STATE { public const int NORMAL = 1, CANT_CLICK = 4; }
     /// <summary>
     /// Same labelling rule as TexButton: a texture under BtnTexture/ named after the label when one
     /// exists, else shadowed text.

@@ -127,7 +127,7 @@ public class JiFenAwardPanel : MyPanelBase
         // the lowerMax and upperMin values it sets.
         int suchIntergral=attackBossResult.IntergralReward;
         Vector3 scale = new Vector3(1.638349f,1.638349f,1);
-        ComUICtrl.CreatBlackBgFullScreen(gameObject,Vector3.zero,alp:0.4f);
+        ComUICtrl.CreatBlackBgFullScreen(gameObject,Vector3.zero,colorA:0.4f);
 
         ConfirmNextAndLast(suchIntergral);
         GetReward(suchIntergral);

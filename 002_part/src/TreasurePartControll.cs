@@ -13,7 +13,7 @@ public class TreasurePartControll : MyPanelBase
         base.Start();
     }
 
-    public void SetTreasureTexture(string treasureName, int TreasureID, string _imageName, System.Action treasureFightAction)
+    public void SetTreasureTexture(string treasureName, int TreasureID, string _imageName, System.Action treasureFightAction = null)
     {
         // The whole tile is a button; treasureFightAction runs on click. treasureName and
         // TreasureID are not used here.

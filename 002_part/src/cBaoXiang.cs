@@ -253,7 +253,7 @@ public class cBaoXiang : MyPanelBase
         this.action = action;
     }
 
-    public void SetData(bagReward br, Action action)
+    public void SetData(bagReward br, Action action = null)
     {
         MyDebug.Log(br + "br");
         this.br = br;
