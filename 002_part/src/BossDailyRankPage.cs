@@ -90,14 +90,14 @@ public class BossDailyRankPage : PageBase {
             // Ranks 1 to 3 use medal sprites instead of a number, each scaled to 0.7; any other
             // rank falls through to plain text.
             if(value.Rank == 1) {  
-                GameObject rank = Goblin.CreateSimple(rankTemp.transform, new Vector3(0, 0) + new Vector3(x_Start, 0), "ChallengeBattleUIInfo/First");
+                Goblin rank = Goblin.CreateSimple(rankTemp.transform, new Vector3(0, 0) + new Vector3(x_Start, 0), "ChallengeBattleUIInfo/First");
                 rank.transform.localScale = new Vector3(0.7f, 0.7f, 1);
                 
             } else if(value.Rank == 2) {
-                GameObject rank = Goblin.CreateSimple(rankTemp.transform, new Vector3(0, 0) + new Vector3(x_Start, 0), "ChallengeBattleUIInfo/Second");
+                Goblin rank = Goblin.CreateSimple(rankTemp.transform, new Vector3(0, 0) + new Vector3(x_Start, 0), "ChallengeBattleUIInfo/Second");
                 rank.transform.localScale = new Vector3(0.7f, 0.7f, 1);
             } else if(value.Rank == 3) {
-                GameObject rank = Goblin.CreateSimple(rankTemp.transform, new Vector3(0, 0) + new Vector3(x_Start, 0), "ChallengeBattleUIInfo/Third");
+                Goblin rank = Goblin.CreateSimple(rankTemp.transform, new Vector3(0, 0) + new Vector3(x_Start, 0), "ChallengeBattleUIInfo/Third");
                 rank.transform.localScale = new Vector3(0.7f, 0.7f, 1);
             } else {
                 ComUICtrl.CreatText(rankTemp, new Vector3(0, 0) + new Vector3(x_Start, 0), "Rank", color + value.Rank);
@@ -352,7 +352,7 @@ public class BossDailyRewardPanel : MyPanelBase {
     }
 
     private void SetRewardInfoYuanBao(int yuanBao) {
-        GameObject obj = Goblin.CreateSimple(bg.transform, new Vector3(-26.8727f, -25.58725f, -1), "CommonBg/YuanBaoChongZhi_1");
+        Goblin obj = Goblin.CreateSimple(bg.transform, new Vector3(-26.8727f, -25.58725f, -1), "CommonBg/YuanBaoChongZhi_1");
         obj.transform.localScale = new Vector3(1.550762f, 1.550762f, 1);
         NumberSprite num = ComUICtrl.CreateNumSprite(bg.gameObject, new Vector3(4.730354f, -36.80351f, -2), "ImageNum/LevelNum", 37, NumberSprite.Align.Right);
         num.SetNumber("x" + yuanBao);
@@ -362,7 +362,7 @@ public class BossDailyRewardPanel : MyPanelBase {
 
     private void SetRewardInfoYinLiang(int yinLiang) {
         // Gold reuses the yuanbao icon; only the label text tells the two kinds apart.
-        GameObject obj = Goblin.CreateSimple(bg.transform, new Vector3(-26.8727f, -25.58725f, -1), "CommonBg/YuanBaoChongZhi_1");
+        Goblin obj = Goblin.CreateSimple(bg.transform, new Vector3(-26.8727f, -25.58725f, -1), "CommonBg/YuanBaoChongZhi_1");
         obj.transform.localScale = new Vector3(1.550762f, 1.550762f, 1);
         NumberSprite num = ComUICtrl.CreateNumSprite(bg.gameObject, new Vector3(4.730354f, -36.80351f, -2), "ImageNum/LevelNum", 37, NumberSprite.Align.Right);
         num.SetNumber("x" + yinLiang);

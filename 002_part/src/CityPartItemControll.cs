@@ -66,7 +66,7 @@ public class CityPartItemControll : MyPanelBase
            
             else if (GameDataMng.UserInfo.Level + 1 < needLevel)//主角等级小于解锁等级
             {
-              ComUICtrl.CreateTexturesAnimation(this.gameObject, new Vector3(-11.26657f,5.753174f,-6), "Btn_Animation/act", 15, 6, true, LevelNotEnough);
+              ComUICtrl.CreateTexturesAnimation(this.gameObject, new Vector3(-11.26657f,5.753174f,-6), "Btn_Animation/act", 15, 6, true, method: LevelNotEnough);
              cityPary.ButtonCallBack = LevelNotEnough;
             }
             else

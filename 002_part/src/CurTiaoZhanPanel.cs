@@ -79,7 +79,7 @@ class CurTiaoZhanPanel : MyPanelBase
             }
             else
             {
-                jingJiuBufferTime.Text = edStr.Inst.GetStr("COMMON_YELLOW") + ChangeTimeForm.SetTimeInfo(GameDataMng.UserInfo.Toast.UpdateTimer);
+                jingJiuBufferTime.Text = edStr.Inst.GetStr("COMMON_YELLOW") + ChangeTimeForm.SetTimeInfo((int)GameDataMng.UserInfo.Toast.UpdateTimer);
             }
         }
 

@@ -67,14 +67,14 @@ public class EquipInfoUI : PageBase
 
     void CreatTextInfo()
     {
-        GameObject tips = ComUICtrl.CreatText(gameObject, new Vector3(-35, 71, 0), "Tips", edStr.Inst.GetStr("EQUIPINFO_TIPS"), Color.white, FontSize.MID);  //装备法宝提示
+        SpriteText tips = ComUICtrl.CreatText(gameObject, new Vector3(-35, 71, 0), "Tips", edStr.Inst.GetStr("EQUIPINFO_TIPS"), Color.white, FontSize.MID);  //装备法宝提示
 
-        GameObject equipNum = ComUICtrl.CreatText(gameObject, new Vector3(0, 50, 0), "EquipNum", edStr.Inst.GetStr("EQUIP_NUM"), Color.white, FontSize.MID);
+        SpriteText equipNum = ComUICtrl.CreatText(gameObject, new Vector3(0, 50, 0), "EquipNum", edStr.Inst.GetStr("EQUIP_NUM"), Color.white, FontSize.MID);
 
         // The count shows all owned equipment against a fixed cap of 30, whichever tab is shown.
-        GameObject Num = ComUICtrl.CreatText(gameObject, new Vector3(20, 50, 0), "EquipNum", GameDataMng.UserInfo.cardEquips.Count + "/" + 30, Color.white, FontSize.MID);
+        SpriteText Num = ComUICtrl.CreatText(gameObject, new Vector3(20, 50, 0), "EquipNum", GameDataMng.UserInfo.cardEquips.Count + "/" + 30, Color.white, FontSize.MID);
 
-        GameObject SelectAll = ComUICtrl.CreatText(gameObject, new Vector3(35, 50, 0), "SelectAll", edStr.Inst.GetStr("EQUIP_SELECTALL"), Color.white, FontSize.MID);
+        SpriteText SelectAll = ComUICtrl.CreatText(gameObject, new Vector3(35, 50, 0), "SelectAll", edStr.Inst.GetStr("EQUIP_SELECTALL"), Color.white, FontSize.MID);
     }
 
     void SetEquipListInfo(List<int> _EquipList)

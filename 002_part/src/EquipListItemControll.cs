@@ -48,23 +48,23 @@ public class EquipListItemControll : UIListItemContainer
     //装备详情的显示
     public void CreatTextInfo(OneEquipInfo _oneEquipInfo)
     {
-        GameObject equipName = ComUICtrl.CreatText(gameObject, new Vector3(-25, 15, -5f), "EquipName", _oneEquipInfo.Name, Color.white, FontSize.MID);
+        SpriteText equipName = ComUICtrl.CreatText(gameObject, new Vector3(-25, 15, -5f), "EquipName", _oneEquipInfo.Name, Color.white, FontSize.MID);
         // Only weapons show attack and only armour shows defence; other types show neither line.
         if (_oneEquipInfo.Type == (int)EquipType.wuqi)
         {
-            GameObject equipFASHU = ComUICtrl.CreatText(gameObject, new Vector3(-25, 5, -5f), "Attack", _oneEquipInfo.Attack.ToString(), Color.white, FontSize.MID);
+            SpriteText equipFASHU = ComUICtrl.CreatText(gameObject, new Vector3(-25, 5, -5f), "Attack", _oneEquipInfo.Attack.ToString(), Color.white, FontSize.MID);
         }
         else if (_oneEquipInfo.Type == (int)EquipType.fangju)
         {
-            GameObject equipwuli = ComUICtrl.CreatText(gameObject, new Vector3(-25, 5, -5f), "Defense", _oneEquipInfo.Defence.ToString(), Color.white, FontSize.MID);
+            SpriteText equipwuli = ComUICtrl.CreatText(gameObject, new Vector3(-25, 5, -5f), "Defense", _oneEquipInfo.Defence.ToString(), Color.white, FontSize.MID);
         }
-        GameObject equipAdd = ComUICtrl.CreatText(gameObject, new Vector3(-25, -5, -5f), "EquipAddInfo", _oneEquipInfo.Property.ToString(), Color.white, FontSize.MID);
-        GameObject equipZhenWei = ComUICtrl.CreatText(gameObject, new Vector3(-15, -5, -5f), "EquipAddInfo", _oneEquipInfo.Price.ToString(), Color.white, FontSize.MID);
+        SpriteText equipAdd = ComUICtrl.CreatText(gameObject, new Vector3(-25, -5, -5f), "EquipAddInfo", _oneEquipInfo.Property.ToString(), Color.white, FontSize.MID);
+        SpriteText equipZhenWei = ComUICtrl.CreatText(gameObject, new Vector3(-15, -5, -5f), "EquipAddInfo", _oneEquipInfo.Price.ToString(), Color.white, FontSize.MID);
     }
 
     //创建法宝ID
     public void CreatOtherInfo(OneEquipInfo _oneEquipInfo)
     {
-        GameObject equipID = ComUICtrl.CreatText(gameObject, new Vector3(-5, -5, -5f), "EquipAddInfo", _oneEquipInfo.ID.ToString(), Color.white, FontSize.MID);
+        SpriteText equipID = ComUICtrl.CreatText(gameObject, new Vector3(-5, -5, -5f), "EquipAddInfo", _oneEquipInfo.ID.ToString(), Color.white, FontSize.MID);
     }
 }

@@ -147,9 +147,9 @@ class FuBenPage : PageBase
 
         Goblin mainCard = Goblin.Create(talkBg.transform, "MainCard", new Vector3(-50, 0, -1), gbd_comm.lv_kuang_0);
         mainCard.transform.localScale = new Vector3(0.6f, 0.6f, 1f);
-        mainCard.SetCellTexture("CardHead/" + card.Image, (uint)cell_Card.card, 0);
-        mainCard.SetCellTexture("StrengthenResultInfo/ico_" + GameDataMng.GameInfo.CardArm[card.ArmsID].Image, (uint)cell_Card.Arms, 0);
-        mainCard.SetCellColor(Color.clear, (uint)cell_Card.Lv, 0);
+        mainCard.SetCellTexture("CardHead/" + card.Image, (int)cell_Card.card, 0);
+        mainCard.SetCellTexture("StrengthenResultInfo/ico_" + GameDataMng.GameInfo.CardArm[card.ArmsID].Image, (int)cell_Card.Arms, 0);
+        mainCard.SetCellColor(Color.clear, (int)cell_Card.Lv, 0);
 
         ComUICtrl.CreatText(talkBg.gameObject, new Vector3(-36.88115f, 12.38546f, -1f),
                                             "TalkContent", "MMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMMM", Color.white,

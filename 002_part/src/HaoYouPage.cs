@@ -167,7 +167,7 @@ public class HaoYouPage : PageBase
             foreach (FriendInfo info in friendsListTemp)
             {
                 MyFriendItemForHaoYouPage proxyMyFriend = MyFriendItemForHaoYouPage.CreateItem(info, DoCreatMyFriendList,
-                    LookPlayerInfo, QieCuo, CreatMyFrindItemTipWin, out ItemFriendArr[i % 6]);
+                    LookPlayerInfo, QieCuo, CreatMyFrindItemTipWin, ref ItemFriendArr[i % 6]);
                 if (i < 6)
                 {
                     proxyMyFriend.GetImplement().Index = scrollList.Count;//缩减创建
@@ -543,7 +543,7 @@ public class HaoYouPage : PageBase
             IUIListObject[] ItemFriendArr = new IUIListObject[6];
             foreach (FriendInfo info in friendsListTemp)
             {
-                HaoYouGuanLiListItemProxy proxyMyFriend = HaoYouGuanLiListItemProxy.CreateProxyItem(info, LookPlayerInfo, out ItemFriendArr[i % 6]);
+                HaoYouGuanLiListItemProxy proxyMyFriend = HaoYouGuanLiListItemProxy.CreateProxyItem(info, LookPlayerInfo, ref ItemFriendArr[i % 6]);
                 if (i < 6)
                 {
                     proxyMyFriend.GetImplement().Index = scrollList.Count;//缩减创建

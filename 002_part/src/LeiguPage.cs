@@ -53,7 +53,7 @@ public class LeiguPage : PageBase
 			{
 				// Only six implementation slots are shared round-robin through tempAttr; items
 				// past the sixth get no Index here and are linked later by the proxy list.
-				var item = MyFriendItemForTiaozhanPage.CreateItem(info, OnChooseListItem, out tempAttr[index % 6]);
+				var item = MyFriendItemForTiaozhanPage.CreateItem(info, OnChooseListItem, ref tempAttr[index % 6]);
 				if (index < 6)
 				{
 					item.GetImplement().Index = scrollList.Count;

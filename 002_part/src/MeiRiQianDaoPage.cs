@@ -249,7 +249,7 @@ class MeiRiQianDaoPage : PageBase
 			// The cardInfo field is overwritten for every card slot, so it keeps the last card
 			// drawn. The popups in rewardAction show that card.
 			cardInfo = GameDataMng.GameInfo.CardAllInfo[kv.Key];
-			Goblin kaPai = ComUICtrl.CreateAsyncTextureSprite(parent, Vector3.back, "Cards/" + cardInfo.Image, new Rect(74, 0, 364, 364));
+			AsyncTextureSprite kaPai = ComUICtrl.CreateAsyncTextureSprite(parent, Vector3.back, "Cards/" + cardInfo.Image, new Rect(74, 0, 364, 364));
 			kaPai.transform.localScale = new Vector3(0.3170832f, 0.3170832f, 1);
 
 			GameObject stars = new GameObject();

@@ -88,7 +88,7 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
 
             case ToastType.NotDrink:
                 ToastBtn(edStr.Inst.GetStr("JING_JIU"),
-                         new Action(DoToast) + delegate() { m_itemInfo.friendInfo.Toast = ToastType.FriendDrink; }, true);
+                         new Action(DoToast) + (Action)delegate() { m_itemInfo.friendInfo.Toast = ToastType.FriendDrink; }, true);
                 break;
 
             case ToastType.FriendDrink:
@@ -97,7 +97,7 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
 
             case ToastType.MyDrink:
                 ToastBtn(edStr.Inst.GetStr("HUI_JING"),
-                         new Action(DoToast) + delegate() { m_itemInfo.friendInfo.Toast = ToastType.CupMeetDrink; }, true);
+                         new Action(DoToast) + (Action)delegate() { m_itemInfo.friendInfo.Toast = ToastType.CupMeetDrink; }, true);
                 break;
 
             case ToastType.CupMeetDrink:

@@ -38,7 +38,7 @@ internal class NoviceConPage : QingbaoPageBase
         base.Start();
         UIListItemContainer rt = ComUICtrl.CreateComponent<UIListItemContainer>();
         rewardList = ComUICtrl.CreatScrolList(rt.gameObject, new Vector3(0, 0, 5), "CardList", new Vector2(114, 85), false, UIScrollList.ORIENTATION.HORIZONTAL, 20);
-        conditionList = CreatScrolList(77.65652f, BG_Botton_Y / UIManager.ScreenPos2LocalPos, "ConList", 135, false, interval: 1);
+        conditionList = CreatScrolList(77.65652f, BG_Botton_Y / UIManager.ScreenPos2LocalPos, "ConList", 135, false, itemSpacing: 1);
 
         NoviceInfo task;
         // With no task for the current NoviceRound, both lists stay empty.

@@ -265,7 +265,7 @@ public class PagesRoot : UIPanel
         go.transform.parent = Camera.mainCamera.gameObject.transform;
         go.transform.localPosition = Vector3.forward * (Camera.mainCamera.near + 50f);
 
-        Goblin backGround1 =
+        UIButton backGround1 =
         ComUICtrl.CreateBGButton(go, new Rect(-w / UIManager.ScreenPos2LocalPos / 2,
                                                    h / UIManager.ScreenPos2LocalPos / 2,
                                                    w / UIManager.ScreenPos2LocalPos,
@@ -273,7 +273,7 @@ public class PagesRoot : UIPanel
 
         Goblin backGround1_1 = Goblin.CreateSimple(go.transform, new Vector3(0, 111.632f, -2f), "comm/extra_top", null, GBE_Anchor.MiddleCenter);
 
-        Goblin backGround2 =
+        UIButton backGround2 =
         ComUICtrl.CreateBGButton(go, new Rect(-w / UIManager.ScreenPos2LocalPos / 2,
                                                    -960 / UIManager.ScreenPos2LocalPos / 2,
                                                    w / UIManager.ScreenPos2LocalPos,
@@ -283,7 +283,7 @@ public class PagesRoot : UIPanel
         backGround2_1.transform.Rotate(0, 0, 180);
 
         // 两侧
-        Goblin backGround3 =
+        UIButton backGround3 =
         ComUICtrl.CreateBGButton(go, new Rect(-w / UIManager.ScreenPos2LocalPos / 2,
                                                    h / UIManager.ScreenPos2LocalPos / 2,
                                                    (w - 640) / UIManager.ScreenPos2LocalPos / 2,
@@ -291,7 +291,7 @@ public class PagesRoot : UIPanel
 
         Goblin backGround3_1 = Goblin.CreateSimple(go.transform, new Vector3(-71.23732f, 0, -2f), "comm/extra_side", null, GBE_Anchor.MiddleCenter);
 
-        Goblin backGround4 =
+        UIButton backGround4 =
         ComUICtrl.CreateBGButton(go, new Rect(640f / UIManager.ScreenPos2LocalPos / 2,
                                                    h / UIManager.ScreenPos2LocalPos / 2,
                                                    (w - 640) / UIManager.ScreenPos2LocalPos / 2,

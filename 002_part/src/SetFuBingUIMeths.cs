@@ -268,7 +268,7 @@ public class SetFuBingUIMeths : PageBase
             SetFuBingUIMeths setFuBingPanel = this.CreatePage<SetFuBingUIMeths>(true);
             setFuBingPanel.CurSelectCityID = CurSelectCityID;
         };
-        this.CreatePage<cQueRenPage>(true).SetData(GameDataMng.GameInfo.Item[34u], DaojuPageType.Buy, action, 0f);
+        this.CreatePage<cQueRenPage>(true).SetData(GameDataMng.GameInfo.Item[34], DaojuPageType.Buy, action, 0f);
     }
 
     void CreatButtonInfo()

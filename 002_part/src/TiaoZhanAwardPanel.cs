@@ -171,7 +171,7 @@ public class JiFenAwardPanel : MyPanelBase
                 endAction();
             });
            
-        }, 1, 1.0f, alp: -100,stop:-43);
+        }, 1, 1.0f, edStr.Inst.GetStr("DIAN_JI_PING_MU_JI_XU"), -100, -43);
         GameObject libao = ComUICtrl.CreateLiBao(gameObject,mainPath+ "libao",new Vector3(0, 0, -1));
         ComUICtrl.CreatText(libao.gameObject,new Vector3(3.5f, -20.01292f, -1), "Award", "" + suchIntergral + edStr.Inst.GetStr("JI_FEN"),Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Upper_Center).transform.localScale = scale;
         if (!string.IsNullOrEmpty(curReward))

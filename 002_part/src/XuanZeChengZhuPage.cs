@@ -103,7 +103,7 @@ public class XuanZeChengZhuPage : PageBase
 
 
         // The list height is taken from the page bottom converted from screen to local units.
-        FightPersonList = CreatScrolList(53f, BG_Botton_Y / UIManager.ScreenPos2LocalPos, "FightPersonList");
+        FightPersonList = CreatScrolList(53f, BG_Botton_Y / UIManager.ScreenPos2LocalPos, "FightPersonList", 135);
 
         SetFightPersonList();       
     }
