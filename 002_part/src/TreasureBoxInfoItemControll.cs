@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameInfo;
 
 public class TreasureBoxInfoItemControll : UIListItemContainer
 {
