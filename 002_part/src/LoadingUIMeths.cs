@@ -304,7 +304,7 @@ public class LoadingUIMeths : PageBase // 加载UI
         {
             myStart();
         }
-        else if(GameConfig.ThirdParty == ThirdPartyType.Default || Application.isEditor)
+        else if(GameConfig.ThirdParty == ThirdPartyType.None || Application.isEditor)
         {
             myStart();
         }
@@ -318,7 +318,7 @@ public class LoadingUIMeths : PageBase // 加载UI
     protected override void Update()
     {
         base.Update();
-        if(GameConfig.PlatformType == PlatformType.Default)
+        if(GameConfig.PlatformType == PlatformType.None)
         {
             myUpdate();
         }

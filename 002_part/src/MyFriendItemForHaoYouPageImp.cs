@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using LitJson;
-using PCCountAll;
 
 /// <summary>
 /// UI row for the friend list: sparring, toasting and the head button for player info.
@@ -28,7 +27,7 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
         btnQieCuo.ButtonCallBack = ()=>{
             int relationship = m_itemInfo.friendInfo.Intimacy;
             IntimacyType tmpType = UserInfoUtils.getIntimacyType(relationship);
-            if (tmpType == IntimacyType.renshi)
+            if (tmpType == IntimacyType.RenShi)
             {
                 MyPanelBase.CreatePopTip<Tip>(new Vector3(0, 50, 0.0f)).SetData(edStr.Inst.GetStr("BU_NENG_QIE_CUO"), 2.5f);
 
@@ -72,7 +71,7 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
         base.updateCtrls();
 
         // 根据好友亲密度 设置切磋按钮是否可点
-        if (UserInfoUtils.getIntimacyType(m_itemInfo.friendInfo.Intimacy) == IntimacyType.renshi)
+        if (UserInfoUtils.getIntimacyType(m_itemInfo.friendInfo.Intimacy) == IntimacyType.RenShi)
         {
             btnQieCuo.SetGray();
         }
@@ -89,7 +88,7 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
 
             case ToastType.NotDrink:
                 ToastBtn(edStr.Inst.GetStr("JING_JIU"),
-                         new Action(DoToast) + delegate() { m_itemInfo.friendInfo.Toast = ToastType.FriendDrink; }, true);
+                         new Action(DoToast) + (Action)delegate() { m_itemInfo.friendInfo.Toast = ToastType.FriendDrink; }, true);
                 break;
 
             case ToastType.FriendDrink:
@@ -98,7 +97,7 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
 
             case ToastType.MyDrink:
                 ToastBtn(edStr.Inst.GetStr("HUI_JING"),
-                         new Action(DoToast) + delegate() { m_itemInfo.friendInfo.Toast = ToastType.CupMeetDrink; }, true);
+                         new Action(DoToast) + (Action)delegate() { m_itemInfo.friendInfo.Toast = ToastType.CupMeetDrink; }, true);
                 break;
 
             case ToastType.CupMeetDrink:
@@ -168,7 +167,7 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
         // state.
         btnJingJiu.Btn.controlIsEnabled = false;
         friendInfoBase.Intimacy += tmpQinMiDu;
-        if(UserInfoUtils.getIntimacyType(friendInfoBase.Intimacy) != IntimacyType.renshi)
+        if(UserInfoUtils.getIntimacyType(friendInfoBase.Intimacy) != IntimacyType.RenShi)
         {
             btnQieCuo.SetCommon();
         }

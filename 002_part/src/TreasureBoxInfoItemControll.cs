@@ -1,5 +1,4 @@
 using UnityEngine;
-using UIWidgets;
 
 public class TreasureBoxInfoItemControll : UIListItemContainer
 {
