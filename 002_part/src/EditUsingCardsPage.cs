@@ -2,11 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using DataCenter;
-using com.nucleus;
-using com.nucleus.commonui;
-using GameDataEditor;
-using GameDataEditor.DataType;
 
 //一个格子的阵型
 public class EditUsingCardsItem : CardListItemBase
@@ -243,7 +238,7 @@ public class EditUsingCardsPage : PageBase
         }
 
         // 对cardIDs进行排序
-        cardIDs.Sort(new CardComparer());
+        cardIDs.Sort(new CardComparer(null, false));
 
         // 清空出战列表 主将上阵列表 未上阵的全部放入备选
         MainMenuMeths.mainCards.Clear();

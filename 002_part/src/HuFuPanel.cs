@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using GameLogic;
-using GameInfo;
 
 /// <summary>
 /// Fragment tab: shows collected fragments two per row and rebuilds after an exchange.
@@ -23,7 +22,7 @@ internal class HuFuPanel : MyPanelBase
     {
         base.Start();
 
-        scrollList = getParentPage(this.gameObject).CreatScrolList(start, end, "list", 140f);
+        scrollList = PageBase.getParentPage(this.gameObject).CreatScrolList(start, end, "list", 140f);
         scrollList.transform.parent = this.transform;
 
         CreatShredItemList();
@@ -91,7 +90,7 @@ internal class HuFuPanel : MyPanelBase
     {
         // The animation page is opened before the list rebuild so the new counts appear beneath
         // it.
-        getParentPage(this.gameObject).CreatePage<HuFuHeChengAnimationPage>(false).SetData(cardInfo);
+        PageBase.getParentPage(this.gameObject).CreatePage<HuFuHeChengAnimationPage>(false).SetData(cardInfo);
         CreatShredItemList();
     }
 
