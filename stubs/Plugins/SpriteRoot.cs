@@ -32,22 +32,18 @@ public abstract class SpriteRoot : MonoBehaviour, ISpriteMesh
         get { return GetComponent<MeshRenderer>().material; }
     }
 
-    // A sprite owns a MeshFilter and a MeshRenderer with a material from its first frame.
     protected virtual void Awake()
+    {
+        Init();
+    }
+
+    // A sprite owns a MeshFilter and a MeshRenderer from its first frame.
+    public virtual void Init()
     {
         if (GetComponent<MeshFilter>() == null)
             gameObject.AddComponent<MeshFilter>();
-        MeshRenderer meshRenderer = GetComponent<MeshRenderer>();
-        if (meshRenderer == null)
-            meshRenderer = gameObject.AddComponent<MeshRenderer>();
-        if (meshRenderer.material == null)
-            meshRenderer.material = new Material(Shader.Find("Custom/Transparent"));
-    }
-
-    public virtual void Init()
-    {
         if (GetComponent<MeshRenderer>() == null)
-            Awake();
+            gameObject.AddComponent<MeshRenderer>();
     }
 
     // Runs once, whether the engine or the game calls it first; Start2 does the work.
@@ -96,7 +92,7 @@ public abstract class SpriteRoot : MonoBehaviour, ISpriteMesh
     {
         color = c;
         MeshRenderer meshRenderer = GetComponent<MeshRenderer>();
-        if (meshRenderer != null && meshRenderer.material != null)
+        if (meshRenderer != null)
             meshRenderer.material.color = c;
     }
 

@@ -31,7 +31,7 @@ public class UIInteractivePanel : UIPanelBase
 
 public class UIManager : MonoBehaviour
 {
-    // World units per design pixel of the 640x960 screen (the camera shows 200 units for 960).
+    // Design pixels of the 640x960 screen per world unit (the camera shows 200 units of 960 pixels).
     public static float ScreenPos2LocalPos = 4.8f;
 
     static UIManager s_Instance;

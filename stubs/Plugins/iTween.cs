@@ -149,7 +149,7 @@ public class iTween : MonoBehaviour
                 renderers = GetComponentsInChildren<Renderer>();
                 fromColors = new Color[renderers.Length];
                 for (int i = 0; i < renderers.Length; i++)
-                    fromColors[i] = renderers[i].material != null ? renderers[i].material.color : Color.white;
+                    fromColors[i] = renderers[i].material.color;
                 break;
         }
         if (speed.HasValue)
@@ -230,7 +230,7 @@ public class iTween : MonoBehaviour
             case Kind.ColorTo:
                 for (int i = 0; i < renderers.Length; i++)
                 {
-                    if (renderers[i] == null || renderers[i].material == null)
+                    if (renderers[i] == null)
                         continue;
                     Color c = fromColors[i];
                     Color target = new Color(Number("r", c.r), Number("g", c.g), Number("b", c.b), Number("a", c.a));
