@@ -91,9 +91,10 @@ public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
             boxCollider.size = new Vector3(w, h, 0.001f);
     }
 
+    // An enabled control accepts focus.
     public virtual bool GotFocus()
     {
-        return false;
+        return m_controlIsEnabled;
     }
 
     // A press or a tap takes focus, as EZ GUI's UIManager gives focus to the control pressed.
@@ -102,7 +103,7 @@ public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
         if (!m_controlIsEnabled)
             return;
         if ((ptr.evt == POINTER_INFO.INPUT_EVENT.PRESS || ptr.evt == POINTER_INFO.INPUT_EVENT.TAP)
-            && UIManager.instance != null && UIManager.instance.FocusObject != (IUIObject)this)
+            && UIManager.instance.FocusObject != (IUIObject)this)
             UIManager.instance.FocusObject = this;
     }
 }
