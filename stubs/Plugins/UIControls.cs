@@ -3,7 +3,6 @@
 // POINTER_INFO. Input comes as EZ GUI delivers it, OnInput(POINTER_INFO); a TAP on an enabled
 // button plays the click sound hook s_ButtonSEAction and runs ButtonCallBack.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public interface IUIObject
