@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using GameInfo;
 using LitJson;
 
 public class LoadingUIMeths : PageBase // 加载UI
@@ -305,7 +304,7 @@ public class LoadingUIMeths : PageBase // 加载UI
         {
             myStart();
         }
-        else if(GameConfig.ThirdParty == ThirdPartyType.Default || Application.isEditor)
+        else if(GameConfig.ThirdParty == ThirdPartyType.None || Application.isEditor)
         {
             myStart();
         }
@@ -319,7 +318,7 @@ public class LoadingUIMeths : PageBase // 加载UI
     protected override void Update()
     {
         base.Update();
-        if(GameConfig.PlatformType == PlatformType.Default)
+        if(GameConfig.PlatformType == PlatformType.None)
         {
             myUpdate();
         }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UIWidgets;
 using System;
 using System.Collections.Generic;
 
@@ -116,7 +115,7 @@ public class TalentInfoUI : PageBase
         compList.AddRange(MainMenuMeths.mainCards);
         compList.AddRange(MainMenuMeths.viceCards);
 
-        UIListComponent cardGroupList = ComUICtrl.CreateComponent<cCardGroupListText>(base.transform, Vector3.zero);
+        cCardGroupListText cardGroupList = ComUICtrl.CreateComponent<cCardGroupListText>(base.transform, Vector3.zero);
         (cardGroupList as cCardGroupListText).SetCompList(cardIDList, compList);
     }
 

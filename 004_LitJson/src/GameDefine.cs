@@ -231,7 +231,8 @@ public enum DaoJuID
     /// <summary>
     /// 元宝红包
     /// </summary>
-    Hong_Bao = 1002
+    Hong_Bao = 1002,
+    ChaipuBaoxiang = 1003,
 }
 
 /// <summary>
@@ -249,6 +250,10 @@ public enum ToastType
     /// 好友和玩家自己
     /// </summary>
     selfAndFriend = 3,   
+    NO = ToastDefault, NotDrink = ToastDefault,
+    YI_JINGJIU = self, FriendDrink = self,
+    HUI_JING = friend, MyDrink = friend, FriendToUser = friend,
+    SHUANG_FANG_YI_JING = selfAndFriend, CupMeetDrink = selfAndFriend, BothWayToast = selfAndFriend,
 }
 
 /// <summary>
@@ -275,7 +280,8 @@ public enum IntimacyType
     /// <summary>
     /// 生死之交
     /// </summary>
-    ShengSiZhiJiao
+    ShengSiZhiJiao,
+    stranger,
 
 }
 
