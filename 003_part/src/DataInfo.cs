@@ -42,6 +42,12 @@ public enum ItemType
     // the same values as the serializer (005_ProtoBuf) names them
     Type_card_exp = YAO_JI, Type_lieu_Junling = ZHAO_MU_LING, Type_lieu_tili = GONG_NENG, Type_lieu_taofa = BAO_XIANG, Type_exchange_yuanbao = VIP_LI_BAO, Type_exchange_meigui = VIP_FU_DAI,
     一级 = YAO_JI, 二级 = ZHAO_MU_LING, 三级 = GONG_NENG, 四级 = BAO_XIANG, 十级 = VIP_LI_BAO, 十一级 = VIP_FU_DAI,
+
+    TianFu = 12,
+    EquipMaterial = 13,
+    EquipMaterialRare = 14,
+    MoNeng_XiaoHaoDaoJu = 15,
+    ZhanLue_XiaoHaoDaoJu = 16,
 }
 
 
