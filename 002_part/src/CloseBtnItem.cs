@@ -12,7 +12,7 @@ public class CloseBtnItem : UIListItemContainer{
 
     private void CreatCloseBtn()
     {
-        ComUICtrl.CreateImageButton(gameObject, new Vector3(0.0f, 0.0f, -2f), "CommonBtnUI/bigbotton", DoCloseBtn, edStr.Inst.GetStr("GUAN_BI"), SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 30);
+        ComUICtrl.CreateImageButton(gameObject, new Vector3(0.0f, 0.0f, -2f), "CommonBtnUI/bigbotton", DoCloseBtn, edStr.Inst.GetStr("GUAN_BI"), SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center);
     }
 
     private void DoCloseBtn()

@@ -494,7 +494,7 @@ public class ComUICtrl
     }
 
     // the form with the colour last, which most callers leave out (white)
-    public static SpriteText CreatText(GameObject parent, Vector3 localWorldPos, String debugName, String textInfo, FontSize theSize = FontSize.MID,
+    public static SpriteText CreatText(GameObject parent, Vector3 localWorldPos, String debugName = "", String textInfo = "", FontSize theSize = FontSize.MID,
         SpriteText.Anchor_Pos anchor = SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type alignment = SpriteText.Alignment_Type.Left, float width = 100, float closing = 0, Color? theColor = null)
     {
         return CreatText(parent, localWorldPos, debugName, textInfo, theColor ?? Color.white, theSize, anchor, alignment, width, closing);

@@ -788,7 +788,7 @@ class FuBenPage : PageBase
         Goblin fireAction = Goblin.CreateSimple(eventObj.transform, pos, "JingYingFuBen/fireloop");
         iTween.RotateAdd(fireAction.gameObject, iTween.Hash("z", -360, "time", 1.5f, "easeType", iTween.EaseType.linear,
                                                             "loopType", iTween.LoopType.loop));
-        return ComUICtrl.CreateImageButton(eventObj, pos + Vector3.back, "JingYingFuBen/" + path);
+        return ComUICtrl.CreateImageButton(eventObj, pos + Vector3.back, "JingYingFuBen/" + path, null);
     }
 
 

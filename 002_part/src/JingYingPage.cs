@@ -28,6 +28,9 @@ class JingYingPage : PageBase
     /// </summary>
     int curItem = 0;
 
+    // the card part shows the lead card (mainCards[0]), whose slot is 0
+    int index = 0;
+
     /// <summary>
     /// 主卡描述对象
     /// </summary>

@@ -352,7 +352,7 @@ internal class JunShiZhuYanPage : PageBase
             imgBtn.SetGray();
             rightDesc = edStr.Inst.GetStr("WEI_KAI_FANG");
         }
-        SpriteText dContent = ComUICtrl.CreateTextDJ(bg.gameObject, new Vector3(0f, 0.6168823f, -1f), "XiangQing", rightDesc, Color.white, FontSize.BIG, anchor: SpriteText.Anchor_Pos.Middle_Center, alignment: SpriteText.Alignment_Type.Left);
+        DJText dContent = ComUICtrl.CreateTextDJ(bg.gameObject, new Vector3(0f, 0.6168823f, -1f), "XiangQing", rightDesc, Color.white, FontSize.BIG, anchor: SpriteText.Anchor_Pos.Middle_Center, alignment: SpriteText.Alignment_Type.Left);
         dContent.transform.localScale = new Vector3(1.5f, 1.5f, 1f);
     }
 
@@ -447,7 +447,7 @@ internal class JunShiZhuYanPage : PageBase
         Goblin bg = Goblin.CreateSimple(transform, new Vector3(0, 0, -40), kuang_Path,anchor:GBE_Anchor.MiddleCenter);
         ComUICtrl.BlackOnCommon(bg.gameObject);
         Goblin.CreateSimple(bg.transform, new Vector3(0, -48.10514f, -2), mainPath + "xian", anchor: GBE_Anchor.MiddleCenter);
-        SpriteText label = ComUICtrl.CreatText(bg.gameObject, new Vector3(-56.67822f, 55.22545F, -2), "Detail", detail, Color.white, FontSize.BIG, anchor: SpriteText.Anchor_Pos.Up_Left, autoType: SpriteText.Alignment_Type.Left);
+        SpriteText label = ComUICtrl.CreatText(bg.gameObject, new Vector3(-56.67822f, 55.22545F, -2), "Detail", detail, Color.white, FontSize.BIG, anchor: SpriteText.Anchor_Pos.Up_Left, alignment: SpriteText.Alignment_Type.Left);
         label.transform.localScale = new Vector3(1.15f, 1.15f, 1f);
 
         fanHuiBtn.ButtonCallBack = () =>

@@ -65,7 +65,7 @@ internal class TiaoZhanHomePanel : PageBase
         Goblin banner = Goblin.CreateSimple(transform, new Vector3(0, MAIN_TOP - 100 - 50), mainPath + "banner", null, GBE_Anchor.Up);
 
         // title
-        SpriteText tile = ComUICtrl.CreateTextDJ(banner.gameObject, new Vector3(-200/2+100, 58.5f/2+1, -1), "ZhanYiName", edStr.Inst.GetStr("TIAOZHAN_ORANGE") + GameDataMng.GameInfo.BossSeasonData.Name);
+        DJText tile = ComUICtrl.CreateTextDJ(banner.gameObject, new Vector3(-200/2+100, 58.5f/2+1, -1), "ZhanYiName", edStr.Inst.GetStr("TIAOZHAN_ORANGE") + GameDataMng.GameInfo.BossSeasonData.Name);
         tile.transform.localScale = new Vector3(2, 2);
 
         // descr

@@ -24,6 +24,7 @@ internal class ZhaoHuanBossPanel : PageBase
     private string mainPath = "TiaoZhan/";
     private TexButton changeBtn;
     private List<int> bossIDList;
+    private int index;
 
     public override int BG_Top_Y { get { return MAIN_TOP; } }
 
