@@ -1,4 +1,6 @@
-// Stand-in of the game's server: the request handlers, one per Option/Method the client sends.
+// Stand-in of the game's server: the shared helpers (user changes, rewards, refilling counts, battles) and the
+// handlers of the way from the login page to the home page. Paths of updateUserData pushes are member names and
+// dictionary keys joined by '.', as the project's JsonMapper.etSetObjectValue reads them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,20 +16,29 @@ namespace GameServer
 
         Dictionary<string, Action<Request>> Handlers()
         {
-            return handlers ?? (handlers = new Dictionary<string, Action<Request>>
+            if (handlers != null)
+                return handlers;
+            handlers = new Dictionary<string, Action<Request>>
             {
                 ["newUserRegister"] = Register,
                 ["logIn"] = LogIn,
                 ["SaveGameDataBinary"] = SaveGameDataBinary,
+                ["VerificationVer"] = VerificationVer,
                 ["Activity/dailyLogin"] = DailyLogin,
                 ["award/getActivityLoginAward"] = GetActivityLoginAward,
+                ["award/awardContinuousLogin"] = AwardContinuousLogin,
                 ["Renamed/getRandName"] = GetRandName,
                 ["Renamed/renamed"] = Renamed,
                 ["dailyreset"] = DailyReset,
                 ["userMessage/sendRankMessage"] = SendRankMessage,
                 ["Guide"] = Guide,
                 ["Chat/getChatData"] = GetChatData,
-            });
+                ["Chat/smallSpeakers"] = req => Speak(req, 12),
+                ["Chat/bigSpeakers"] = req => Speak(req, 13),
+                ["award/awardNovicePacks"] = AwardNovicePacks,
+            };
+            AddJobHandlers(handlers);
+            return handlers;
         }
 
         static int Now()
@@ -35,9 +46,331 @@ namespace GameServer
             return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
 
-        static bool LengthIn(string text, int min, int max)
+        // Seconds to the next midnight (UTC): when the day's counters start again.
+        static int ToMidnight()
         {
-            return text != null && text.Length >= min && text.Length <= max;
+            return 86400 - Now() % 86400;
+        }
+
+        static int ToInt(JsonNode node)
+        {
+            if (node == null)
+                return 0;
+            JsonValue value = node.AsValue();
+            int i;
+            double d;
+            string s;
+            if (value.TryGetValue(out i)) return i;
+            if (value.TryGetValue(out d)) return (int)d;
+            if (value.TryGetValue(out s) && int.TryParse(s, out i)) return i;
+            return 0;
+        }
+
+        static JsonNode At(JsonNode root, string path)
+        {
+            foreach (string name in path.Split('.'))
+                root = root is JsonObject o ? o[name] : null;
+            return root;
+        }
+
+        // A row or value of the game data, e.g. G("CardAllInfo.1001").
+        JsonNode G(string path)
+        {
+            return At(GameData, path);
+        }
+
+        int GInt(string path)
+        {
+            return ToInt(G(path));
+        }
+
+        static int Int(Account account, string path)
+        {
+            return ToInt(At(account.User, path));
+        }
+
+        static JsonObject Obj(Account account, string name)
+        {
+            JsonObject o = account.User[name] as JsonObject;
+            if (o == null)
+                account.User[name] = o = new JsonObject();
+            return o;
+        }
+
+        // Sets a member of the user's data (a path such as "userItem.14") here and sends the same change.
+        static void Set(Request req, string path, JsonNode value)
+        {
+            string[] names = path.Split('.');
+            JsonObject o = req.Account.User;
+            for (int i = 0; i < names.Length - 1; i++)
+            {
+                if (!(o[names[i]] is JsonObject child))
+                    o[names[i]] = child = new JsonObject();
+                o = child;
+            }
+            o[names[names.Length - 1]] = value?.DeepClone();
+            req.UpdateUserData(path, value);
+        }
+
+        static void Add(Request req, string path, int delta)
+        {
+            Set(req, path, Int(req.Account, path) + delta);
+        }
+
+        static void Delete(Request req, string path)
+        {
+            int dot = path.LastIndexOf('.');
+            JsonObject parent = (dot < 0 ? req.Account.User : At(req.Account.User, path.Substring(0, dot))) as JsonObject;
+            parent?.Remove(path.Substring(dot + 1));
+            req.Push("deleteUserData", new JsonObject { ["path"] = path });
+        }
+
+        // Takes amount of a currency (Gold, YuanBao, Exploit, ...) or of an item ("userItem.12"); false when short.
+        static bool Pay(Request req, string path, int amount)
+        {
+            if (Int(req.Account, path) < amount)
+                return false;
+            if (amount != 0)
+                Add(req, path, -amount);
+            return true;
+        }
+
+        static JsonObject Result(string result)
+        {
+            return new JsonObject { ["result"] = result };
+        }
+
+        // A bagReward row given to the user: currencies, exp, items, cards and shards. Returns the row.
+        JsonObject GiveBag(Request req, JsonNode bag)
+        {
+            if (bag == null)
+                return new JsonObject();
+            foreach (string field in new[] { "Gold", "YuanBao", "WuHun", "Intimacy", "Exploit", "EnergyMax", "AttackNumMax", "MaxCardNum" })
+                if (ToInt(bag[field]) != 0)
+                    Add(req, field, ToInt(bag[field]));
+            if (ToInt(bag["Exp"]) != 0)
+                AddExp(req, ToInt(bag["Exp"]));
+            foreach (var item in bag["Item"] as JsonObject ?? new JsonObject())
+                Add(req, "userItem." + item.Key, ToInt(item.Value));
+            foreach (var card in bag["Card"] as JsonObject ?? new JsonObject())
+                NewCard(req, ToInt(card.Value));
+            foreach (var shred in bag["CShred"] as JsonObject ?? new JsonObject())
+                Add(req, "userCardShred." + shred.Key, ToInt(shred.Value));
+            return bag.DeepClone().AsObject();
+        }
+
+        JsonObject GiveBag(Request req, int rewardId)
+        {
+            return GiveBag(req, G("BagReward." + rewardId));
+        }
+
+        // A new card of the given kind; card IDs are unique across all users (battles show both sides at once).
+        int NewCard(Request req, int orgCardId)
+        {
+            JsonObject cards = Obj(req.Account, "cards");
+            int id = cards.Select(c => int.Parse(c.Key)).DefaultIfEmpty(Int(req.Account, "ID") * 1000).Max() + 1;
+            Set(req, "cards." + id, new JsonObject
+            {
+                ["ID"] = id, ["OrgCardID"] = orgCardId, ["OwnerUserID"] = Int(req.Account, "ID"), ["Exp"] = 0,
+                ["UseStatus"] = 0, ["Skill"] = GInt("CardAllInfo." + orgCardId + ".OrgSkill"), ["Equip1"] = 0, ["Equip2"] = 0, ["ComN"] = 0,
+            });
+            if (Int(req.Account, "userHasBeenCards." + orgCardId) == 0)
+                Set(req, "userHasBeenCards." + orgCardId, 1);
+            return id;
+        }
+
+        // Exp of the level (the table's row Level+1 holds what the next level needs); a level up pops the
+        // level-up window.
+        void AddExp(Request req, int exp)
+        {
+            int level = Int(req.Account, "Level"), oldLevel = level, total = Int(req.Account, "Exp") + exp;
+            while (G("UserLevelExpMax." + (level + 2)) != null && total >= GInt("UserLevelExpMax." + (level + 1) + ".ExpMax"))
+            {
+                total -= GInt("UserLevelExpMax." + (level + 1) + ".ExpMax");
+                level++;
+                Add(req, "Gold", GInt("UserLevelExpMax." + level + ".Gold"));
+                Add(req, "YuanBao", GInt("UserLevelExpMax." + level + ".YuanBao"));
+            }
+            Set(req, "Exp", total);
+            if (level == oldLevel)
+                return;
+            int energy = Points(req.Account, "Energy");
+            Set(req, "Level", level);
+            SetPoints(req, "Energy", Math.Max(energy, MaxPoints(req.Account, "Energy")));
+            int friendsMax = 20 + GInt("VipInfoList." + Int(req.Account, "Vip") + ".HaoyouMaxAddend");
+            req.Push("msgBox", new JsonObject
+            {
+                ["boxName"] = "UpGradePopWin_p",
+                ["data"] = new JsonObject
+                {
+                    ["userOldEnergy"] = energy, ["userNewEneygy"] = MaxPoints(req.Account, "Energy"),
+                    ["userOldColumn"] = Int(req.Account, "MaxCardNum"), ["userNewColumn"] = Int(req.Account, "MaxCardNum"),
+                    ["userOldMaxFriend"] = friendsMax, ["userNewMaxFriend"] = friendsMax,
+                },
+            });
+        }
+
+        // The counts that refill with time, as the client computes them: stored value plus one point per reply
+        // period since the last point, up to the maximum (with the VIP addend).
+        static readonly Dictionary<string, string[]> refill = new Dictionary<string, string[]>
+        {
+            ["Energy"] = new[] { "EnergyReply", "TiliMaxAddend", "EnergyNextUpdateTimer" },
+            ["AttackNum"] = new[] { "AttackNumReply", "JunlingMaxAddend", "AttackNumNextUpdateTimer" },
+            ["FightNum"] = new[] { "FightNumReply", "TaofaMaxAddend", "FightNumNextUpdateTimer" },
+        };
+
+        int MaxPoints(Account account, string name)
+        {
+            return Int(account, name + "Max") + GInt("VipInfoList." + Int(account, "Vip") + "." + refill[name][1]);
+        }
+
+        int Points(Account account, string name)
+        {
+            int period = Math.Max(1, GInt(refill[name][0])), max = MaxPoints(account, name), value = Int(account, name);
+            DateTime now = DateTime.UtcNow, stamp;
+            if (!account.Stamps.TryGetValue(name, out stamp) || value >= max)
+                stamp = now;
+            int gained = (int)((now - stamp).TotalSeconds / period);
+            value = Math.Min(max, value + gained);
+            account.User[name] = value;
+            account.Stamps[name] = value >= max ? now : stamp.AddSeconds(gained * period);
+            return value;
+        }
+
+        // The seconds to the next point, as the client's ...NextUpdateTimer setter takes them.
+        int NextPoint(Account account, string name)
+        {
+            Points(account, name);
+            int period = Math.Max(1, GInt(refill[name][0]));
+            return period - (int)(DateTime.UtcNow - account.Stamps[name]).TotalSeconds;
+        }
+
+        void SetPoints(Request req, string name, int value)
+        {
+            Points(req.Account, name);
+            Set(req, name, value);
+            Set(req, refill[name][2], NextPoint(req.Account, name));
+        }
+
+        bool SpendPoints(Request req, string name, int amount)
+        {
+            int have = Points(req.Account, name);
+            if (have < amount)
+                return false;
+            SetPoints(req, name, have - amount);
+            return true;
+        }
+
+        // One card in a battle, its strength from the card table and its level.
+        JsonObject Fighter(int id, int orgCardId, int level, int skill, int useStatus, int site)
+        {
+            JsonNode row = G("CardAllInfo." + orgCardId);
+            int max = Math.Max(1, ToInt(row["_MaxLevel"]));
+            Func<string, int> stat = name => ToInt(row[name + "Level0"]) + (ToInt(row[name + "All"]) - ToInt(row[name + "Level0"])) * level / max;
+            return new JsonObject
+            {
+                ["ID"] = id, ["CID"] = orgCardId, ["Level"] = level, ["Skill"] = skill, ["UseStatus"] = useStatus, ["Site"] = site,
+                ["Attack"] = stat("Attack"), ["Defense"] = stat("Defence"), ["HP"] = stat("HP"),
+            };
+        }
+
+        // The cards a user fights with: the main card, then the vice cards in their slots.
+        List<JsonObject> Team(Account account)
+        {
+            var used = Obj(account, "cards").Select(c => c.Value).Where(c => ToInt(c["UseStatus"]) >= 1).OrderBy(c => ToInt(c["UseStatus"]));
+            return used.Take(5).Select((c, i) => Fighter(ToInt(c["ID"]), ToInt(c["OrgCardID"]), ToInt(c["Exp"]) / 100, ToInt(c["Skill"]), ToInt(c["UseStatus"]), i)).ToList();
+        }
+
+        // Cards of the game data's own forces (a stage's troops, a boss), with IDs no user card has.
+        List<JsonObject> Troops(IEnumerable<int> orgCardIds, int level)
+        {
+            return orgCardIds.Take(5).Select((cid, i) => Fighter(900001 + i, cid, level, GInt("CardAllInfo." + cid + ".OrgSkill"), i == 0 ? 1 : i + 1, i)).ToList();
+        }
+
+        static JsonObject Player(int id, string name, int level)
+        {
+            return new JsonObject { ["UserID"] = id, ["NickName"] = name, ["Level"] = level };
+        }
+
+        static JsonObject Player(Account account)
+        {
+            return Player(Int(account, "ID"), (string)account.User["NickName"], Int(account, "Level"));
+        }
+
+        // The battle, played out here: the sides strike in turn, each card of a side in its order hitting the
+        // first living card of the other side, until a side has fallen or 30 rounds have passed (then the side
+        // with more of its life left wins). Gives BattleInfo's JSON.
+        static JsonObject Battle(List<JsonObject> attack, JsonObject attackPlayer, List<JsonObject> defense, JsonObject defensePlayer)
+        {
+            var sides = new[] { attack, defense };
+            var hp = attack.Concat(defense).ToDictionary(c => ToInt(c["ID"]), c => ToInt(c["HP"]));
+            int[] next = { 0, 0 };
+            Func<int, bool> alive = s => sides[s].Any(c => hp[ToInt(c["ID"])] > 0);
+            Func<int, int> left = s => sides[s].Sum(c => Math.Max(0, hp[ToInt(c["ID"])]));
+            JsonObject rounds = new JsonObject();
+            for (int round = 1; round <= 30 && alive(0) && alive(1); round++)
+            {
+                int side = (round - 1) % 2;
+                List<JsonObject> own = sides[side];
+                while (hp[ToInt(own[next[side] % own.Count]["ID"])] <= 0)
+                    next[side]++;
+                JsonObject attacker = own[next[side]++ % own.Count];
+                JsonObject target = sides[1 - side].First(c => hp[ToInt(c["ID"])] > 0);
+                int targetId = ToInt(target["ID"]), harm = Math.Max(1, ToInt(attacker["Attack"]) - ToInt(target["Defense"]) / 2);
+                hp[targetId] = Math.Max(0, hp[targetId] - harm);
+                rounds[round.ToString()] = new JsonObject
+                {
+                    ["AID"] = ToInt(attacker["ID"]), ["defenseID"] = targetId, ["harm"] = harm,
+                    ["DID"] = new JsonObject { ["0"] = targetId }, ["Harm"] = new JsonObject { ["0"] = harm },
+                    ["LessHp"] = new JsonObject { [targetId.ToString()] = hp[targetId] },
+                };
+            }
+            bool attackWins = !alive(1) || (alive(0) && left(0) * defense.Sum(c => ToInt(c["HP"])) > left(1) * attack.Sum(c => ToInt(c["HP"])));
+            JsonObject info = new JsonObject
+            {
+                ["attackCards"] = Keyed(attack), ["defenseCards"] = Keyed(defense),
+                ["attackPlayer"] = attackPlayer, ["defensePlayer"] = defensePlayer,
+                ["round"] = rounds, ["SkillTigger"] = new JsonObject(),
+                ["winID"] = ToInt((attackWins ? attackPlayer : defensePlayer)["UserID"]),
+                ["reward"] = new JsonObject(),
+            };
+            return info;
+        }
+
+        static JsonObject Keyed(IEnumerable<JsonNode> items)
+        {
+            JsonObject o = new JsonObject();
+            int i = 0;
+            foreach (JsonNode item in items)
+                o[(i++).ToString()] = item;
+            return o;
+        }
+
+        static bool Won(JsonObject battle)
+        {
+            return ToInt(battle["winID"]) == ToInt(battle["attackPlayer"]["UserID"]);
+        }
+
+        // Gives a battle's gains and writes them into its reward as the result page reads them.
+        void BattleReward(Request req, JsonObject battle, int gold, int exp, int exploit)
+        {
+            JsonObject reward = battle["reward"].AsObject();
+            reward["AddGold"] = gold; reward["Gold"] = gold != 0;
+            reward["AddExp"] = exp; reward["Exp"] = exp != 0;
+            reward["AddExploit"] = exploit; reward["Exploit"] = exploit != 0;
+            Add(req, "Gold", gold);
+            if (exploit != 0) Add(req, "Exploit", exploit);
+            if (exp != 0) AddExp(req, exp);
+        }
+
+        // A message of a kind (Battle, System, Player, Gift) waiting for a user until the client fetches it.
+        void Mail(Account to, string kind, JsonObject message)
+        {
+            message["Time"] = Now();
+            if (!to.Mail.ContainsKey(kind))
+                to.Mail[kind] = new List<JsonObject>();
+            to.Mail[kind].Add(message);
+            to.User["Msg" + kind] = to.Mail[kind].Count;
         }
 
         Account FindUser(string userName)
@@ -45,19 +378,41 @@ namespace GameServer
             return Accounts.Find(a => a.UserName == userName);
         }
 
+        Account FindId(int id)
+        {
+            return Accounts.Find(a => Int(a, "ID") == id);
+        }
+
         bool NickNameTaken(string nickName)
         {
-            return Accounts.Any(a => (string)a.User["NickName"] == nickName);
+            return !string.IsNullOrEmpty(nickName) && Accounts.Any(a => (string)a.User["NickName"] == nickName);
+        }
+
+        static bool LengthIn(string text, int min, int max)
+        {
+            return text != null && text.Length >= min && text.Length <= max;
         }
 
         Account CreateAccount(string userName, string passWord, string nickName, string email, bool quick)
         {
             JsonObject user = data["newUser"].DeepClone().AsObject();
-            user["ID"] = nextUserId++;
+            int id = nextUserId++;
+            user["ID"] = id;
             user["NickName"] = nickName;
             user["Email"] = email;
             user["RegisterTime"] = Now();
+            user["InviteCode"] = "C" + id;
+            JsonObject cards = new JsonObject();
+            foreach (var card in user["cards"].AsObject())
+            {
+                JsonObject c = card.Value.DeepClone().AsObject();
+                c["ID"] = id * 1000 + ToInt(c["ID"]);
+                c["OwnerUserID"] = id;
+                cards[ToInt(c["ID"]).ToString()] = c;
+            }
+            user["cards"] = cards;
             Account account = new Account { UserName = userName, PassWord = passWord, Email = email, IsQuick = quick, User = user };
+            account.Pending["NoviceFrom"] = Now();
             Accounts.Add(account);
             return account;
         }
@@ -74,8 +429,7 @@ namespace GameServer
                 req.Result(new JsonObject { ["UserName"] = guest.UserName, ["PassWord"] = guest.PassWord });
                 return;
             }
-            string userName = p[0], nickName = p.Length > 1 ? p[1] : "", passWord = p.Length > 2 ? p[2] : "";
-            string email = p[p.Length - 1];
+            string userName = req.P(0), nickName = req.P(1), passWord = req.P(2), email = p[p.Length - 1];
             Account old = null;
             string result = "Succeed";
             if (!LengthIn(userName, 3, 10))
@@ -100,52 +454,60 @@ namespace GameServer
                     old.PassWord = passWord;
                     old.Email = email;
                     old.IsQuick = false;
-                    old.User["NickName"] = nickName;
+                    if (nickName.Length > 0)
+                        old.User["NickName"] = nickName;
                 }
                 else
                     CreateAccount(userName, passWord, nickName, email, false);
             }
-            req.Result(new JsonObject { ["result"] = result });
+            req.Result(Result(result));
         }
 
-        // [userName, PassWord, GameDataVersion, ...]: a good login sends the whole user data and the game data
-        // before the result.
+        // [userName, PassWord, GameDataVersion, ...]: a good login sends the whole user data and, when the
+        // client's version differs, the game data, then the timers that need the game data, then the result.
         void LogIn(Request req)
         {
-            Account account = FindUser(req.Params[0]);
-            if (account == null)
+            Account account = FindUser(req.P(0));
+            if (account == null || account.PassWord != req.P(1))
             {
-                req.Result(new JsonObject { ["result"] = "NameErr" });
-                return;
-            }
-            if (account.PassWord != req.Params[1])
-            {
-                req.Result(new JsonObject { ["result"] = "PassWordErr" });
+                req.Result(Result(account == null ? "NameErr" : "PassWordErr"));
                 return;
             }
             account.SessionId = Guid.NewGuid().ToString("N");
             req.Account = account;
-            account.User["SessionId"] = account.SessionId;
-            account.User["CurrentTime"] = Now();
-            account.User["LastLoginTime"] = Now();
-            req.UpdateUserData("", account.User);
-            string version = (string)GameData["Version"];
-            if (req.Params.Length < 3 || req.Params[2] != version)
+            JsonObject user = account.User;
+            if (Int(account, "LastLoginTime") / 86400 != Now() / 86400)
+                NewDay(account);
+            foreach (string[] kind in pumping)
+                user[kind[0]] = CoolDown(account, kind[0]);
+            user["SessionId"] = account.SessionId;
+            user["CurrentTime"] = Now();
+            user["LastLoginTime"] = Now();
+            foreach (string name in refill.Keys)
+                Points(account, name);
+            user["TodayCountdownTimer"] = ToMidnight();
+            user["ArenaRewardTimer"] = ToMidnight();
+            user["NoviceLessTimes"] = NoviceLessTimes(account);
+            foreach (var kind in account.Mail)
+                user["Msg" + kind.Key] = kind.Value.Count;
+            req.UpdateUserData("", user);
+            if (req.P(2) != (string)GameData["Version"])
                 req.UpdateGameData("", GameData);
-            req.Result(new JsonObject { ["result"] = account.IsQuick ? "Quick" : "Succeed" });
+            foreach (string name in refill.Keys)
+                req.UpdateUserData(refill[name][2], NextPoint(account, name));
+            req.Result(Result(account.IsQuick ? "Quick" : "Succeed"));
         }
 
         void SaveGameDataBinary(Request req)
         {
-            req.Account.GameInfoBuff = Convert.FromBase64String(req.Params[req.Params.Length - 1]);
+            req.Account.GameInfoBuff = Convert.FromBase64String(req.P(req.Params.Length - 1));
             req.Result(new JsonObject());
         }
 
-        // Sets a member of the user's data here and sends the same change to the client.
-        void SetUser(Request req, string name, JsonNode value)
+        // [platform]: this server asks for no client update.
+        void VerificationVer(Request req)
         {
-            req.Account.User[name] = value?.DeepClone();
-            req.UpdateUserData(name, value);
+            req.Result(new JsonObject { ["Url"] = BaseUrl, ["VerClientM"] = "0", ["VerClientD"] = "0" });
         }
 
         JsonObject ActivityLoginTable()
@@ -153,99 +515,177 @@ namespace GameServer
             return data["dailyLogin"].AsObject();
         }
 
-        // The sign-in calendar of the activity that is open now.
+        // The sign-in calendar of the activity that is open now: its days, the days left, the stage.
         void DailyLogin(Request req)
         {
-            JsonObject activity = GameData["Activity"]["10"].AsObject();
+            int end = GInt("Activity.10.ETime");
             req.Result(new JsonObject
             {
                 ["LoginData"] = ActivityLoginTable().DeepClone(),
-                ["EndTime"] = activity["ETime"].DeepClone(),
-                ["Stage"] = 1,
+                ["EndTime"] = Math.Max(0, (end - Now()) / 86400),
+                ["Stage"] = Int(req.Account, "ActivityLoginNum") / Math.Max(1, ActivityLoginTable().Count) + 1,
             });
         }
 
-        // Today's sign-in reward: once a day, then the day count goes up.
+        // Today's sign-in reward: once a day, the next day of the calendar.
         void GetActivityLoginAward(Request req)
         {
-            JsonObject user = req.Account.User;
-            if ((int)user["LoginAward"] != 0)
+            int day = Int(req.Account, "ActivityLoginNum") + 1;
+            JsonNode row = ActivityLoginTable()[day.ToString()];
+            if (Int(req.Account, "LoginAward") != 0 || row == null)
             {
-                req.Result(new JsonObject { ["result"] = "AlreadyGet" });
+                req.Result(Result("Failure"));
                 return;
             }
-            int day = (int)user["ActivityLoginNum"] + 1;
-            JsonNode reward = ActivityLoginTable()[day.ToString()];
-            if (reward != null)
-                GiveReward(req, (int)reward["Type"], (int)reward["Num"]);
-            SetUser(req, "ActivityLoginNum", day);
-            SetUser(req, "LoginAward", 1);
-            req.Result(new JsonObject { ["result"] = "Succeed" });
+            GiveBag(req, ToInt(row["RewardID"]));
+            Set(req, "ActivityLoginNum", day);
+            Set(req, "LoginAward", 1);
+            Add(req, "ALoginAllTimes", 1);
+            req.Result(Result("Succeed"));
         }
 
-        // Reward types of the sign-in table: 1 silver, 2 merit, 3 hearthstone (yuanbao), other kinds as silver.
-        void GiveReward(Request req, int type, int num)
+        // The continuous-login card: one reward a day, by the count of days in a row.
+        void AwardContinuousLogin(Request req)
         {
-            string field = type == 2 ? "Exploit" : type == 3 ? "YuanBao" : "Gold";
-            SetUser(req, field, (int)req.Account.User[field] + num);
+            if (Int(req.Account, "LoginAward") != 0)
+            {
+                req.Result(Result("Failure"));
+                return;
+            }
+            Add(req, "LoginTimes", 1);
+            Add(req, "LoginAllTimes", 1);
+            Set(req, "LoginAward", 1);
+            req.Result(new JsonObject { ["result"] = "Succeed", ["UpdateMsg"] = GiveBag(req, ToInt(ActivityLoginTable()[(Int(req.Account, "LoginTimes") % ActivityLoginTable().Count + 1).ToString()]["RewardID"])) });
         }
 
         void GetRandName(Request req)
         {
-            JsonArray names = data["randomNames"].AsArray();
-            List<string> free = names.Select(n => (string)n).Where(n => !NickNameTaken(n)).ToList();
+            List<string> free = data["randomNames"].AsArray().Select(n => (string)n).Where(n => !NickNameTaken(n)).ToList();
             string name = free.Count > 0 ? free[random.Next(free.Count)] : "name" + random.Next(1000, 9999);
             req.Result(new JsonObject { ["NickName"] = name });
         }
 
-        // [Nickname]: a masked word gives "Mask", a name in use "Exist"; a new name uses up the rename item (14).
+        // [Nickname]: a masked word gives "Mask", a name in use "Exist"; a new name uses up a rename item (14).
         void Renamed(Request req)
         {
-            string name = req.Params.Length > 0 ? req.Params[0] : "";
+            string name = req.P(0);
             string result = "Succeed";
-            if (name.Length == 0 || data["maskedWords"].AsArray().Any(w => name.Contains((string)w)))
+            if (name.Length == 0 || data["maskedWords"].AsArray().Any(w => name.ToLowerInvariant().Contains((string)w)))
                 result = "Mask";
             else if (NickNameTaken(name))
                 result = "Exist";
             else
             {
-                SetUser(req, "NickName", name);
-                JsonObject items = req.Account.User["userItem"].AsObject();
-                if (items.ContainsKey("14"))
-                {
-                    items.Remove("14");
-                    req.UpdateUserData("userItem", items);
-                }
+                Set(req, "NickName", name);
+                if (Int(req.Account, "userItem.14") > 1)
+                    Add(req, "userItem.14", -1);
+                else if (Int(req.Account, "userItem.14") == 1)
+                    Delete(req, "userItem.14");
             }
-            req.Result(new JsonObject { ["result"] = result });
+            req.Result(Result(result));
         }
 
-        // The day's counters start again: the sign-in of the day can be taken again.
+        static readonly string[] dayCounters = { "LoginAward", "TaskDailyAward", "taskNum", "PIntimacyNum", "PYuanBao50Num", "PYuanBao200Num", "TaofaHuifu", "TiaozhanHuifu", "AddBPNum", "BossDayAward" };
+
+        // A new day: the day's counters start again, friends may be toasted again, new tasks.
+        string[] NewDay(Account account)
+        {
+            foreach (string name in dayCounters)
+                account.User[name] = 0;
+            account.User["ChatFree"] = ToInt(data["newUser"]["ChatFree"]);
+            foreach (var friend in Obj(account, "friendsList"))
+                friend.Value["Toast"] = 0;
+            account.Pending.Remove("Tasks");
+            return dayCounters.Concat(new[] { "ChatFree", "friendsList" }).ToArray();
+        }
+
+        // The client's day timer ran out: a new day begins once the date has changed.
         void DailyReset(Request req)
         {
-            SetUser(req, "LoginAward", 0);
+            if (Int(req.Account, "LastLoginTime") / 86400 != Now() / 86400)
+            {
+                req.Account.User["LastLoginTime"] = Now();
+                foreach (string name in NewDay(req.Account))
+                    req.UpdateUserData(name, req.Account.User[name]);
+            }
+            Set(req, "TodayCountdownTimer", ToMidnight());
             req.Result(new JsonObject());
         }
 
+        // The day's arena reward by rank (better ranks more gold and merit), as a system message.
         void SendRankMessage(Request req)
         {
-            req.Result(new JsonObject { ["ArenaRank"] = req.Account.User["ArenaRank"]?.DeepClone() });
+            int rank = Int(req.Account, "ArenaRank");
+            if (rank > 0)
+            {
+                int gold = Math.Max(100, 1000 - rank * 50);
+                Add(req, "Gold", gold);
+                Add(req, "Exploit", gold / 100);
+                Mail(req.Account, "System", new JsonObject { ["Type"] = 1, ["Content"] = "arena rank " + rank + ": " + gold + " gold" });
+                Set(req, "MsgSystem", req.Account.Mail["System"].Count);
+            }
+            Set(req, "ArenaRewardTimer", ToMidnight());
+            req.Result(new JsonObject());
         }
 
         // [moduleID]: the guide of that module has started.
         void Guide(Request req)
         {
-            JsonObject guide = req.Account.User["Guide"].AsObject();
-            guide[req.Params[0]] = 1;
-            req.UpdateUserData("Guide", guide);
+            Set(req, "Guide." + req.PInt(0), 1);
             req.Result(new JsonObject());
         }
 
         readonly List<JsonObject> chat = new List<JsonObject>();
 
+        // [Time]: the chat lines said after that time.
         void GetChatData(Request req)
         {
-            req.Result(new JsonObject { ["data"] = new JsonArray(chat.Select(c => (JsonNode)c.DeepClone()).ToArray()) });
+            int since = req.PInt(0);
+            req.Result(new JsonObject { ["Chat"] = Keyed(chat.Where(c => ToInt(c["Time"]) > since).Select(c => (JsonNode)c.DeepClone())) });
+        }
+
+        // ["", Message]: a loudspeaker line to everyone; a free one of the day, else a speaker item.
+        void Speak(Request req, int item)
+        {
+            if (item == 12 && Int(req.Account, "ChatFree") > 0)
+                Add(req, "ChatFree", -1);
+            else if (!Pay(req, "userItem." + item, 1))
+            {
+                req.Result(Result("Failure"));
+                return;
+            }
+            JsonObject line = new JsonObject
+            {
+                ["Type"] = item == 12 ? 1 : 2, ["NickName"] = (string)req.Account.User["NickName"],
+                ["Vip"] = Int(req.Account, "Vip"), ["Content"] = req.P(req.Params.Length - 1), ["Time"] = Now(),
+            };
+            chat.Add(line);
+            if (item == 13)
+                req.Push("ChatNotice", new JsonObject { ["data"] = new JsonObject { ["Chat"] = Keyed(new[] { line.DeepClone() }) } });
+            req.Result(Result("Succeed"));
+        }
+
+        // The seconds until the current novice gift can be taken (counted from when the last one was).
+        int NoviceLessTimes(Account account)
+        {
+            JsonNode pack = G("NovicePacks." + Int(account, "NoviceCurrentPacks"));
+            int from = account.Pending.ContainsKey("NoviceFrom") ? ToInt(account.Pending["NoviceFrom"]) : Now();
+            return pack == null ? 0 : Math.Max(0, ToInt(pack["Time"]) - (Now() - from));
+        }
+
+        void AwardNovicePacks(Request req)
+        {
+            JsonNode pack = G("NovicePacks." + Int(req.Account, "NoviceCurrentPacks"));
+            if (pack == null || NoviceLessTimes(req.Account) > 0)
+            {
+                req.Result(Result("Failure"));
+                return;
+            }
+            GiveBag(req, pack["Reward"]);
+            Add(req, "NoviceCurrentPacks", 1);
+            req.Account.Pending["NoviceFrom"] = Now();
+            Set(req, "NoviceLessTimes", NoviceLessTimes(req.Account));
+            req.Result(Result("Succeed"));
         }
     }
 }

@@ -50,6 +50,12 @@ namespace GameServer
             public string SessionId;
             public JsonObject User;   // the user's data, as UserInfo's JSON
             public byte[] GameInfoBuff;
+            // When each refilling count (Energy, AttackNum, FightNum) last gained a point.
+            public readonly Dictionary<string, DateTime> Stamps = new Dictionary<string, DateTime>();
+            // Messages not yet fetched, by kind: Battle, System, Player, Gift.
+            public readonly Dictionary<string, List<JsonObject>> Mail = new Dictionary<string, List<JsonObject>>();
+            // What the running stage or event waits for, and other per-session state of a job.
+            public readonly Dictionary<string, JsonNode> Pending = new Dictionary<string, JsonNode>();
         }
 
         public Server(string dataFile)
@@ -152,6 +158,25 @@ namespace GameServer
             {
                 Reply.Add(new JsonObject { ["msgType"] = "ErrOption", ["text"] = text });
             }
+
+            public void Push(string msgType, JsonObject fields)
+            {
+                fields["msgType"] = msgType;
+                Reply.Add(fields);
+            }
+
+            // The i-th value of params ("" when the client sent fewer).
+            public string P(int i)
+            {
+                return i < Params.Length ? Params[i] : "";
+            }
+
+            public int PInt(int i)
+            {
+                int value;
+                int.TryParse(P(i), out value);
+                return value;
+            }
         }
 
         string Answer(Dictionary<string, string> fields)
@@ -175,7 +200,7 @@ namespace GameServer
                 Action<Request> handler;
                 if (!Handlers().TryGetValue(name, out handler))
                     request.Error("ErrOption: no handler for " + name);
-                else if (handler.Method.Name != "LogIn" && handler.Method.Name != "Register" && request.Account == null)
+                else if (request.Account == null && name != "logIn" && name != "newUserRegister" && name != "VerificationVer")
                     request.Error("ErrOption: " + name + " needs a logged-in session");
                 else
                     handler(request);
