@@ -112,9 +112,14 @@ namespace GameServer
             req.UpdateUserData(path, value);
         }
 
+        // An item whose count reaches 0 leaves the bag.
         static void Add(Request req, string path, int delta)
         {
-            Set(req, path, Int(req.Account, path) + delta);
+            int value = Int(req.Account, path) + delta;
+            if (value <= 0 && path.StartsWith("userItem."))
+                Delete(req, path);
+            else
+                Set(req, path, value);
         }
 
         static void Delete(Request req, string path)
@@ -577,10 +582,8 @@ namespace GameServer
             else
             {
                 Set(req, "NickName", name);
-                if (Int(req.Account, "userItem.14") > 1)
+                if (Int(req.Account, "userItem.14") > 0)
                     Add(req, "userItem.14", -1);
-                else if (Int(req.Account, "userItem.14") == 1)
-                    Delete(req, "userItem.14");
             }
             req.Result(Result(result));
         }

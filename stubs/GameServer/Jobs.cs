@@ -122,7 +122,7 @@ namespace GameServer
         {
             int id = req.PInt(0);
             JsonNode stage = req.Option == "BossMap" ? req.Account.User["UserBossMap"] : G("MapInfoList." + id);
-            if (stage == null || !SpendPoints(req, "Energy", ToInt(stage["ActionPoint"])))
+            if (stage == null || req.Option != "BossMap" && !StageOpen(req.Account, id) || !SpendPoints(req, "Energy", ToInt(stage["ActionPoint"])))
             {
                 req.Result(Result("Failure"));
                 return;
@@ -170,6 +170,14 @@ namespace GameServer
             }
             req.Account.Pending["Stage"] = pending;
             req.Result(reply);
+        }
+
+        // The client's own rule: the first stage, one already run, or the next after a cleared one; a boss
+        // stage only until it is beaten.
+        bool StageOpen(Account account, int id)
+        {
+            bool reached = id <= 1 || At(account.User, "userCrossing." + id) != null || Int(account, "userCrossing." + (id - 1) + ".Complete") >= 100;
+            return reached && !(GInt("MapInfoList." + id + ".IsBossStage") != 0 && Int(account, "userCrossing." + id + ".Complete") > 0);
         }
 
         void Crossed(Request req, int stageId, int complete)
@@ -997,7 +1005,7 @@ namespace GameServer
         static void AddHistory(Account account, string name, int uid, bool won, int rank)
         {
             History(account);
-            account.Pending["Arena"].AsArray().Add(new JsonObject { ["time"] = Now(), ["data"] = name + (won ? " won" : " lost"), ["name"] = name, ["uid"] = uid, ["result"] = won ? "win" : "lose", ["rank"] = rank });
+            account.Pending["Arena"].AsArray().Add(new JsonObject { ["time"] = Now(), ["data"] = (won ? "won against " : "lost to ") + name, ["name"] = name, ["uid"] = uid, ["result"] = won ? "win" : "lose", ["rank"] = rank });
         }
 
         // [playerId]: an arena fight for a BP; a win over a better rank takes that rank.
