@@ -144,8 +144,11 @@ namespace GameServer
             Add(req, "Gold", gold);
             AddExp(req, exp);
             int newComplete = Math.Min(100, complete + ToInt(stage["Perfection"]));
-            Crossed(req, id, newComplete);
-            Progress(req, 1);
+            if (req.Option != "BossMap")
+            {
+                Crossed(req, id, newComplete);
+                Progress(req, 1);
+            }
             string ev = stageEvents[random.Next(stageEvents.Length)];
             JsonObject reply = new JsonObject
             {
@@ -159,7 +162,7 @@ namespace GameServer
             JsonObject pending = new JsonObject { ["Stage"] = id, ["Event"] = ev };
             if (ev == "GoldEvent") reply["GetGold"] = (pending["Gold"] = gold / 2).ToString();
             if (ev == "YuanBaoEvent") reply["GetYuanBao"] = (pending["YuanBao"] = 1 + random.Next(3)).ToString();
-            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + (id <= 3 ? 1 : 2) + ".AreaCityID.1")) };
+            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + ToInt(stage["BigMapID"]) + ".AreaCityID.1")) };
             if (ev == "StrangerEvent")
             {
                 Account other = Accounts.FirstOrDefault(a => a != req.Account && a.User["NickName"] != null);
@@ -216,9 +219,13 @@ namespace GameServer
                     reply["data"] = new JsonObject { ["CityID"] = city };
                     break;
                 case "TroveEvent":
-                    int scrap = GInt("MapInfoList." + ToInt(pending["Stage"]) + ".Trove1");
-                    Set(req, "treasureScrap." + scrap, new JsonObject { ["ID"] = scrap, ["Amount"] = Int(req.Account, "treasureScrap." + scrap + ".Amount") + 1 });
-                    reply["data"] = new JsonObject { ["TroveType"] = "2", ["TroveID"] = scrap.ToString() };
+                    // the stage's trove: a card (type 1) or a treasure part (type 2)
+                    int trove = GInt("MapInfoList." + ToInt(pending["Stage"]) + ".Trove1"), troveType = GInt("MapInfoList." + ToInt(pending["Stage"]) + ".TroveType1");
+                    if (troveType == 1)
+                        trove = NewCard(req, trove);
+                    else
+                        Set(req, "treasureScrap." + trove, new JsonObject { ["Amount"] = Int(req.Account, "treasureScrap." + trove + ".Amount") + 1 });
+                    reply["data"] = new JsonObject { ["TroveType"] = troveType.ToString(), ["TroveID"] = trove.ToString() };
                     break;
             }
             req.Result(reply);
