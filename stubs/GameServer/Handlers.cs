@@ -493,6 +493,8 @@ namespace GameServer
             user["TodayCountdownTimer"] = ToMidnight();
             user["ArenaRewardTimer"] = ToMidnight();
             user["NoviceLessTimes"] = NoviceLessTimes(account);
+            int until;
+            user["bossData"]["bossTime"] = bossUntil.TryGetValue(Int(account, "bossData.treasureId"), out until) ? Math.Max(0, until - Now()) : 0;
             foreach (var kind in account.Mail)
                 user["Msg" + kind.Key] = kind.Value.Count;
             req.UpdateUserData("", user);

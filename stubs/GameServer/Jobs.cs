@@ -22,7 +22,7 @@ namespace GameServer
             h["BossAttack/bossKill"] = BossKill;
             h["BossAttack/myAttack"] = req => AttackBoss(req, req.Account, Math.Max(1, req.PInt(0)));
             h["BossAttack/friendAttack"] = req => AttackBoss(req, FindId(req.PInt(0)) ?? req.Account, 1);
-            h["BossAttack/abandonChallenge"] = req => { Set(req, "bossData", null); req.Result(Result("Succeed")); };
+            h["BossAttack/abandonChallenge"] = req => { Set(req, "bossData.bossStatus", 0); req.Result(Result("Succeed")); };
             h["userTreasure/_userTreasure"] = SummonBoss;
             h["BossSeasonRank"] = req => req.Result(Ranking(a => Int(a, "BossIntergral")));
             h["BossSeasonRank/BossEveryDayRank"] = BossEveryDayRank;
@@ -53,8 +53,8 @@ namespace GameServer
             h["userFriends/friendSendMessage"] = FriendSendMessage;
             h["userFriends/present"] = Present;
             h["userFriendBuff/useToast"] = UseToast;
-            h["userFriendBuff/cancelToast"] = req => { Set(req, "Toast", null); req.Result(Result("Succeed")); };
-            h["userFriendBuff/delToastBuff"] = req => { Set(req, "Toast", null); req.Result(Result("Succeed")); };
+            h["userFriendBuff/cancelToast"] = req => { Set(req, "Toast", new JsonObject { ["ID"] = 0, ["UpdateTimer"] = 0 }); req.Result(Result("Succeed")); };
+            h["userFriendBuff/delToastBuff"] = req => { Set(req, "Toast", new JsonObject { ["ID"] = 0, ["UpdateTimer"] = 0 }); req.Result(Result("Succeed")); };
             h["InviteCode/inviteCodeBind"] = InviteCodeBind;
             // mail and feedback
             h["userMessage/giftMessage"] = req => SendMail(req, "Gift");
@@ -289,6 +289,7 @@ namespace GameServer
         JsonObject NewBoss(int tid, int type)
         {
             JsonNode boss = G("ZhaoHuanBoss." + tid);
+            bossUntil[tid] = Now() + 3600;
             return new JsonObject
             {
                 ["treasureId"] = tid, ["id"] = tid, ["type"] = type, ["cardId"] = ToInt(boss["MainCardID"]), ["bossStatus"] = 1,
@@ -298,10 +299,19 @@ namespace GameServer
             };
         }
 
+        readonly Dictionary<int, int> bossUntil = new Dictionary<int, int>();
+
+        // A boss being fought whose hour has not run out (bossStatus 1 is "in progress").
+        bool BossActive(Account account)
+        {
+            int until;
+            return Int(account, "bossData.bossStatus") == 1 && bossUntil.TryGetValue(Int(account, "bossData.treasureId"), out until) && until > Now();
+        }
+
         // The rebel boss met on a stage: the lowest boss of the table comes to be challenged.
         void BossKill(Request req)
         {
-            if (req.Account.User["bossData"] == null)
+            if (!BossActive(req.Account))
                 Set(req, "bossData", NewBoss(ToInt(GameData["ZhaoHuanBoss"].AsObject().First().Value["TID"]), 2));
             req.Result(Result("Succeed"));
         }
@@ -311,7 +321,7 @@ namespace GameServer
         {
             int tid = req.PInt(1);
             var parts = GameData["TreasureScrap"].AsObject().Where(s => ToInt(s.Value["TID"]) == tid).Select(s => s.Key).ToList();
-            if (parts.Count == 0 || parts.Any(p => Int(req.Account, "treasureScrap." + p + ".Amount") < 1) || req.Account.User["bossData"] != null)
+            if (parts.Count == 0 || parts.Any(p => Int(req.Account, "treasureScrap." + p + ".Amount") < 1) || BossActive(req.Account))
             {
                 req.Result(Result("Failure"));
                 return;
@@ -327,7 +337,7 @@ namespace GameServer
         void AttackBoss(Request req, Account fighter, int times)
         {
             JsonNode boss = req.Account.User["bossData"];
-            if (boss == null || !SpendPoints(req, "AttackNum", GInt("chanllengeAttactNumUsed") * times))
+            if (!BossActive(req.Account) || !SpendPoints(req, "AttackNum", GInt("chanllengeAttactNumUsed") * times))
             {
                 req.Result(Result("Failure"));
                 return;
@@ -1302,20 +1312,21 @@ namespace GameServer
 
         // ---- the elite dungeon: a climb of floors, each step a fight, a chest or a reward ---------------------
 
+        // The climb kept in UserFuBen's fields: Level the floor reached, MyTroops the life left, Number the runs.
         void Fuben(Request req, string method)
         {
             JsonNode fuben = GameData["Fuben"];
-            JsonObject state = req.Account.User["UserFuBenData"] as JsonObject ?? new JsonObject { ["Floor"] = 0, ["Hp"] = 100, ["Count"] = ToInt(fuben["Count"]) };
+            JsonObject state = req.Account.User["UserFuBenData"] as JsonObject ?? new JsonObject { ["ID"] = 1, ["Name"] = (string)fuben["Name"], ["Level"] = 0, ["MyTroops"] = 100, ["Number"] = ToInt(fuben["Count"]) };
             JsonObject reply = Result("Succeed");
-            int floor = ToInt(state["Floor"]);
+            int floor = ToInt(state["Level"]);
             if (Int(req.Account, "Level") + 1 < ToInt(fuben["NeedLevel"]) && method != "showFubenData")
                 reply = Result("Failure");
             else if (method == "execute" || method == "attackZabing" || method == "attackBoss" || method == "forkedRoad")
             {
                 int harm = 10 + random.Next(20);
-                state["Hp"] = Math.Max(0, ToInt(state["Hp"]) - harm);
-                if (ToInt(state["Hp"]) > 0)
-                    state["Floor"] = Math.Min(ToInt(fuben["MaxFloor"]), floor + 1);
+                state["MyTroops"] = Math.Max(0, ToInt(state["MyTroops"]) - harm);
+                if (ToInt(state["MyTroops"]) > 0)
+                    state["Level"] = Math.Min(ToInt(fuben["MaxFloor"]), floor + 1);
                 else
                     reply = Result("Failure");
             }
@@ -1332,15 +1343,15 @@ namespace GameServer
             }
             else if (method == "huifuHp" || method == "lifeRecovery")
             {
-                if (Pay(req, "YuanBao", 10)) state["Hp"] = 100; else reply = Result("Failure");
+                if (Pay(req, "YuanBao", 10)) state["MyTroops"] = 100; else reply = Result("Failure");
             }
             else if (method == "gotoFirst")
-                state["Floor"] = 0;
+                state["Level"] = 0;
             else if (method == "gotoEnd")
-                state["Floor"] = ToInt(fuben["MaxFloor"]);
+                state["Level"] = ToInt(fuben["MaxFloor"]);
             Set(req, "UserFuBenData", state);
-            if (ToInt(state["Floor"]) > Int(req.Account, "RewardFubenData.FloorBest"))
-                Set(req, "RewardFubenData.FloorBest", ToInt(state["Floor"]));
+            if (ToInt(state["Level"]) > Int(req.Account, "RewardFubenData.FloorBest"))
+                Set(req, "RewardFubenData.FloorBest", ToInt(state["Level"]));
             req.Result(reply);
         }
 
