@@ -1,0 +1,89 @@
+// Test helper: starts the game as the Player does (scene 0 onwards), against the game-server stand-in hosted in
+// this process on a free loopback port, in a data folder of its own; drives it as a player would.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class GameRun : IDisposable
+{
+    public readonly GameServer.Server Server;
+    public readonly string Folder;
+
+    public GameRun()
+    {
+        EngineHost.Reset();
+        Folder = Directory.CreateTempSubdirectory("game").FullName;
+        EngineHost.DataPath = Path.Combine(Folder, "data");
+        Directory.CreateDirectory(EngineHost.DataPath);
+        Server = new GameServer.Server(Path.Combine(AppContext.BaseDirectory, "gamedata.json"));
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        Server.Start(port);
+        // The settings file comes first, so that nothing is ever sent to the addresses written in the code.
+        File.WriteAllText(Path.Combine(Folder, "ExDbgSetting.txt"), "serverUrl=" + Server.BaseUrl + "\n");
+        Player.Start();
+    }
+
+    // Frames until the condition holds; fails the test when it does not within the time.
+    public void Until(Func<bool> cond, string what, double seconds = 30)
+    {
+        Assert.True(EngineHost.RunUntil(cond, seconds), "timed out waiting for " + what + "\n" + string.Join("\n", EngineHost.Errors));
+    }
+
+    public void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) EngineHost.Step();
+    }
+
+    // The active page or panel of that type (objects are named after their component's type).
+    public static T Find<T>() where T : Component
+    {
+        GameObject go = GameObject.Find(typeof(T).Name);
+        return go ? go.GetComponent<T>() : null;
+    }
+
+    // A tap, as EZ GUI delivers it.
+    public static void Tap(AutoSpriteControlBase control)
+    {
+        POINTER_INFO ptr = new POINTER_INFO();
+        ptr.evt = POINTER_INFO.INPUT_EVENT.TAP;
+        control.OnInput(ptr);
+    }
+
+    // The control that shows this label (a text under it) or is named after this texture, anywhere in the scene.
+    public static AutoSpriteControlBase Button(string labelOrTexture)
+    {
+        foreach (string root in new[] { "SNSCardApp", "Main Camera" })
+            foreach (AutoSpriteControlBase c in GameObject.Find(root).GetComponentsInChildren<AutoSpriteControlBase>())
+            {
+                if (c.name == labelOrTexture) return c;
+                foreach (SpriteText text in c.GetComponentsInChildren<SpriteText>())
+                    if (text.Text == labelOrTexture) return c;
+            }
+        return null;
+    }
+
+    // Every text shown under the scene's roots.
+    public static string Texts()
+    {
+        System.Text.StringBuilder all = new System.Text.StringBuilder();
+        foreach (string root in new[] { "SNSCardApp", "Main Camera" })
+            foreach (SpriteText text in GameObject.Find(root).GetComponentsInChildren<SpriteText>())
+                all.Append(text.Text).Append('\n');
+        return all.ToString();
+    }
+
+    public void Dispose()
+    {
+        EngineHost.Reset();
+        Server.Stop();
+        try { Directory.Delete(Folder, true); } catch (IOException) { }
+    }
+}
