@@ -3,9 +3,9 @@ using System;
 
 /// <summary>
 /// A Goblin that takes taps: a BoxCollider over the area the Goblin draws, and buttonCallBack run
-/// when a TAP reaches OnInput, as EZ GUI delivers input to its controls.
+/// when a TAP reaches OnInput, as EZ GUI delivers input to its controls (IUIObject).
 /// </summary>
-public class GoblinButton : MonoBehaviour
+public class GoblinButton : MonoBehaviour, IUIObject
 {
     public Action buttonCallBack;
 
@@ -30,6 +30,11 @@ public class GoblinButton : MonoBehaviour
         GB_Goblin_Info buttonInfo = new GB_Goblin_Info(info);
         buttonInfo.SetCellTexture(texName, cellId);
         return Create(Goblin.Create(parent, texName, pos, buttonInfo), callBack);
+    }
+
+    public virtual bool GotFocus()
+    {
+        return false;
     }
 
     public virtual void OnInput(POINTER_INFO ptr)

@@ -154,4 +154,15 @@ public class GoblinTests : IDisposable
         Assert.Equal(src, unpacked[..unpackedLen]);
         Assert.NotEqual(0, GB_Res.myZlibUncompress(ref unpacked, ref unpackedLen, src, src.Length));
     }
+
+    [Fact]
+    public void FontPluginIsNotReachedOnLinux()
+    {
+        // SNSCardApp makes the font in Start and releases it in OnDestroy; the native etFontPlugin
+        // exists only on the platforms etFont names.
+        Assert.Equal(RuntimePlatform.LinuxPlayer, Application.platform);
+        Assert.Null(etFont.CreateInst(new GameObject("SNSCardApp").transform));
+        etFont.ReleaseInst();
+        Assert.Null(etFont.Inst);
+    }
 }
