@@ -27,8 +27,7 @@ public class GB_Res
 
     public static readonly GB_Res Inst = new GB_Res();
 
-    // Resources.Load finds a name without regard to case, so one texture is held once.
-    Dictionary<string, int> m_idByName = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+    Dictionary<string, int> m_idByName = new Dictionary<string, int>();
     Dictionary<int, TextureRef> m_textures = new Dictionary<int, TextureRef>();
     int m_nextId = 1;
 

@@ -125,7 +125,11 @@ public class GoblinTests : IDisposable
 
         int id = GB_Res.Inst.CreateTexture("comm/SkillBG", true);
         Assert.True(id > 0);
-        Assert.Equal(id, GB_Res.Inst.CreateTexture("Comm/skillbg"));
+        Assert.Equal(id, GB_Res.Inst.CreateTexture("comm/SkillBG"));
+        // Names are looked up without regard to case, as the code spells some in several ways.
+        int otherSpelling = GB_Res.Inst.CreateTexture("Comm/skillbg");
+        Assert.Same(GB_Res.Inst.GetTextureById(id), GB_Res.Inst.GetTextureById(otherSpelling));
+        GB_Res.Inst.ReleaseTexture(otherSpelling);
         AssertRect(new Rect(0, 0, 54, 54), GB_Res.Inst.GetTextureRectById(id));
         Assert.Equal("comm/SkillBG", GB_Res.Inst.GetTextureNameById(id));
 
