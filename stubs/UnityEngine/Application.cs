@@ -29,9 +29,11 @@ namespace UnityEngine
         public static int targetFrameRate { get { return s_targetFrameRate; } set { s_targetFrameRate = value; } }
         public static int loadedLevel { get { return s_loadedLevel; } }
 
-        /// <summary>At the end of the frame the scene's objects are destroyed and the host builds level n.</summary>
+        /// <summary>At the end of the frame the scene's objects are destroyed (but those with HideFlags.DontSave) and
+        /// the host builds level n.</summary>
         public static void LoadLevel(int index) { Engine.PendingLevel = index; }
 
+        /// <summary>At the end of the frame OnApplicationQuit goes to every running script and all objects are destroyed.</summary>
         public static void Quit()
         {
             EngineHost.QuitRequested = true;
@@ -66,7 +68,7 @@ namespace UnityEngine
     public sealed class Debug
     {
         public static bool isDebugBuild { get { return true; } }
-        public static void Log(object message) { Console.WriteLine(message); }
+        public static void Log(object message) { Console.WriteLine(message ?? "Null"); }
         public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
         public static void LogError(object message)
         {

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -16,7 +17,7 @@ namespace UnityEngine
         static readonly List<Invocation> s_invokes = new List<Invocation>();
         static readonly List<Object> s_destroyQueue = new List<Object>();
         static readonly List<KeyValuePair<Object, float>> s_timedDestroys = new List<KeyValuePair<Object, float>>();
-        static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, bool, Type), MethodInfo> s_methods = new Dictionary<(Type, string, bool, Type), MethodInfo>();
         internal static int Frame, PendingLevel = -1;
         internal static bool QuitPending;
 
@@ -51,7 +52,7 @@ namespace UnityEngine
             Constructing = go;
             Component c;
             try { c = (Component)Activator.CreateInstance(type, true); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
+            catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
             finally { Constructing = previous; }
             c.m_gameObject = go;
             go.m_components.Add(c);
@@ -86,7 +87,7 @@ namespace UnityEngine
         /// given, one parameter that accepts it.</summary>
         internal static MethodInfo FindMethod(Type type, string name, object argument, bool withArgument)
         {
-            string key = type.AssemblyQualifiedName + "|" + name + "|" + (withArgument ? argument?.GetType().FullName ?? "null" : "");
+            (Type, string, bool, Type) key = (type, name, withArgument, argument?.GetType());
             if (s_methods.TryGetValue(key, out MethodInfo found)) return found;
             for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -226,22 +227,32 @@ namespace UnityEngine
             {
                 QuitPending = false;
                 Broadcast("OnApplicationQuit", null);
+                foreach (GameObject go in SceneObjects.ToArray())
+                    if (go.transform.m_parent == null) DestroyNow(go);
+                s_behaviours.RemoveAll(b => b.m_destroyed);
             }
             Frame++;
         }
 
         // ---- destruction ----
 
+        static bool IsAsset(Object obj)
+        {
+            if (!obj.m_isAsset && !(obj is Component c && c.m_gameObject != null && c.m_gameObject.m_isAsset)) return false;
+            Debug.LogError("Destroying assets is not permitted to avoid data loss.");
+            return true;
+        }
+
         internal static void DestroyLater(Object obj, float delay)
         {
-            if ((object)obj == null || obj.m_destroyed) return;
+            if ((object)obj == null || obj.m_destroyed || IsAsset(obj)) return;
             if (delay > 0) s_timedDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
             else if (!s_destroyQueue.Contains(obj)) s_destroyQueue.Add(obj);
         }
 
         internal static void DestroyNow(Object obj)
         {
-            if ((object)obj == null || obj.m_destroyed) return;
+            if ((object)obj == null || obj.m_destroyed || IsAsset(obj)) return;
             if (obj is Transform) { Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead."); return; }
             if (obj is GameObject go) DestroyGameObject(go);
             else if (obj is Component c) DestroyComponent(c);

@@ -11,6 +11,7 @@ namespace UnityEngine
     public class Object
     {
         internal bool m_destroyed;
+        internal bool m_isAsset; // loaded by Resources (a prefab template, its objects, a texture, ...): not in the scene, never destroyed
         string m_name = "";
 
         public virtual string name { get { return m_name; } set { m_name = value; } }
@@ -35,7 +36,7 @@ namespace UnityEngine
         public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
         public static Object Instantiate(Object original) { return Engine.Clone(original); }
 
-        internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
+        internal Object ShallowCopy() { Object copy = (Object)MemberwiseClone(); copy.m_isAsset = false; return copy; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
@@ -53,7 +54,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> m_components = new List<Component>();
         internal bool m_activeSelf = true;
-        internal bool m_isAsset; // a prefab template from Resources: not part of the scene, its components never run
         readonly Transform m_transform;
 
         public GameObject() : this("New Game Object") { }

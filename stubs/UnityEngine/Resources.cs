@@ -97,7 +97,9 @@ namespace UnityEngine
                 if (p.Length > 0 && p[0] == "audio") asset = new AudioClip { name = name, m_length = p.Length > 1 ? float.Parse(p[1], CultureInfo.InvariantCulture) : 0 };
                 else if (p.Length >= 2) asset = new Texture2D(int.Parse(p[0]), int.Parse(p[1])) { name = name };
             }
-            if (asset != null) s_loaded[kind + ":" + key] = asset;
+            if (asset == null) return null;
+            asset.m_isAsset = true;
+            s_loaded[kind + ":" + key] = asset;
             return asset;
         }
 
