@@ -20,6 +20,7 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string, bool, Type), MethodInfo> s_methods = new Dictionary<(Type, string, bool, Type), MethodInfo>();
         internal static int Frame, PendingLevel = -1;
         internal static bool QuitPending;
+        static bool s_loadingScene; // while the host builds a level, Awake waits until the whole scene is there, as in Unity
 
         /// <summary>The GameObject whose component is being constructed, so that field initialisers can reach it.</summary>
         [ThreadStatic] internal static GameObject Constructing;
@@ -42,7 +43,7 @@ namespace UnityEngine
                 return null;
             }
             Component c = CreateComponent(go, type);
-            if (runAwake && c is MonoBehaviour mb && !go.m_isAsset && go.activeInHierarchy) Awake(mb);
+            if (runAwake && !s_loadingScene && c is MonoBehaviour mb && !go.m_isAsset && go.activeInHierarchy) Awake(mb);
             return c;
         }
 
@@ -221,7 +222,11 @@ namespace UnityEngine
                     if (go.transform.m_parent == null && (go.hideFlags & HideFlags.DontSave) == 0) DestroyNow(go);
                 s_behaviours.RemoveAll(b => b.m_destroyed);
                 Application.s_loadedLevel = level;
-                EngineHost.SceneBuilder?.Invoke(level);
+                s_loadingScene = true;
+                try { EngineHost.SceneBuilder?.Invoke(level); }
+                finally { s_loadingScene = false; }
+                foreach (GameObject go in SceneObjects.ToArray())
+                    if (go.transform.m_parent == null && !go.m_destroyed && go.activeSelf) AwakeTree(go);
             }
             if (QuitPending)
             {

@@ -13,7 +13,8 @@ namespace UnityEngine
         static string s_dataPath;
         static readonly List<string> s_errors = new List<string>();
 
-        /// <summary>Builds scene n; called by Application.LoadLevel(n) at the end of the frame, once the old scene is gone.</summary>
+        /// <summary>Builds scene n; called by Application.LoadLevel(n) at the end of the frame, once the old scene is gone.
+        /// As when Unity loads a scene, the Awake of the scripts it adds runs once it returns.</summary>
         public static Action<int> SceneBuilder { get; set; }
 
         /// <summary>Application.dataPath and persistentDataPath (default: "data" in the current directory, made on demand).</summary>
