@@ -125,7 +125,11 @@ public class GoblinTests : IDisposable
 
         int id = GB_Res.Inst.CreateTexture("comm/SkillBG", true);
         Assert.True(id > 0);
-        Assert.Equal(id, GB_Res.Inst.CreateTexture("Comm/skillbg"));
+        Assert.Equal(id, GB_Res.Inst.CreateTexture("comm/SkillBG"));
+        // Names are looked up without regard to case, as the code spells some in several ways.
+        int otherSpelling = GB_Res.Inst.CreateTexture("Comm/skillbg");
+        Assert.Same(GB_Res.Inst.GetTextureById(id), GB_Res.Inst.GetTextureById(otherSpelling));
+        GB_Res.Inst.ReleaseTexture(otherSpelling);
         AssertRect(new Rect(0, 0, 54, 54), GB_Res.Inst.GetTextureRectById(id));
         Assert.Equal("comm/SkillBG", GB_Res.Inst.GetTextureNameById(id));
 
@@ -153,5 +157,16 @@ public class GoblinTests : IDisposable
         Assert.Equal(0, GB_Res.myZlibUncompress(ref unpacked, ref unpackedLen, packed, packedLen));
         Assert.Equal(src, unpacked[..unpackedLen]);
         Assert.NotEqual(0, GB_Res.myZlibUncompress(ref unpacked, ref unpackedLen, src, src.Length));
+    }
+
+    [Fact]
+    public void FontPluginIsNotReachedOnLinux()
+    {
+        // SNSCardApp makes the font in Start and releases it in OnDestroy; the native etFontPlugin
+        // exists only on the platforms etFont names.
+        Assert.Equal(RuntimePlatform.LinuxPlayer, Application.platform);
+        Assert.Null(etFont.CreateInst(new GameObject("SNSCardApp").transform));
+        etFont.ReleaseInst();
+        Assert.Null(etFont.Inst);
     }
 }
