@@ -57,11 +57,20 @@ public sealed class GameRun : IDisposable
         control.OnInput(ptr);
     }
 
+    static System.Collections.Generic.IEnumerable<GameObject> Roots()
+    {
+        foreach (string name in new[] { "SNSCardApp", "Main Camera" })
+        {
+            GameObject root = GameObject.Find(name);
+            if (root) yield return root;
+        }
+    }
+
     // The control that shows this label (a text under it) or is named after this texture, anywhere in the scene.
     public static AutoSpriteControlBase Button(string labelOrTexture)
     {
-        foreach (string root in new[] { "SNSCardApp", "Main Camera" })
-            foreach (AutoSpriteControlBase c in GameObject.Find(root).GetComponentsInChildren<AutoSpriteControlBase>())
+        foreach (GameObject root in Roots())
+            foreach (AutoSpriteControlBase c in root.GetComponentsInChildren<AutoSpriteControlBase>())
             {
                 if (c.name == labelOrTexture) return c;
                 foreach (SpriteText text in c.GetComponentsInChildren<SpriteText>())
@@ -74,8 +83,8 @@ public sealed class GameRun : IDisposable
     public static string Texts()
     {
         System.Text.StringBuilder all = new System.Text.StringBuilder();
-        foreach (string root in new[] { "SNSCardApp", "Main Camera" })
-            foreach (SpriteText text in GameObject.Find(root).GetComponentsInChildren<SpriteText>())
+        foreach (GameObject root in Roots())
+            foreach (SpriteText text in root.GetComponentsInChildren<SpriteText>())
                 all.Append(text.Text).Append('\n');
         return all.ToString();
     }
