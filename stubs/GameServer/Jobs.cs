@@ -114,7 +114,7 @@ namespace GameServer
 
         // ---- campaign -------------------------------------------------------------------------------------------
 
-        static readonly string[] stageEvents = { "NoEvent", "GoldEvent", "YuanBaoEvent", "TroveEvent", "StrangerEvent", "AreaEvent" };
+        static readonly string[] stageEvents = { "NoEvent", "GoldEvent", "YuanBaoEvent", "TroveEvent", "StrangerEvent", "AreaEvent", "BossEvent" };
 
         // [stageIndex]: a normal stage costs its energy, gives its exp and gold and one event of the road; a boss
         // stage is a battle against its troops.
@@ -226,6 +226,12 @@ namespace GameServer
                     else
                         Set(req, "treasureScrap." + trove, new JsonObject { ["Amount"] = Int(req.Account, "treasureScrap." + trove + ".Amount") + 1 });
                     reply["data"] = new JsonObject { ["TroveType"] = troveType.ToString(), ["TroveID"] = trove.ToString() };
+                    break;
+                case "BossEvent":
+                    // a rebel boss shows itself; BossAttack/bossKill takes up the challenge
+                    JsonObject rebel = NewBoss(ToInt(GameData["ZhaoHuanBoss"].AsObject().First().Value["TID"]), 2);
+                    rebel["bossStatus"] = 0;
+                    reply["EventResult"] = rebel;
                     break;
             }
             req.Result(reply);
@@ -529,6 +535,15 @@ namespace GameServer
             req.Result(new JsonObject { ["Card"] = Keyed(cards), ["Gold"] = 0, ["YuanBao"] = 0 });
         }
 
+        // What the server keeps of a user beside the user's data (keys used, rewards taken, skill levels).
+        static JsonObject Kept(Account account, string name)
+        {
+            JsonNode kept;
+            if (!account.Pending.TryGetValue(name, out kept))
+                account.Pending[name] = kept = new JsonObject();
+            return kept.AsObject();
+        }
+
         // The seconds left of a free draw's cool-down.
         static int CoolDown(Account account, string name)
         {
@@ -544,13 +559,8 @@ namespace GameServer
                 return;
             }
             int equipId = Obj(req.Account, "cardEquips").Select(e => int.Parse(e.Key)).DefaultIfEmpty(Int(req.Account, "ID") * 1000).Max() + 1;
-            Set(req, "cardEquips." + equipId, NewEquip(equipId, equips[random.Next(equips.Count)]));
+            Set(req, "cardEquips." + equipId, new JsonObject { ["ID"] = equipId, ["OrgEquipID"] = equips[random.Next(equips.Count)], ["OwnerUserID"] = Int(req.Account, "ID"), ["Exp"] = 0, ["CardID"] = 0, ["Status"] = 0 });
             req.Result(new JsonObject { ["result"] = "Succeed", ["ID"] = equipId });
-        }
-
-        JsonObject NewEquip(int id, int orgId)
-        {
-            return new JsonObject { ["ID"] = id, ["OrgEquipID"] = orgId, ["Type"] = GInt("CardEquip." + orgId + ".Type"), ["Level"] = 0, ["Exp"] = 0 };
         }
 
         // [cdkey]: a key of the data file's list, once per user.
@@ -558,11 +568,11 @@ namespace GameServer
         {
             string key = req.P(0);
             JsonNode reward = data["cdkeys"]?[key];
-            string result = reward == null ? "NoCdk" : Int(req.Account, "usedCdkeys." + key) != 0 ? "IsUsed" : "Succeed";
+            string result = reward == null ? "NoCdk" : Kept(req.Account, "cdkeys")[key] != null ? "IsUsed" : "Succeed";
             JsonObject reply = Result(result);
             if (result == "Succeed")
             {
-                Obj(req.Account, "usedCdkeys")[key] = 1;
+                Kept(req.Account, "cdkeys")[key] = 1;
                 reply["UpdateMsg"] = GiveBag(req, ToInt(reward));
             }
             req.Result(reply);
@@ -911,7 +921,7 @@ namespace GameServer
         {
             JsonObject state = new JsonObject();
             foreach (var task in GameData["TaskNovice"].AsObject())
-                state[task.Key] = Int(account, "noviceTaken." + task.Key) != 0 ? 2 : Int(account, "Level") + 1 >= ToInt(task.Value["Novice"]["1"]["Params"]) ? 1 : 0;
+                state[task.Key] = Kept(account, "novice")[task.Key] != null ? 2 : Int(account, "Level") + 1 >= ToInt(task.Value["Novice"]["1"]["Params"]) ? 1 : 0;
             return state;
         }
 
@@ -923,7 +933,7 @@ namespace GameServer
                 req.Result(Result("Failure"));
                 return;
             }
-            Obj(req.Account, "noviceTaken")[done.Key] = 1;
+            Kept(req.Account, "novice")[done.Key] = 1;
             int cid = GInt("TaskNovice." + done.Key + ".Reward.1.CardID");
             NewCard(req, cid);
             Set(req, "NoviceRound", Math.Max(0, Int(req.Account, "NoviceRound") - 1));
@@ -1193,7 +1203,7 @@ namespace GameServer
         void SkillUpgrade(Request req)
         {
             string path = "cards." + req.PInt(0);
-            int level = Int(req.Account, path + ".SkillLevel") + 1;
+            int level = ToInt(Kept(req.Account, "skillLevels")[req.P(0)]) + 1;
             JsonNode row = G("SkillUpgrade_data." + level);
             if (At(req.Account.User, path) == null || row == null || level > GInt("CardSkillMaxLevel")
                 || !Pay(req, req.PInt(1) == 2 ? "YuanBao" : "Gold", ToInt(row[req.PInt(1) == 2 ? "NeedYuanBao" : "NeedGold"])))
@@ -1203,7 +1213,7 @@ namespace GameServer
             }
             bool up = random.Next(100) < ToInt(row["Probably"]);
             if (up)
-                Set(req, path + ".SkillLevel", level);
+                Kept(req.Account, "skillLevels")[req.P(0)] = level;
             req.Result(Result(up ? "Succeed" : "Failure"));
         }
 
@@ -1276,6 +1286,8 @@ namespace GameServer
                 return;
             }
             Set(req, slot, req.PInt(2));
+            if (req.PInt(2) != 0)
+                Set(req, "cardEquips." + req.PInt(2) + ".CardID", req.PInt(1));
             req.Result(Result("Succeed"));
         }
 
@@ -1290,7 +1302,7 @@ namespace GameServer
             }
             foreach (int id in ids.Skip(1))
                 Delete(req, "cardEquips." + id);
-            Add(req, "cardEquips." + ids[0] + ".Level", ids.Count - 1);
+            Add(req, "cardEquips." + ids[0] + ".Exp", 100 * (ids.Count - 1));
             req.Result(Result("Succeed"));
         }
 
