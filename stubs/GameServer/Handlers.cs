@@ -642,21 +642,26 @@ namespace GameServer
 
         readonly List<JsonObject> chat = new List<JsonObject>();
 
+        JsonObject ChatSince(int time)
+        {
+            return Keyed(chat.Where(c => ToInt(c["Time"]) > time).Select(c => (JsonNode)c.DeepClone()));
+        }
+
         // [Time]: the chat lines said after that time.
         void GetChatData(Request req)
         {
-            int since = req.PInt(0);
-            req.Result(new JsonObject { ["Chat"] = Keyed(chat.Where(c => ToInt(c["Time"]) > since).Select(c => (JsonNode)c.DeepClone())) });
+            req.Result(new JsonObject { ["Chat"] = ChatSince(req.PInt(0)) });
         }
 
-        // ["", Message]: a loudspeaker line to everyone; a free one of the day, else a speaker item.
+        // [Time, Message]: a loudspeaker line to everyone (a free one of the day, else a speaker item); the
+        // reply holds the lines said since Time, the new one with them.
         void Speak(Request req, int item)
         {
             if (item == 12 && Int(req.Account, "ChatFree") > 0)
                 Add(req, "ChatFree", -1);
             else if (!Pay(req, "userItem." + item, 1))
             {
-                req.Result(Result("Failure"));
+                req.Result(new JsonObject { ["result"] = "Failure", ["Chat"] = ChatSince(req.PInt(0)) });
                 return;
             }
             JsonObject line = new JsonObject
@@ -667,7 +672,7 @@ namespace GameServer
             chat.Add(line);
             if (item == 13)
                 req.Push("ChatNotice", new JsonObject { ["data"] = new JsonObject { ["Chat"] = Keyed(new[] { line.DeepClone() }) } });
-            req.Result(Result("Succeed"));
+            req.Result(new JsonObject { ["result"] = "Succeed", ["Chat"] = ChatSince(req.PInt(0)) });
         }
 
         // The seconds until the current novice gift can be taken (counted from when the last one was).
