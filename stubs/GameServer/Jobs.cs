@@ -399,21 +399,27 @@ namespace GameServer
 
         // ---- items, shop, recruiting ---------------------------------------------------------------------------
 
-        // [ID, Num, "user", UserID], or [34, Nums, "city", IDs] to lay traps in one's cities.
+        // [ID, Num, "user", UserID], or [34, Nums, "city", IDs]: the traps of one's cities set to the counts
+        // given ("2,0,1" for the cities "5,7,9"), each new trap an item.
         void UseItem(Request req)
         {
             int id = req.PInt(0), num = Math.Max(1, req.PInt(1));
             JsonNode item = G("Item." + id);
+            if (req.P(2) == "city")
+            {
+                var counts = Ids(req.P(1)).ToList();
+                var cities = Ids(req.P(3)).ToList();
+                int more = cities.Select((c, i) => Math.Max(0, (i < counts.Count ? counts[i] : 0) - Int(req.Account, "citys." + c + ".Ambush"))).Sum();
+                bool ok = cities.All(c => At(req.Account.User, "citys." + c) != null) && Pay(req, "userItem." + id, more);
+                if (ok)
+                    for (int i = 0; i < cities.Count && i < counts.Count; i++)
+                        Set(req, "citys." + cities[i] + ".Ambush", counts[i]);
+                req.Result(Result(ok ? "Succeed" : "Failure"));
+                return;
+            }
             if (item == null || !Pay(req, "userItem." + id, num))
             {
                 req.Result(Result("Failure"));
-                return;
-            }
-            if (req.P(2) == "city")
-            {
-                foreach (string city in req.P(3).Split(',', StringSplitOptions.RemoveEmptyEntries))
-                    Add(req, "citys." + city + ".Ambush", num);
-                req.Result(Result("Succeed"));
                 return;
             }
             int amount = ToInt(item["Params"]) * num;
