@@ -158,7 +158,8 @@ namespace GameServer
             foreach (var item in bag["Item"] as JsonObject ?? new JsonObject())
                 Add(req, "userItem." + item.Key, ToInt(item.Value));
             foreach (var card in bag["Card"] as JsonObject ?? new JsonObject())
-                NewCard(req, ToInt(card.Value));
+                for (int i = 0; i < ToInt(card.Value); i++)
+                    NewCard(req, int.Parse(card.Key));
             foreach (var shred in bag["CShred"] as JsonObject ?? new JsonObject())
                 Add(req, "userCardShred." + shred.Key, ToInt(shred.Value));
             return bag.DeepClone().AsObject();

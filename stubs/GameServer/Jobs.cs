@@ -69,7 +69,7 @@ namespace GameServer
             h["DailyTask/finishTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 1 && ToInt(t["num"]) >= GInt("DailyTask." + req.P(0) + ".Number"), t => t["isFinish"] = 1);
             h["DailyTask/abandonTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 1, t => { t["isAccept"] = 0; t["num"] = 0; });
             h["award/getTaskAward"] = GetTaskAward;
-            h["TaskNovice/showTaskNovice"] = req => req.Result(new JsonObject { ["Novice"] = NoviceState(req.Account), ["isOldPlayer"] = Int(req.Account, "NoviceRound") == 0 ? 1 : 0 });
+            h["TaskNovice/showTaskNovice"] = req => req.Result(new JsonObject { ["Novice"] = NoviceState(req.Account), ["isOldPlayer"] = G("TaskNovice." + Int(req.Account, "NoviceRound")) == null ? 1 : 0 });
             h["TaskNovice/awardTaskNovice"] = AwardTaskNovice;
             h["award/awardIiiustrations"] = AwardIllustrations;
             h["award/getAreaAward"] = GetAreaAward;
@@ -922,27 +922,29 @@ namespace GameServer
             req.Result(new JsonObject { ["result"] = "Succeed", ["hongBao"] = "0" });
         }
 
-        // The novice tasks: 1 when its condition (a level) is met, 2 when its reward is taken.
+        // The conditions of the current novice round (TaskNovice[NoviceRound]) that are met, as {condition: 1};
+        // only the level condition (Type 1) is counted.
         JsonObject NoviceState(Account account)
         {
-            JsonObject state = new JsonObject();
-            foreach (var task in GameData["TaskNovice"].AsObject())
-                state[task.Key] = Kept(account, "novice")[task.Key] != null ? 2 : Int(account, "Level") + 1 >= ToInt(task.Value["Novice"]["1"]["Params"]) ? 1 : 0;
-            return state;
+            JsonObject met = new JsonObject();
+            foreach (var condition in G("TaskNovice." + Int(account, "NoviceRound") + ".Novice") as JsonObject ?? new JsonObject())
+                if (ToInt(condition.Value["Type"]) == 1 && Int(account, "Level") + 1 >= ToInt(condition.Value["Params"]))
+                    met[condition.Key] = 1;
+            return met;
         }
 
+        // The reward card of a round whose conditions are all met; the next round begins.
         void AwardTaskNovice(Request req)
         {
-            var done = NoviceState(req.Account).FirstOrDefault(t => ToInt(t.Value) == 1);
-            if (done.Key == null)
+            JsonNode round = G("TaskNovice." + Int(req.Account, "NoviceRound"));
+            if (round == null || NoviceState(req.Account).Count < round["Novice"].AsObject().Count)
             {
                 req.Result(Result("Failure"));
                 return;
             }
-            Kept(req.Account, "novice")[done.Key] = 1;
-            int cid = GInt("TaskNovice." + done.Key + ".Reward.1.CardID");
+            int cid = ToInt(round["Reward"].AsObject().First().Value["CardID"]);
             NewCard(req, cid);
-            Set(req, "NoviceRound", Math.Max(0, Int(req.Account, "NoviceRound") - 1));
+            Add(req, "NoviceRound", 1);
             req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = cid.ToString() });
         }
 
