@@ -696,10 +696,16 @@ namespace GameServer
             req.Result(Result("Succeed"));
         }
 
-        // [userId]: a player's profile (the stage troops' leaders stand for players when there are none).
+        // [userId]: a player's profile (or that of the stage troops standing in for players).
         void GetFriendsInfo(Request req)
         {
             Account other = FindId(req.PInt(0));
+            Opponent troops = other == null ? FindOpponent(req, req.PInt(0)) : null;
+            if (troops != null)
+            {
+                req.Result(new JsonObject { ["result"] = new JsonObject { ["UserID"] = troops.Id, ["NickName"] = troops.Name, ["Level"] = troops.Level, ["MainCardID"] = troops.MainCardId, ["Rank"] = troops.Rank, ["CardNum"] = troops.Team.Count } });
+                return;
+            }
             if (other == null)
             {
                 req.Result(Result("Failure"));
