@@ -69,7 +69,7 @@ namespace GameServer
             h["DailyTask/finishTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 1 && ToInt(t["num"]) >= GInt("DailyTask." + req.P(0) + ".Number"), t => t["isFinish"] = 1);
             h["DailyTask/abandonTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 1, t => { t["isAccept"] = 0; t["num"] = 0; });
             h["award/getTaskAward"] = GetTaskAward;
-            h["TaskNovice/showTaskNovice"] = req => req.Result(new JsonObject { ["Novice"] = NoviceState(req.Account), ["isOldPlayer"] = Int(req.Account, "NoviceRound") == 0 ? 1 : 0 });
+            h["TaskNovice/showTaskNovice"] = req => req.Result(new JsonObject { ["Novice"] = NoviceState(req.Account), ["isOldPlayer"] = G("TaskNovice." + Int(req.Account, "NoviceRound")) == null ? 1 : 0 });
             h["TaskNovice/awardTaskNovice"] = AwardTaskNovice;
             h["award/awardIiiustrations"] = AwardIllustrations;
             h["award/getAreaAward"] = GetAreaAward;
@@ -114,7 +114,7 @@ namespace GameServer
 
         // ---- campaign -------------------------------------------------------------------------------------------
 
-        static readonly string[] stageEvents = { "NoEvent", "GoldEvent", "YuanBaoEvent", "TroveEvent", "StrangerEvent", "AreaEvent" };
+        static readonly string[] stageEvents = { "NoEvent", "GoldEvent", "YuanBaoEvent", "TroveEvent", "StrangerEvent", "AreaEvent", "BossEvent" };
 
         // [stageIndex]: a normal stage costs its energy, gives its exp and gold and one event of the road; a boss
         // stage is a battle against its troops.
@@ -226,6 +226,12 @@ namespace GameServer
                     else
                         Set(req, "treasureScrap." + trove, new JsonObject { ["Amount"] = Int(req.Account, "treasureScrap." + trove + ".Amount") + 1 });
                     reply["data"] = new JsonObject { ["TroveType"] = troveType.ToString(), ["TroveID"] = trove.ToString() };
+                    break;
+                case "BossEvent":
+                    // a rebel boss shows itself; BossAttack/bossKill takes up the challenge
+                    JsonObject rebel = NewBoss(ToInt(GameData["ZhaoHuanBoss"].AsObject().First().Value["TID"]), 2);
+                    rebel["bossStatus"] = 0;
+                    reply["EventResult"] = rebel;
                     break;
             }
             req.Result(reply);
@@ -393,21 +399,27 @@ namespace GameServer
 
         // ---- items, shop, recruiting ---------------------------------------------------------------------------
 
-        // [ID, Num, "user", UserID], or [34, Nums, "city", IDs] to lay traps in one's cities.
+        // [ID, Num, "user", UserID], or [34, Nums, "city", IDs]: the traps of one's cities set to the counts
+        // given ("2,0,1" for the cities "5,7,9"), each new trap an item.
         void UseItem(Request req)
         {
             int id = req.PInt(0), num = Math.Max(1, req.PInt(1));
             JsonNode item = G("Item." + id);
+            if (req.P(2) == "city")
+            {
+                var counts = Ids(req.P(1)).ToList();
+                var cities = Ids(req.P(3)).ToList();
+                int more = cities.Select((c, i) => Math.Max(0, (i < counts.Count ? counts[i] : 0) - Int(req.Account, "citys." + c + ".Ambush"))).Sum();
+                bool ok = cities.All(c => At(req.Account.User, "citys." + c) != null) && Pay(req, "userItem." + id, more);
+                if (ok)
+                    for (int i = 0; i < cities.Count && i < counts.Count; i++)
+                        Set(req, "citys." + cities[i] + ".Ambush", counts[i]);
+                req.Result(Result(ok ? "Succeed" : "Failure"));
+                return;
+            }
             if (item == null || !Pay(req, "userItem." + id, num))
             {
                 req.Result(Result("Failure"));
-                return;
-            }
-            if (req.P(2) == "city")
-            {
-                foreach (string city in req.P(3).Split(',', StringSplitOptions.RemoveEmptyEntries))
-                    Add(req, "citys." + city + ".Ambush", num);
-                req.Result(Result("Succeed"));
                 return;
             }
             int amount = ToInt(item["Params"]) * num;
@@ -529,6 +541,15 @@ namespace GameServer
             req.Result(new JsonObject { ["Card"] = Keyed(cards), ["Gold"] = 0, ["YuanBao"] = 0 });
         }
 
+        // What the server keeps of a user beside the user's data (keys used, rewards taken, skill levels).
+        static JsonObject Kept(Account account, string name)
+        {
+            JsonNode kept;
+            if (!account.Pending.TryGetValue(name, out kept))
+                account.Pending[name] = kept = new JsonObject();
+            return kept.AsObject();
+        }
+
         // The seconds left of a free draw's cool-down.
         static int CoolDown(Account account, string name)
         {
@@ -544,13 +565,8 @@ namespace GameServer
                 return;
             }
             int equipId = Obj(req.Account, "cardEquips").Select(e => int.Parse(e.Key)).DefaultIfEmpty(Int(req.Account, "ID") * 1000).Max() + 1;
-            Set(req, "cardEquips." + equipId, NewEquip(equipId, equips[random.Next(equips.Count)]));
+            Set(req, "cardEquips." + equipId, new JsonObject { ["ID"] = equipId, ["OrgEquipID"] = equips[random.Next(equips.Count)], ["OwnerUserID"] = Int(req.Account, "ID"), ["Exp"] = 0, ["CardID"] = 0, ["Status"] = 0 });
             req.Result(new JsonObject { ["result"] = "Succeed", ["ID"] = equipId });
-        }
-
-        JsonObject NewEquip(int id, int orgId)
-        {
-            return new JsonObject { ["ID"] = id, ["OrgEquipID"] = orgId, ["Type"] = GInt("CardEquip." + orgId + ".Type"), ["Level"] = 0, ["Exp"] = 0 };
         }
 
         // [cdkey]: a key of the data file's list, once per user.
@@ -558,11 +574,11 @@ namespace GameServer
         {
             string key = req.P(0);
             JsonNode reward = data["cdkeys"]?[key];
-            string result = reward == null ? "NoCdk" : Int(req.Account, "usedCdkeys." + key) != 0 ? "IsUsed" : "Succeed";
+            string result = reward == null ? "NoCdk" : Kept(req.Account, "cdkeys")[key] != null ? "IsUsed" : "Succeed";
             JsonObject reply = Result(result);
             if (result == "Succeed")
             {
-                Obj(req.Account, "usedCdkeys")[key] = 1;
+                Kept(req.Account, "cdkeys")[key] = 1;
                 reply["UpdateMsg"] = GiveBag(req, ToInt(reward));
             }
             req.Result(reply);
@@ -680,10 +696,16 @@ namespace GameServer
             req.Result(Result("Succeed"));
         }
 
-        // [userId]: a player's profile (the stage troops' leaders stand for players when there are none).
+        // [userId]: a player's profile (or that of the stage troops standing in for players).
         void GetFriendsInfo(Request req)
         {
             Account other = FindId(req.PInt(0));
+            Opponent troops = other == null ? FindOpponent(req, req.PInt(0)) : null;
+            if (troops != null)
+            {
+                req.Result(new JsonObject { ["result"] = new JsonObject { ["UserID"] = troops.Id, ["NickName"] = troops.Name, ["Level"] = troops.Level, ["MainCardID"] = troops.MainCardId, ["Rank"] = troops.Rank, ["CardNum"] = troops.Team.Count } });
+                return;
+            }
             if (other == null)
             {
                 req.Result(Result("Failure"));
@@ -906,27 +928,29 @@ namespace GameServer
             req.Result(new JsonObject { ["result"] = "Succeed", ["hongBao"] = "0" });
         }
 
-        // The novice tasks: 1 when its condition (a level) is met, 2 when its reward is taken.
+        // The conditions of the current novice round (TaskNovice[NoviceRound]) that are met, as {condition: 1};
+        // only the level condition (Type 1) is counted.
         JsonObject NoviceState(Account account)
         {
-            JsonObject state = new JsonObject();
-            foreach (var task in GameData["TaskNovice"].AsObject())
-                state[task.Key] = Int(account, "noviceTaken." + task.Key) != 0 ? 2 : Int(account, "Level") + 1 >= ToInt(task.Value["Novice"]["1"]["Params"]) ? 1 : 0;
-            return state;
+            JsonObject met = new JsonObject();
+            foreach (var condition in G("TaskNovice." + Int(account, "NoviceRound") + ".Novice") as JsonObject ?? new JsonObject())
+                if (ToInt(condition.Value["Type"]) == 1 && Int(account, "Level") + 1 >= ToInt(condition.Value["Params"]))
+                    met[condition.Key] = 1;
+            return met;
         }
 
+        // The reward card of a round whose conditions are all met; the next round begins.
         void AwardTaskNovice(Request req)
         {
-            var done = NoviceState(req.Account).FirstOrDefault(t => ToInt(t.Value) == 1);
-            if (done.Key == null)
+            JsonNode round = G("TaskNovice." + Int(req.Account, "NoviceRound"));
+            if (round == null || NoviceState(req.Account).Count < round["Novice"].AsObject().Count)
             {
                 req.Result(Result("Failure"));
                 return;
             }
-            Obj(req.Account, "noviceTaken")[done.Key] = 1;
-            int cid = GInt("TaskNovice." + done.Key + ".Reward.1.CardID");
+            int cid = ToInt(round["Reward"].AsObject().First().Value["CardID"]);
             NewCard(req, cid);
-            Set(req, "NoviceRound", Math.Max(0, Int(req.Account, "NoviceRound") - 1));
+            Add(req, "NoviceRound", 1);
             req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = cid.ToString() });
         }
 
@@ -1193,7 +1217,7 @@ namespace GameServer
         void SkillUpgrade(Request req)
         {
             string path = "cards." + req.PInt(0);
-            int level = Int(req.Account, path + ".SkillLevel") + 1;
+            int level = ToInt(Kept(req.Account, "skillLevels")[req.P(0)]) + 1;
             JsonNode row = G("SkillUpgrade_data." + level);
             if (At(req.Account.User, path) == null || row == null || level > GInt("CardSkillMaxLevel")
                 || !Pay(req, req.PInt(1) == 2 ? "YuanBao" : "Gold", ToInt(row[req.PInt(1) == 2 ? "NeedYuanBao" : "NeedGold"])))
@@ -1203,7 +1227,7 @@ namespace GameServer
             }
             bool up = random.Next(100) < ToInt(row["Probably"]);
             if (up)
-                Set(req, path + ".SkillLevel", level);
+                Kept(req.Account, "skillLevels")[req.P(0)] = level;
             req.Result(Result(up ? "Succeed" : "Failure"));
         }
 
@@ -1276,6 +1300,8 @@ namespace GameServer
                 return;
             }
             Set(req, slot, req.PInt(2));
+            if (req.PInt(2) != 0)
+                Set(req, "cardEquips." + req.PInt(2) + ".CardID", req.PInt(1));
             req.Result(Result("Succeed"));
         }
 
@@ -1290,7 +1316,7 @@ namespace GameServer
             }
             foreach (int id in ids.Skip(1))
                 Delete(req, "cardEquips." + id);
-            Add(req, "cardEquips." + ids[0] + ".Level", ids.Count - 1);
+            Add(req, "cardEquips." + ids[0] + ".Exp", 100 * (ids.Count - 1));
             req.Result(Result("Succeed"));
         }
 
