@@ -105,6 +105,7 @@ public class Alarmer : AlarmerBase {
             if (!Enable)
                 return;
             MyDebug.Log("action = " + action+", delay = " + delay);
+            if (Application.platform != RuntimePlatform.Android) return; // the alarm is an Android service
             AndroidJavaClass jc = new AndroidJavaClass("com.lorberen.utils.Alarmer");
             jc.CallStatic("alarm", action,delay);
         }
@@ -112,6 +113,7 @@ public class Alarmer : AlarmerBase {
         public override void cancel(string action)
         {
             MyDebug.Log("Enable: "+Enable +", "+ action);
+            if (Application.platform != RuntimePlatform.Android) return;
             AndroidJavaClass jc = new AndroidJavaClass("com.lorberen.utils.Alarmer");
             jc.CallStatic("cancel", action);
         }

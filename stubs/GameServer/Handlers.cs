@@ -399,7 +399,7 @@ namespace GameServer
             return text != null && text.Length >= min && text.Length <= max;
         }
 
-        Account CreateAccount(string userName, string passWord, string nickName, string email, bool quick)
+        public Account CreateAccount(string userName, string passWord, string nickName, string email, bool quick)
         {
             JsonObject user = data["newUser"].DeepClone().AsObject();
             int id = nextUserId++;

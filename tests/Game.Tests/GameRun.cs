@@ -9,32 +9,66 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+// The game runs once per test process, as a player's game does: each test begins on the login page, which a
+// running game reaches the way its own log-out does (SettingPage, cQieHuanUI).
 public sealed class GameRun : IDisposable
 {
-    public readonly GameServer.Server Server;
-    public readonly string Folder;
+    static GameServer.Server server;
+    static string folder;
+    readonly int firstReceived;
+
+    public GameServer.Server Server { get { return server; } }
+    public string Folder { get { return folder; } }
 
     public GameRun()
     {
-        EngineHost.Reset();
-        Folder = Directory.CreateTempSubdirectory("game").FullName;
-        EngineHost.DataPath = Path.Combine(Folder, "data");
-        Directory.CreateDirectory(EngineHost.DataPath);
-        Server = new GameServer.Server(Path.Combine(AppContext.BaseDirectory, "gamedata.json"));
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        Server.Start(port);
-        // The settings file comes first, so that nothing is ever sent to the addresses written in the code.
-        File.WriteAllText(Path.Combine(Folder, "ExDbgSetting.txt"), "serverUrl=" + Server.BaseUrl + "\n");
-        Player.Start();
+        if (server == null)
+        {
+            EngineHost.Reset();
+            folder = Directory.CreateTempSubdirectory("game").FullName;
+            EngineHost.DataPath = Path.Combine(folder, "data");
+            Directory.CreateDirectory(EngineHost.DataPath);
+            server = new GameServer.Server(Path.Combine(AppContext.BaseDirectory, "gamedata.json"));
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server.Start(port);
+            // The settings file comes first, so that nothing is ever sent to the addresses written in the code.
+            File.WriteAllText(Path.Combine(folder, "ExDbgSetting.txt"), "serverUrl=" + server.BaseUrl + "\n");
+            Player.Start();
+        }
+        else
+        {
+            LoginHistory.Instance().Clear();
+            SNSCardApp.instance.reset();
+            PagesRoot.CreatePageAtRoot<LoadingUIMeths>();
+        }
+        Until(() => Find<LoadingUIMeths>() != null && Button("QUICK_ENTER") != null, "the login page");
+        firstReceived = server.Received.Count;
+    }
+
+    // Whether this test's part of the run sent a request (Option/Method).
+    public bool Sent(string request)
+    {
+        for (int i = firstReceived; i < server.Received.Count; i++)
+            if (server.Received[i].StartsWith(request + " ")) return true;
+        return false;
     }
 
     // Frames until the condition holds; fails the test when it does not within the time.
     public void Until(Func<bool> cond, string what, double seconds = 30)
     {
-        Assert.True(EngineHost.RunUntil(cond, seconds), "timed out waiting for " + what + "\n" + string.Join("\n", EngineHost.Errors));
+        Assert.True(EngineHost.RunUntil(cond, seconds), "timed out waiting for " + what + "\n" + LastErrors());
+    }
+
+    static string LastErrors()
+    {
+        string[] errors = EngineHost.Errors;
+        System.Text.StringBuilder text = new System.Text.StringBuilder();
+        for (int i = Math.Max(0, errors.Length - 3); i < errors.Length; i++)
+            text.Append(errors[i].Length > 1500 ? errors[i].Substring(0, 1500) : errors[i]).Append('\n');
+        return text.ToString();
     }
 
     public void Frames(int count)
@@ -91,8 +125,5 @@ public sealed class GameRun : IDisposable
 
     public void Dispose()
     {
-        EngineHost.Reset();
-        Server.Stop();
-        try { Directory.Delete(Folder, true); } catch (IOException) { }
     }
 }

@@ -14,18 +14,16 @@ public class GoblinTests : IDisposable
 
     public GoblinTests()
     {
-        EngineHost.Reset();
         root = Path.Combine(Path.GetTempPath(), "goblin_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(root);
         File.WriteAllText(Path.Combine(root, "art.txt"),
-            "comm/bg_Fang 8 8\ncomm/SkillBG 54 54\nTiaoZhan/trea_bg 98 97\nTreasure/longyin 128 128\n");
+            "comm/bg_Fang 8 8\ncomm/SkillBG 54 54\nTiaoZhan/trea_bg 98 97\nTreasure/longyin 128 128\ntest/Square 54 54\n");
         oldRoot = Resources.Root;
         Resources.Root = root;
     }
 
     public void Dispose()
     {
-        EngineHost.Reset();
         Resources.Root = oldRoot;
         Directory.Delete(root, true);
     }
@@ -123,18 +121,18 @@ public class GoblinTests : IDisposable
         GB_Res.Inst.ReleaseTexture(0);
         GB_Res.Inst.ReleaseTexture(-1);
 
-        int id = GB_Res.Inst.CreateTexture("comm/SkillBG", true);
+        int id = GB_Res.Inst.CreateTexture("test/Square", true);
         Assert.True(id > 0);
-        Assert.Equal(id, GB_Res.Inst.CreateTexture("comm/SkillBG"));
+        Assert.Equal(id, GB_Res.Inst.CreateTexture("test/Square"));
         // Names are looked up without regard to case, as the code spells some in several ways.
-        int otherSpelling = GB_Res.Inst.CreateTexture("Comm/skillbg");
+        int otherSpelling = GB_Res.Inst.CreateTexture("Test/square");
         Assert.Same(GB_Res.Inst.GetTextureById(id), GB_Res.Inst.GetTextureById(otherSpelling));
         GB_Res.Inst.ReleaseTexture(otherSpelling);
         AssertRect(new Rect(0, 0, 54, 54), GB_Res.Inst.GetTextureRectById(id));
-        Assert.Equal("comm/SkillBG", GB_Res.Inst.GetTextureNameById(id));
+        Assert.Equal("test/Square", GB_Res.Inst.GetTextureNameById(id));
 
         // A Goblin holds its own reference and gives it back when destroyed.
-        Goblin goblin = Goblin.CreateSimple(new GameObject("page").transform, Vector3.zero, "comm/SkillBG");
+        Goblin goblin = Goblin.CreateSimple(new GameObject("page").transform, Vector3.zero, "test/Square");
         Assert.Equal(id, goblin.M_GBInfo.Cells[0].AnimFrames[0].texId);
         UnityEngine.Object.DestroyImmediate(goblin.gameObject);
 
@@ -165,7 +163,7 @@ public class GoblinTests : IDisposable
         // SNSCardApp makes the font in Start and releases it in OnDestroy; the native etFontPlugin
         // exists only on the platforms etFont names.
         Assert.Equal(RuntimePlatform.LinuxPlayer, Application.platform);
-        Assert.Null(etFont.CreateInst(new GameObject("SNSCardApp").transform));
+        Assert.Null(etFont.CreateInst(new GameObject("App").transform));
         etFont.ReleaseInst();
         Assert.Null(etFont.Inst);
     }

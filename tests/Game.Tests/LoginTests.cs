@@ -8,14 +8,13 @@ public class LoginTests
     {
         using (GameRun run = new GameRun())
         {
-            run.Until(() => GameRun.Button("QUICK_ENTER") != null, "the login page");
-            GameRun.Tap(GameRun.Button("QUICK_ENTER"));
+                        GameRun.Tap(GameRun.Button("QUICK_ENTER"));
             run.Until(() => GameRun.Find<Prologue1Page>() != null, "the prologue");
             run.Until(() => GameObject.Find("ChangeNamePage") != null, "the naming page", 60);
             run.Frames(2);
             GameRun.Tap(GameRun.Button("CommonBtnUI/shaizi"));
             UITextField name = GameObject.Find("ChangeNamePage").GetComponentInChildren<UITextField>();
-            run.Until(() => name.Text.Length > 0 && run.Server.Received.Exists(r => r.StartsWith("Renamed/getRandName")), "a random name");
+            run.Until(() => name.Text.Length > 0 && run.Sent("Renamed/getRandName"), "a random name");
             string chosen = name.Text;
             GameRun.Tap(GameRun.Button("QUE_DING"));
             run.Until(() => GameRun.Find<cMainPageList>() != null, "the home page");
@@ -23,7 +22,50 @@ public class LoginTests
             Assert.NotNull(GameRun.Find<MainPageMeths>());
             Assert.Equal(chosen, GameDataMng.UserInfo.NickName);
             Assert.Contains(chosen + "\n", GameRun.Texts());
-            System.IO.File.WriteAllLines("/tmp/errs.txt", EngineHost.Errors); System.IO.File.WriteAllLines("/tmp/recv.txt", run.Server.Received);
+
+        }
+    }
+
+    static void LogIn(GameRun run, string user, string password)
+    {
+                UITextField[] fields = GameRun.Find<LoadingUIMeths>().GetComponentsInChildren<UITextField>();
+        fields[0].Text = user;
+        fields[1].Text = password;
+        GameRun.Tap(GameRun.Button("LoadingUI/LoadIn"));
+    }
+
+    [Fact]
+    public void ReturningPlayerLogsInSignsInAndReachesTheHomePage()
+    {
+        using (GameRun run = new GameRun())
+        {
+            // A player who has played before: the first guide step is done.
+            run.Server.CreateAccount("liubei", "secret1", "Liu Bei", "lb@example.com", false).User["Guide"]["0"] = 1;
+            LogIn(run, "liubei", "secret1");
+            run.Until(() => GameRun.Find<MeiRiQianDaoPage>() != null, "the sign-in page");
+            run.Until(() => run.Sent("award/getActivityLoginAward"), "the day's sign-in");
+            run.Frames(3);
+            GameRun.Tap(GameRun.Button("FINISH"));
+            run.Until(() => GameRun.Button("JIN_RU_ZHU_YE") != null, "the activity page");
+            GameRun.Tap(GameRun.Button("JIN_RU_ZHU_YE"));
+            run.Until(() => GameRun.Find<MainPageMeths>() != null, "the home page");
+            Assert.Equal("Liu Bei", GameDataMng.UserInfo.NickName);
+            Assert.Equal(LoginAwardType.AlreadyGetAward, GameDataMng.UserInfo.LoginAward);
+        }
+    }
+
+    [Fact]
+    public void WrongPasswordShowsTheErrorAndStaysOnTheLoginPage()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.Server.CreateAccount("liubei", "secret1", "Liu Bei", "lb@example.com", false);
+            LogIn(run, "liubei", "wrong");
+            run.Until(() => GameRun.Texts().Contains("ERRORTIPS_LOGIN_PASSWORDERR"), "the error tip");
+            run.Frames(5);
+            Assert.NotNull(GameRun.Find<LoadingUIMeths>());
+            Assert.Null(GameRun.Find<cMainPlayerInfo>());
+            Assert.Equal(0, GameDataMng.UserInfo.ID);
         }
     }
 }

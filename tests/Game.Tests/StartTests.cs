@@ -10,7 +10,6 @@ public class StartTests
     {
         using (GameRun run = new GameRun())
         {
-            run.Until(() => GameRun.Find<LoadingUIMeths>() != null, "the login page");
             run.Frames(3);
             LoadingUIMeths page = GameRun.Find<LoadingUIMeths>();
             Assert.Equal(2, page.GetComponentsInChildren<UITextField>().Length);
