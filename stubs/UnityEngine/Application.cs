@@ -139,7 +139,7 @@ namespace UnityEngine
     {
         public static int width { get { return 640; } }
         public static int height { get { return 960; } }
-        public static Resolution currentResolution { get { return new Resolution { width = 640, height = 960, refreshRate = 60 }; } }
+        public static Resolution currentResolution { get { return new Resolution { width = 640, height = 960 }; } }
     }
 
     public sealed class Input

@@ -24,7 +24,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get { return true; } }
-        public float progress { get { return 1; } }
     }
 
     public sealed class Shader : Object

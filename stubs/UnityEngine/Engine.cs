@@ -329,8 +329,8 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Copies what Unity serialises: the engine's own component state, public fields of serialisable types,
-        /// [SerializeField] fields and fields a prefab description set. References into the cloned tree go to the clones.</summary>
+        /// <summary>Copies what Unity serialises: the engine's own component state, public fields of serialisable types
+        /// and the fields and properties a prefab description set. References into the cloned tree go to the clones.</summary>
         static void CopyFields(Component source, Component target, Dictionary<object, object> map)
         {
             target.m_presetFields = source.m_presetFields;
@@ -340,7 +340,6 @@ namespace UnityEngine
                     if (f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                     bool copy = t.Assembly == typeof(Engine).Assembly
                         || f.IsPublic && !f.IsInitOnly && IsSerializable(f.FieldType)
-                        || f.IsDefined(typeof(SerializeField), false)
                         || source.m_presetFields != null && source.m_presetFields.Contains(f.Name);
                     if (copy) f.SetValue(target, Remap(f.GetValue(source), map));
                 }

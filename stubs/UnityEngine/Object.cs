@@ -46,10 +46,6 @@ namespace UnityEngine
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
     }
 
-    /// <summary>Marks a non-public field that Instantiate copies to the clone, as Unity's serializer does.</summary>
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute { }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> m_components = new List<Component>();
@@ -92,18 +88,11 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)Engine.AddComponent(this, typeof(T), true); }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component GetComponent(Type type)
+        internal Component GetComponent(Type type)
         {
             foreach (Component c in m_components)
                 if (!c.m_destroyed && type.IsInstanceOfType(c)) return c;
             return null;
-        }
-        public T[] GetComponents<T>()
-        {
-            List<T> list = new List<T>();
-            foreach (Component c in m_components)
-                if (!c.m_destroyed && c is T t) list.Add(t);
-            return list.ToArray();
         }
         public T GetComponentInChildren<T>()
         {
@@ -159,7 +148,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return m_gameObject ?? Engine.Constructing; } }
         public Transform transform { get { return gameObject?.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public bool active { get { return gameObject.activeSelf; } set { gameObject.SetActive(value); } }
 
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -167,9 +155,6 @@ namespace UnityEngine
         public Animation animation { get { return GetComponent<Animation>(); } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-        public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
         public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
