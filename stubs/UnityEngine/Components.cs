@@ -87,6 +87,13 @@ namespace UnityEngine
             get { return Math.Max(1, m_triangles.Count); }
             set { while (m_triangles.Count < value) m_triangles.Add(new int[0]); if (m_triangles.Count > value) m_triangles.RemoveRange(value, m_triangles.Count - value); }
         }
+        internal Mesh Copy()
+        {
+            Mesh copy = new Mesh { name = name, vertices = (Vector3[])vertices?.Clone(), uv = (Vector2[])uv?.Clone() };
+            copy.m_triangles.AddRange(m_triangles);
+            return copy;
+        }
+
         public void SetTriangles(int[] triangles, int submesh)
         {
             if (submesh >= subMeshCount) throw new IndexOutOfRangeException("Failed setting triangles. Submesh index is out of bounds.");
@@ -95,10 +102,21 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>The mesh getter gives a mesh of this filter's own (a copy of a shared one on first use), as in Unity.</summary>
     public sealed class MeshFilter : Component
     {
         Mesh m_mesh;
-        public Mesh mesh { get { return m_mesh ?? (m_mesh = new Mesh()); } set { m_mesh = value; } }
+        [NonSerialized] bool m_ownMesh;
+
+        public Mesh mesh
+        {
+            get
+            {
+                if (!m_ownMesh) { m_mesh = m_mesh == null ? new Mesh() : m_mesh.Copy(); m_ownMesh = true; }
+                return m_mesh;
+            }
+            set { m_mesh = value; m_ownMesh = true; }
+        }
     }
 
     public class Renderer : Component
