@@ -271,17 +271,17 @@ namespace UnityEngine
             foreach (Transform child in go.transform.m_children.ToArray()) DestroyGameObject(child.gameObject);
             Transform parent = go.transform.m_parent;
             if (parent != null) parent.m_children.Remove(go.transform);
+            SceneObjects.Remove(go); // before marking: a destroyed object equals every other destroyed one
             go.transform.m_destroyed = true;
             go.m_destroyed = true;
-            SceneObjects.Remove(go);
         }
 
         static void DestroyComponent(Component c)
         {
             if (c.m_destroyed) return;
             if (c is MonoBehaviour mb && mb.m_awoken) Call(mb, FindMethod(mb.GetType(), "OnDestroy", null, false), null);
-            c.m_destroyed = true;
             c.m_gameObject.m_components.Remove(c);
+            c.m_destroyed = true;
         }
 
         // ---- Instantiate ----
