@@ -218,9 +218,7 @@ namespace UnityEngine
             {
                 int level = PendingLevel;
                 PendingLevel = -1;
-                foreach (GameObject go in SceneObjects.ToArray())
-                    if (go.transform.m_parent == null && (go.hideFlags & HideFlags.DontSave) == 0) DestroyNow(go);
-                s_behaviours.RemoveAll(b => b.m_destroyed);
+                DestroyScene();
                 Application.s_loadedLevel = level;
                 s_loadingScene = true;
                 try { EngineHost.SceneBuilder?.Invoke(level); }
@@ -240,6 +238,13 @@ namespace UnityEngine
         }
 
         // ---- destruction ----
+
+        static void DestroyScene()
+        {
+            foreach (GameObject go in SceneObjects.ToArray())
+                if (go.transform.m_parent == null && (go.hideFlags & HideFlags.DontSave) == 0) DestroyNow(go);
+            s_behaviours.RemoveAll(b => b.m_destroyed);
+        }
 
         static bool IsAsset(Object obj)
         {
@@ -383,12 +388,11 @@ namespace UnityEngine
 
         // ---- reset ----
 
+        /// <summary>Destroys every object but those kept with HideFlags.DontSave (the game's statics keep them, e.g. the
+        /// pooled copies of GameObjectPool, and they outlive a level load as well) and forgets pending work.</summary>
         internal static void Reset()
         {
-            foreach (GameObject go in SceneObjects.ToArray())
-                if (go.transform.m_parent == null) DestroyNow(go);
-            SceneObjects.Clear();
-            s_behaviours.Clear();
+            DestroyScene();
             s_routines.Clear();
             s_invokes.Clear();
             s_destroyQueue.Clear();

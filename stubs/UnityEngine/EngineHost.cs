@@ -69,8 +69,9 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>Destroys every object (OnDestroy runs) and clears the engine's state, the Resources cache, the
-        /// loaded level, Time, Quit and Errors. SceneBuilder, DataPath and Resources.Root stay.</summary>
+        /// <summary>Destroys every object (OnDestroy runs) but those kept with HideFlags.DontSave, which the game's statics
+        /// still point at (GameObjectPool), and clears the engine's state: pending Destroy, Invoke and coroutines, the
+        /// Resources cache, the loaded level, Time, Quit and Errors. SceneBuilder, DataPath and Resources.Root stay.</summary>
         public static void Reset()
         {
             Engine.Reset();
