@@ -218,9 +218,7 @@ namespace UnityEngine
             {
                 int level = PendingLevel;
                 PendingLevel = -1;
-                foreach (GameObject go in SceneObjects.ToArray())
-                    if (go.transform.m_parent == null && (go.hideFlags & HideFlags.DontSave) == 0) DestroyNow(go);
-                s_behaviours.RemoveAll(b => b.m_destroyed);
+                DestroyScene();
                 Application.s_loadedLevel = level;
                 s_loadingScene = true;
                 try { EngineHost.SceneBuilder?.Invoke(level); }
@@ -240,6 +238,13 @@ namespace UnityEngine
         }
 
         // ---- destruction ----
+
+        static void DestroyScene()
+        {
+            foreach (GameObject go in SceneObjects.ToArray())
+                if (go.transform.m_parent == null && (go.hideFlags & HideFlags.DontSave) == 0) DestroyNow(go);
+            s_behaviours.RemoveAll(b => b.m_destroyed);
+        }
 
         static bool IsAsset(Object obj)
         {
@@ -271,17 +276,17 @@ namespace UnityEngine
             foreach (Transform child in go.transform.m_children.ToArray()) DestroyGameObject(child.gameObject);
             Transform parent = go.transform.m_parent;
             if (parent != null) parent.m_children.Remove(go.transform);
+            SceneObjects.Remove(go); // before marking: a destroyed object equals every other destroyed one
             go.transform.m_destroyed = true;
             go.m_destroyed = true;
-            SceneObjects.Remove(go);
         }
 
         static void DestroyComponent(Component c)
         {
             if (c.m_destroyed) return;
             if (c is MonoBehaviour mb && mb.m_awoken) Call(mb, FindMethod(mb.GetType(), "OnDestroy", null, false), null);
-            c.m_destroyed = true;
             c.m_gameObject.m_components.Remove(c);
+            c.m_destroyed = true;
         }
 
         // ---- Instantiate ----
@@ -329,8 +334,8 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Copies what Unity serialises: the engine's own component state, public fields of serialisable types,
-        /// [SerializeField] fields and fields a prefab description set. References into the cloned tree go to the clones.</summary>
+        /// <summary>Copies what Unity serialises: the engine's own component state, public fields of serialisable types
+        /// and the fields and properties a prefab description set. References into the cloned tree go to the clones.</summary>
         static void CopyFields(Component source, Component target, Dictionary<object, object> map)
         {
             target.m_presetFields = source.m_presetFields;
@@ -340,7 +345,6 @@ namespace UnityEngine
                     if (f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                     bool copy = t.Assembly == typeof(Engine).Assembly
                         || f.IsPublic && !f.IsInitOnly && IsSerializable(f.FieldType)
-                        || f.IsDefined(typeof(SerializeField), false)
                         || source.m_presetFields != null && source.m_presetFields.Contains(f.Name);
                     if (copy) f.SetValue(target, Remap(f.GetValue(source), map));
                 }
@@ -384,12 +388,11 @@ namespace UnityEngine
 
         // ---- reset ----
 
+        /// <summary>Destroys every object but those kept with HideFlags.DontSave (the game's statics keep them, e.g. the
+        /// pooled copies of GameObjectPool, and they outlive a level load as well) and forgets pending work.</summary>
         internal static void Reset()
         {
-            foreach (GameObject go in SceneObjects.ToArray())
-                if (go.transform.m_parent == null) DestroyNow(go);
-            SceneObjects.Clear();
-            s_behaviours.Clear();
+            DestroyScene();
             s_routines.Clear();
             s_invokes.Clear();
             s_destroyQueue.Clear();
