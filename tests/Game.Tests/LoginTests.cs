@@ -59,8 +59,8 @@ public class LoginTests
     {
         using (GameRun run = new GameRun())
         {
-            run.Server.CreateAccount("liubei", "secret1", "Liu Bei", "lb@example.com", false);
-            LogIn(run, "liubei", "wrong");
+            run.Server.CreateAccount("caocao", "secret1", "Cao Cao", "cc@example.com", false);
+            LogIn(run, "caocao", "wrong");
             run.Until(() => GameRun.Texts().Contains("ERRORTIPS_LOGIN_PASSWORDERR"), "the error tip");
             run.Frames(5);
             Assert.NotNull(GameRun.Find<LoadingUIMeths>());
