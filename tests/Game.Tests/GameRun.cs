@@ -48,6 +48,33 @@ public sealed class GameRun : IDisposable
         firstReceived = server.Received.Count;
     }
 
+    // Logs in with a name and password through the login page's fields and its log-in button.
+    public void LogIn(string user, string password)
+    {
+        UITextField[] fields = Find<LoadingUIMeths>().GetComponentsInChildren<UITextField>();
+        fields[0].Text = user;
+        fields[1].Text = password;
+        Tap(Button("LoadingUI/LoadIn"));
+    }
+
+    // A player who has played before and signed in today, on the home page; prepare changes the user's data
+    // on the server before the login.
+    public GameServer.Server.Account AtHome(string user, Action<System.Text.Json.Nodes.JsonObject> prepare = null)
+    {
+        GameServer.Server.Account account = server.CreateAccount(user, "secret1", user, user + "@example.com", false);
+        account.User["Guide"]["0"] = 1;
+        account.User["LoginAward"] = 1;
+        account.User["LastLoginTime"] = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        account.User["userItem"].AsObject().Remove("14");
+        if (prepare != null) prepare(account.User);
+        LogIn(user, "secret1");
+        Until(() => Button("JIN_RU_ZHU_YE") != null, "the activity page");
+        Tap(Button("JIN_RU_ZHU_YE"));
+        Until(() => Find<MainPageMeths>() != null, "the home page");
+        Frames(3);
+        return account;
+    }
+
     // Whether this test's part of the run sent a request (Option/Method).
     public bool Sent(string request)
     {

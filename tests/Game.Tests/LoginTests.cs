@@ -26,14 +26,6 @@ public class LoginTests
         }
     }
 
-    static void LogIn(GameRun run, string user, string password)
-    {
-                UITextField[] fields = GameRun.Find<LoadingUIMeths>().GetComponentsInChildren<UITextField>();
-        fields[0].Text = user;
-        fields[1].Text = password;
-        GameRun.Tap(GameRun.Button("LoadingUI/LoadIn"));
-    }
-
     [Fact]
     public void ReturningPlayerLogsInSignsInAndReachesTheHomePage()
     {
@@ -41,7 +33,7 @@ public class LoginTests
         {
             // A player who has played before: the first guide step is done.
             run.Server.CreateAccount("liubei", "secret1", "Liu Bei", "lb@example.com", false).User["Guide"]["0"] = 1;
-            LogIn(run, "liubei", "secret1");
+            run.LogIn("liubei", "secret1");
             run.Until(() => GameRun.Find<MeiRiQianDaoPage>() != null, "the sign-in page");
             run.Until(() => run.Sent("award/getActivityLoginAward"), "the day's sign-in");
             run.Frames(3);
@@ -60,7 +52,7 @@ public class LoginTests
         using (GameRun run = new GameRun())
         {
             run.Server.CreateAccount("caocao", "secret1", "Cao Cao", "cc@example.com", false);
-            LogIn(run, "caocao", "wrong");
+            run.LogIn("caocao", "wrong");
             run.Until(() => GameRun.Texts().Contains("ERRORTIPS_LOGIN_PASSWORDERR"), "the error tip");
             run.Frames(5);
             Assert.NotNull(GameRun.Find<LoadingUIMeths>());
