@@ -103,11 +103,15 @@ public sealed class GameRun : IDisposable
         for (int i = 0; i < count; i++) EngineHost.Step();
     }
 
-    // The active page or panel of that type (objects are named after their component's type).
+    // The active page, panel or pop-up of that type (objects are mostly named after their component's type).
     public static T Find<T>() where T : Component
     {
         GameObject go = GameObject.Find(typeof(T).Name);
-        return go ? go.GetComponent<T>() : null;
+        if (go && go.GetComponent<T>()) return go.GetComponent<T>();
+        foreach (GameObject root in Roots())
+            foreach (T found in root.GetComponentsInChildren<T>())
+                return found;
+        return null;
     }
 
     // A tap, as EZ GUI delivers it.
