@@ -56,7 +56,7 @@ public class TuiJianHaoYouListObject : FriendItemBase
         base.Start2();
         btnYaoQing = CreateRightButton(edStr.Inst.GetStr("YAO_QING"), InviteBtn);
         // A player already marked as invited gets a disabled button from the start.
-        btnYaoQing.controlIsEnabled = (playerInfo.IsInvite != FriendsInviteType.Invite);
+        btnYaoQing.controlIsEnabled = (playerInfo.IsInvite != FriendsInviteType.hasInvited);
         // Start2 can run after the row has started; refresh then so the title, card and level show
         // the data just set.
         if (m_started) updateCtrls();

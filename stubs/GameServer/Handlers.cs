@@ -203,7 +203,7 @@ namespace GameServer
             int energy = Points(req.Account, "Energy");
             Set(req, "Level", level);
             SetPoints(req, "Energy", Math.Max(energy, MaxPoints(req.Account, "Energy")));
-            int friendsMax = 20 + GInt("VipInfoList." + Int(req.Account, "Vip") + ".HaoyouMaxAddend");
+            int friendsMax = GInt("VipInfoList." + Int(req.Account, "Vip") + ".HaoyouMaxAddend");
             req.Push("msgBox", new JsonObject
             {
                 ["boxName"] = "UpGradePopWin_p",

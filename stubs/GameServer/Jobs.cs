@@ -594,7 +594,7 @@ namespace GameServer
 
         int FriendsMax(Account account)
         {
-            return 20 + GInt("VipInfoList." + Int(account, "Vip") + ".HaoyouMaxAddend");
+            return GInt("VipInfoList." + Int(account, "Vip") + ".HaoyouMaxAddend");
         }
 
         JsonObject FriendInfo(Account other, JsonNode mine)

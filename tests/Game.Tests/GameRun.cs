@@ -57,11 +57,11 @@ public sealed class GameRun : IDisposable
         Tap(Button("LoadingUI/LoadIn"));
     }
 
-    // A player who has played before and signed in today, on the home page; prepare changes the user's data
-    // on the server before the login.
+    // A player who has played before and signed in today, on the home page (the account of that name, made
+    // the first time); prepare changes the user's data on the server before the login.
     public GameServer.Server.Account AtHome(string user, Action<System.Text.Json.Nodes.JsonObject> prepare = null)
     {
-        GameServer.Server.Account account = server.CreateAccount(user, "secret1", user, user + "@example.com", false);
+        GameServer.Server.Account account = server.Accounts.Find(a => a.UserName == user) ?? server.CreateAccount(user, "secret1", user, user + "@example.com", false);
         account.User["Guide"]["0"] = 1;
         account.User["LoginAward"] = 1;
         account.User["LastLoginTime"] = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
