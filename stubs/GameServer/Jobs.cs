@@ -794,11 +794,11 @@ namespace GameServer
             req.Result(Result("Succeed"));
         }
 
-        // [buffId]: toast points buy a buff for its time.
+        // [buffId]: toast points (or yuanbao, for a buff of Type 2) buy a buff for its time.
         void UseToast(Request req)
         {
             JsonNode buff = G("ToastBuff." + req.PInt(0));
-            if (buff == null || !Pay(req, "ToastAdd", ToInt(buff["Toast"])))
+            if (buff == null || !Pay(req, ToInt(buff["Type"]) == 2 ? "YuanBao" : "ToastAdd", ToInt(buff["Toast"])))
             {
                 req.Result(Result("Failure"));
                 return;

@@ -61,13 +61,21 @@ public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
         }
     }
 
-    // The label's text when the control has a label, else its own.
+    // The label's text when the control has a label, else its own. A text given to a control without a label
+    // makes it one, as EZ GUI does.
     public virtual string Text
     {
         get { return m_spriteText != null ? m_spriteText.Text : text; }
         set
         {
             text = value;
+            if (m_spriteText == null && !string.IsNullOrEmpty(value))
+            {
+                GameObject label = new GameObject("control_text");
+                label.transform.parent = transform;
+                label.transform.localPosition = Vector3.zero;
+                m_spriteText = label.AddComponent<SpriteText>();
+            }
             if (m_spriteText != null)
                 m_spriteText.Text = value;
         }

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
@@ -41,6 +43,66 @@ public class FriendTests
             run.Until(() => GameRun.Find<NewHaoYouPage>() != null && GameRun.Button("JING_JIU") != null, "the friends list");
             Assert.Contains("zhaoyun\n", GameRun.Texts());
             Assert.NotNull(zhaoyun.User["friendsList"][GameDataMng.UserInfo.ID.ToString()]);
+        }
+    }
+
+    // Makes the user and the other account friends in the server's data (as an accepted invitation leaves them).
+    static void MakeFriends(JsonObject user, GameServer.Server.Account other)
+    {
+        user["friendsList"] = new JsonObject { [other.User["ID"].ToString()] = new JsonObject { ["Intimacy"] = 0, ["Toast"] = 0 } };
+        user["FriendNum"] = 1;
+        other.User["friendsList"] = new JsonObject { [user["ID"].ToString()] = new JsonObject { ["Intimacy"] = 0, ["Toast"] = 0 } };
+        other.User["FriendNum"] = 1;
+    }
+
+    // A toast to a friend gives silver and toast points; the points buy a toast buff on the effects page, which
+    // the player can cancel again.
+    [Fact]
+    public void ToastAFriendAndUseTheToastBuff()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account friend = run.Server.CreateAccount("huangzhong", "secret1", "huangzhong", "hz@example.com", false);
+            GameServer.Server.Account me = run.AtHome("weiyan", user => { MakeFriends(user, friend); user["ToastAdd"] = 5; });
+            int gold = GameDataMng.UserInfo.Gold;
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_haoyou"));
+            run.Until(() => GameRun.Button("JING_JIU") != null, "the friend's row");
+            GameRun.Tap(GameRun.Button("JING_JIU"));
+            run.Until(() => GameRun.Texts().Contains("FIGHTRESULT_GAINGOLD100"), "the toast's silver");
+            Assert.Equal(gold + 100, GameDataMng.UserInfo.Gold);
+            Assert.Equal(10, GameDataMng.UserInfo.ToastAdd);
+            Assert.NotNull(GameRun.Button("YI_JING_JIU"));
+            GameRun.Tap(GameRun.Button("HaoYou/ico_zuijiu"));
+            run.Until(() => GameRun.Find<JingJiuXiaoGuoPage>() != null, "the toast effects page");
+            run.Frames(2);
+            GameRun.Tap(GameRun.Button("X_DIAN_ZUI_JIU_DU"));
+            run.Until(() => run.Sent("userFriendBuff/useToast") && GameDataMng.UserInfo.Toast.ID == 1, "the buff");
+            Assert.Equal(0, GameDataMng.UserInfo.ToastAdd);
+            run.Frames(2);
+            GameRun.Tap(GameRun.Find<JingJiuXiaoGuoPage>().GetComponentsInChildren<ImageButton>().First(b => b.Text.EndsWith("QU_XIAO")));
+            run.Until(() => GameRun.Button("QUE_DING") != null, "the cancel question");
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => GameRun.Texts().Contains("NIN_DE_ZHUANG_TAI_YI"), "the buff cancelled");
+            Assert.Equal(0, GameDataMng.UserInfo.Toast.ID);
+            Assert.Equal(1, (int)me.User["friendsList"][friend.User["ID"].ToString()]["Toast"]);
+        }
+    }
+
+    // Toasting all friends at once is a VIP perk: below the VIP level it only tells the level it needs.
+    [Fact]
+    public void ToastAllBelowItsVipLevelSendsNothing()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account friend = run.Server.CreateAccount("machao", "secret1", "machao", "mc@example.com", false);
+            run.AtHome("madai", user => MakeFriends(user, friend));
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_haoyou"));
+            run.Until(() => GameRun.Button("JING_JIU") != null, "the friend's row");
+            GameRun.Tap(GameRun.Button("HaoYou/ico_yijian"));
+            run.Until(() => GameRun.Texts().Contains("YijianJingjiuTiaojian"), "the VIP tip");
+            run.Frames(3);
+            Assert.False(run.Sent("userFriends/toast"));
+            Assert.NotNull(GameRun.Button("JING_JIU"));
         }
     }
 }
