@@ -129,6 +129,8 @@ public class Store : MonoBehaviour {
     {
         MyDebug.Log("Store.Buy");
         productId = product.ToString();
+        if (storeHelper == null)
+            init();
         storeHelper.Confirm(productId, requestOrderId);
     }
 

@@ -1383,12 +1383,13 @@ namespace GameServer
 
         // ---- payment and sharing -------------------------------------------------------------------------------
 
-        // [orderId, receipt, Type]: a purchase is credited only when the payment was made (Paid, set by a test).
+        // [orderId, receipt, Type]: a purchase is credited only when the payment was made (Paid, set by a test);
+        // the reply is result{status} as RecordOrder's, 0 when paid.
         void AppStore(Request req)
         {
             if (!Paid)
             {
-                req.Result(Result("Failure"));
+                req.Result(new JsonObject { ["result"] = new JsonObject { ["status"] = 1 } });
                 return;
             }
             Add(req, "YuanBao", 100);
@@ -1398,7 +1399,7 @@ namespace GameServer
             int vip = GameData["VipInfoList"].AsObject().Where(v => Int(req.Account, "AccRecharge") >= ToInt(v.Value["Rmb"])).Select(v => int.Parse(v.Key)).Max();
             if (vip != Int(req.Account, "Vip"))
                 Set(req, "Vip", vip);
-            req.Result(Result("Succeed"));
+            req.Result(new JsonObject { ["result"] = new JsonObject { ["status"] = 0 } });
         }
 
         // A share gives a little yuanbao, the first few times.
