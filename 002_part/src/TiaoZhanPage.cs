@@ -5,7 +5,7 @@ internal class TiaoZhanPage : PageBase
 {
     GameObject TabPanelsRoot;
 
-    TiaoZhanPanel startPanel;
+    TiaoZhanPanel startPanel = TiaoZhanPanel.Home;
 
     public override int BG_Top_Y
     {
