@@ -68,6 +68,18 @@ public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
         set
         {
             text = value;
+            // As EZ GUI does, a control without a label gets one (centred on it) when given a text.
+            if (m_spriteText == null && !string.IsNullOrEmpty(value))
+            {
+                GameObject label = new GameObject("control_text");
+                label.transform.parent = transform;
+                label.transform.localPosition = Vector3.zero;
+                label.transform.localRotation = Quaternion.identity;
+                label.transform.localScale = Vector3.one;
+                m_spriteText = label.AddComponent<SpriteText>();
+                m_spriteText.Anchor = SpriteText.Anchor_Pos.Middle_Center;
+                m_spriteText.alignment = SpriteText.Alignment_Type.Center;
+            }
             if (m_spriteText != null)
                 m_spriteText.Text = value;
         }
