@@ -1159,12 +1159,15 @@ namespace GameServer
             int factor = req.PInt(1) == 1 ? 2 : 1;
             var vice = ids.Skip(1).Select(id => At(req.Account.User, "cards." + id)).ToList();
             JsonNode main = ids.Count > 0 ? At(req.Account.User, "cards." + ids[0]) : null;
-            int cost = (int)(100 * vice.Count * factor * (double)(G("StrengthenGold") ?? 1));
-            if (main == null || vice.Count == 0 || vice.Any(v => v == null || ToInt(v["UseStatus"]) != 0) || !Pay(req, "Gold", cost))
+            // The price the train page shows: (int)((level+1)^0.2 * (300 + 40 * grade) * 0.2) * 5 a card;
+            // doubling takes a Tu Fei Dan (item 9) a vice card besides.
+            int cost = main == null ? 0 : (int)((int)(Math.Pow(ToInt(main["Exp"]) / 100 + 1, 0.2) * (300 + 40 * GInt("CardAllInfo." + ToInt(main["OrgCardID"]) + ".Grade")) * 0.2) * 5 * vice.Count * (double)(G("StrengthenGold") ?? 1));
+            if (main == null || vice.Count == 0 || vice.Any(v => v == null || ToInt(v["UseStatus"]) != 0) || Int(req.Account, "userItem.9") < (factor - 1) * vice.Count || !Pay(req, "Gold", cost))
             {
                 req.Result(Result("Failure"));
                 return;
             }
+            Pay(req, "userItem.9", (factor - 1) * vice.Count);
             int oldExp = ToInt(main["Exp"]);
             int maxExp = 100 * GInt("CardAllInfo." + ToInt(main["OrgCardID"]) + "._MaxLevel");
             int newExp = Math.Min(maxExp, oldExp + factor * vice.Sum(v => 50 * GInt("CardAllInfo." + ToInt(v["OrgCardID"]) + ".Grade") + ToInt(v["Exp"]) / 2));
