@@ -1184,14 +1184,16 @@ namespace GameServer
             var ids = Ids(req.P(0)).ToList();
             JsonNode main = ids.Count == 2 ? At(req.Account.User, "cards." + ids[0]) : null, vice = ids.Count == 2 ? At(req.Account.User, "cards." + ids[1]) : null;
             int grade = main == null ? 0 : GInt("CardAllInfo." + ToInt(main["OrgCardID"]) + ".Grade");
+            // The price the awaken page shows: 500 * grade + 1000 * (ComN + 1)^2.
+            int cost = main == null ? 0 : 500 * grade + 1000 * (ToInt(main["ComN"]) + 1) * (ToInt(main["ComN"]) + 1);
             bool ok = main != null && vice != null && ToInt(main["OrgCardID"]) == ToInt(vice["OrgCardID"]) && ToInt(vice["UseStatus"]) == 0
-                && Int(req.Account, "Gold") >= GInt("CombinationGold") && (req.PInt(1) == 0 || Int(req.Account, "userItem.7") >= GInt("LiuHunDanShuLiang." + grade));
+                && Int(req.Account, "Gold") >= cost && (req.PInt(1) == 0 || Int(req.Account, "userItem.7") >= GInt("LiuHunDanShuLiang." + grade));
             if (!ok)
             {
                 req.Result(Result("Failure"));
                 return;
             }
-            Pay(req, "Gold", GInt("CombinationGold"));
+            Pay(req, "Gold", cost);
             if (req.PInt(1) == 1)
                 Pay(req, "userItem.7", GInt("LiuHunDanShuLiang." + grade));
             Delete(req, "cards." + ids[1]);
