@@ -76,6 +76,14 @@ public class CardTests
         return null;
     }
 
+    // The row of that card in the shown list.
+    internal static CardListItemBase Row(int cardId)
+    {
+        foreach (CardListItemBase row in GameObject.Find("SNSCardApp").GetComponentsInChildren<CardListItemBase>())
+            if (row.cardInfo != null && row.cardInfo.ID == cardId) return row;
+        return null;
+    }
+
     // The control with this label under that page or pop-up.
     internal static AutoSpriteControlBase Under(Component root, string label)
     {
@@ -131,29 +139,51 @@ public class CardTests
         }
     }
 
+    // Home -> generals: one general sold for its price, then a general's details.
+    [Fact]
+    public void GeneralListSellsAGeneralAndShowsOne()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("huangzhong", Veteran);
+            int id = (int)account.User["ID"];
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_wujiang"));
+            run.Until(() => GameRun.Find<cCardBaoPage>() != null && Row(id * 1000 + 4) != null, "the general list");
+            run.Frames(3);
+            Assert.Contains("WU_JIANG_SHU     4/30\n", GameRun.Texts());
+            GameRun.Tap(Row(id * 1000 + 4).GetComponentsInChildren<StateButton>()[0]);
+            GameRun.Tap(GameRun.Button("QIAN_SAN"));
+            run.Until(() => GameRun.Find<QianSanPage>() != null, "the sell page");
+            run.Frames(3);
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => GameRun.Texts().Contains("CHU_SHOW_CHENG_GONG\n"), "the sold tip");
+            Assert.Null(account.User["cards"][(id * 1000 + 4).ToString()]);
+            Assert.Equal(5000 + 100, (int)account.User["Gold"]);
+            run.Until(() => GameRun.Find<cCardBaoPage>() != null && Row(id * 1000 + 3) != null, "the general list again");
+            run.Frames(3);
+            Assert.Contains("WU_JIANG_SHU     3/30\n", GameRun.Texts());
+            POINTER_INFO tap = new POINTER_INFO();
+            tap.evt = POINTER_INFO.INPUT_EVENT.TAP;
+            Row(id * 1000 + 3).cardButton.OnInput(tap);
+            run.Until(() => GameRun.Find<CardInfoUI>() != null, "the general's details");
+            run.Frames(3);
+            Assert.Contains("card 1003\n", GameRun.Texts());
+        }
+    }
+
     [Fact]
     public void Explore()
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("machao", Veteran);
+            GameServer.Server.Account account = run.AtHome("huangzhong", Veteran);
             int id = (int)account.User["ID"];
-            GameRun.Tap(GameRun.Button("MainPageInfo/xunlian"));
-            run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list");
-            run.Frames(3);
-            GameRun.Tap(RowButton(id * 1000 + 1, "JUE_XING"));
-            run.Frames(5);
-            Dump("a");
-            GameRun.Tap(GameRun.Button("CardGroupItem/ListSelect"));
-            GameRun.Tap(GameRun.Button("JUE_XING"));
-            run.Until(() => GameRun.Find<CombinationInfoUIMeths>() != null, "the awaken preview");
-            run.Frames(3);
-            Dump("b");
-            GameRun.Tap(GameRun.Button("QUE_DING"));
-            run.Until(() => GameRun.Find<MsgBoxPopWin>() != null, "the box");
-            run.Frames(2);
-            GameRun.Tap(Under(GameRun.Find<MsgBoxPopWin>(), "QUE_DING"));
-            try { run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "gain", 10); } finally { run.Frames(5); Dump("c"); }
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_wujiang"));
+            try { run.Until(() => GameRun.Find<cCardBaoPage>() != null, "the general list"); } finally { run.Frames(3); Dump("a"); }
+            POINTER_INFO tap = new POINTER_INFO();
+            tap.evt = POINTER_INFO.INPUT_EVENT.TAP;
+            Row(id * 1000 + 3).cardButton.OnInput(tap);
+            try { run.Until(() => GameRun.Find<CardInfoUI>() != null, "card info"); } finally { run.Frames(3); Dump("b"); }
         }
     }
 }
