@@ -1,0 +1,189 @@
+using System;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+public class CardTests
+{
+    // A player past the first guides, with training open.
+    internal static void Veteran(JsonObject user)
+    {
+        user["Level"] = 1;
+        foreach (string guide in new[] { "100", "200", "300" }) user["Guide"][guide] = 1;
+    }
+
+    static int CardCount(GameServer.Server.Account account)
+    {
+        return account.User["cards"].AsObject().Count;
+    }
+
+    // Home -> train -> the first card -> one vice card -> confirm: the vice card is fed to the main card.
+    static void ChooseTrainCards(GameRun run)
+    {
+        GameRun.Tap(GameRun.Button("MainPageInfo/xunlian"));
+        run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list");
+        run.Frames(3);
+        GameRun.Tap(GameRun.Button("XUN_LIAN"));
+        run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null, "the vice card list");
+        run.Frames(3);
+        GameRun.Tap(GameRun.Button("QIANG_HUA_UP_JING_YAN"));
+        GameRun.Tap(GameRun.Button("XUN_LIAN"));
+    }
+
+    [Fact]
+    public void TrainFeedsAViceCardToTheMainCard()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("guanyu", Veteran);
+            ChooseTrainCards(run);
+            run.Until(() => GameRun.Find<StrengthenInfoMeths>() != null, "the train preview");
+            run.Frames(3);
+            Assert.Contains("380\n", GameRun.Texts());
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => GameRun.Find<StrengthenResultMeths>() != null, "the train result");
+            run.Frames(5);
+            Assert.Contains("JING_YAN\n", GameRun.Texts());
+            Assert.Equal(3, CardCount(account));
+            Assert.Equal(5000 - 380, GameDataMng.UserInfo.Gold);
+            Assert.Equal(5000 - 380, (int)account.User["Gold"]);
+        }
+    }
+
+    [Fact]
+    public void TrainWithoutEnoughGoldOffersToSellGenerals()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("zhaoyun", user => { Veteran(user); user["Gold"] = 100; });
+            ChooseTrainCards(run);
+            run.Until(() => GameRun.Find<NoEnoughGold>() != null, "the not-enough-gold box");
+            run.Frames(3);
+            Assert.Contains("VICECARDSELECT_WRONG\n", GameRun.Texts());
+            Assert.False(run.Sent("userStrengthenCard"));
+            Assert.Equal(4, CardCount(account));
+        }
+    }
+
+    // The button with this label on the list row of that card.
+    internal static AutoSpriteControlBase RowButton(int cardId, string label)
+    {
+        foreach (CardListItemBase row in GameObject.Find("SNSCardApp").GetComponentsInChildren<CardListItemBase>())
+            if (row.cardInfo != null && row.cardInfo.ID == cardId)
+                foreach (AutoSpriteControlBase c in row.GetComponentsInChildren<AutoSpriteControlBase>())
+                    foreach (SpriteText text in c.GetComponentsInChildren<SpriteText>())
+                        if (text.Text == label) return c;
+        return null;
+    }
+
+    // The row of that card in the shown list.
+    internal static CardListItemBase Row(int cardId)
+    {
+        foreach (CardListItemBase row in GameObject.Find("SNSCardApp").GetComponentsInChildren<CardListItemBase>())
+            if (row.cardInfo != null && row.cardInfo.ID == cardId) return row;
+        return null;
+    }
+
+    // The control with this label under that page or pop-up.
+    internal static AutoSpriteControlBase Under(Component root, string label)
+    {
+        foreach (AutoSpriteControlBase c in root.GetComponentsInChildren<AutoSpriteControlBase>())
+            foreach (SpriteText text in c.GetComponentsInChildren<SpriteText>())
+                if (text.Text == label) return c;
+        return null;
+    }
+
+    static void Dump(string what)
+    {
+        System.Text.StringBuilder s = new System.Text.StringBuilder();
+        foreach (string name in new[] { "SNSCardApp", "Main Camera" })
+            foreach (AutoSpriteControlBase c in GameObject.Find(name).GetComponentsInChildren<AutoSpriteControlBase>())
+            {
+                s.Append(c.GetType().Name + " " + c.name + " [");
+                foreach (SpriteText t in c.GetComponentsInChildren<SpriteText>()) s.Append(t.Text + "|");
+                s.Append("] path=");
+                for (Transform p = c.transform.parent; p != null; p = p.parent) s.Append(p.name + "<");
+                s.Append("\n");
+            }
+        System.IO.File.WriteAllText("/tmp/je/" + what + ".txt", GameRun.Texts() + "\n----\n" + s + "\n----\n" + string.Join("\n", EngineHost.Errors));
+    }
+
+    // Home -> train -> awaken the leading general with the other general of its kind.
+    [Fact]
+    public void AwakenCombinesTwoGeneralsOfOneKind()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("machao", Veteran);
+            int main = (int)account.User["ID"] * 1000 + 1;
+            GameRun.Tap(GameRun.Button("MainPageInfo/xunlian"));
+            run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list");
+            run.Frames(3);
+            GameRun.Tap(RowButton(main, "JUE_XING"));
+            run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null, "the vice card list");
+            run.Frames(3);
+            GameRun.Tap(GameRun.Button("CardGroupItem/ListSelect"));
+            GameRun.Tap(GameRun.Button("JUE_XING"));
+            run.Until(() => GameRun.Find<CombinationInfoUIMeths>() != null, "the awaken preview");
+            run.Frames(3);
+            Assert.Contains("card 1001 awake\n", GameRun.Texts());
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => GameRun.Find<MsgBoxPopWin>() != null, "the unlevelled-material question");
+            run.Frames(2);
+            GameRun.Tap(Under(GameRun.Find<MsgBoxPopWin>(), "QUE_DING"));
+            run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "the awakened general");
+            Assert.Equal(1, (int)account.User["cards"][main.ToString()]["ComN"]);
+            Assert.Equal(1, GameDataMng.UserInfo.cards[main].ComN);
+            Assert.Equal(3, CardCount(account));
+            Assert.Equal(5000 - 1500, (int)account.User["Gold"]);
+        }
+    }
+
+    // Home -> generals: one general sold for its price, then a general's details.
+    [Fact]
+    public void GeneralListSellsAGeneralAndShowsOne()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("huangzhong", Veteran);
+            int id = (int)account.User["ID"];
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_wujiang"));
+            run.Until(() => GameRun.Find<cCardBaoPage>() != null && Row(id * 1000 + 4) != null, "the general list");
+            run.Frames(3);
+            Assert.Contains("WU_JIANG_SHU     4/30\n", GameRun.Texts());
+            GameRun.Tap(Row(id * 1000 + 4).GetComponentsInChildren<StateButton>()[0]);
+            GameRun.Tap(GameRun.Button("QIAN_SAN"));
+            run.Until(() => GameRun.Find<QianSanPage>() != null, "the sell page");
+            run.Frames(3);
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => GameRun.Texts().Contains("CHU_SHOW_CHENG_GONG\n"), "the sold tip");
+            Assert.Null(account.User["cards"][(id * 1000 + 4).ToString()]);
+            Assert.Equal(5000 + 100, (int)account.User["Gold"]);
+            run.Until(() => GameRun.Find<cCardBaoPage>() != null && Row(id * 1000 + 3) != null, "the general list again");
+            run.Frames(3);
+            Assert.Contains("WU_JIANG_SHU     3/30\n", GameRun.Texts());
+            POINTER_INFO tap = new POINTER_INFO();
+            tap.evt = POINTER_INFO.INPUT_EVENT.TAP;
+            Row(id * 1000 + 3).cardButton.OnInput(tap);
+            run.Until(() => GameRun.Find<CardInfoUI>() != null, "the general's details");
+            run.Frames(3);
+            Assert.Contains("card 1003\n", GameRun.Texts());
+        }
+    }
+
+    [Fact]
+    public void Explore()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("huangzhong", Veteran);
+            int id = (int)account.User["ID"];
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_wujiang"));
+            try { run.Until(() => GameRun.Find<cCardBaoPage>() != null, "the general list"); } finally { run.Frames(3); Dump("a"); }
+            POINTER_INFO tap = new POINTER_INFO();
+            tap.evt = POINTER_INFO.INPUT_EVENT.TAP;
+            Row(id * 1000 + 3).cardButton.OnInput(tap);
+            try { run.Until(() => GameRun.Find<CardInfoUI>() != null, "card info"); } finally { run.Frames(3); Dump("b"); }
+        }
+    }
+}
