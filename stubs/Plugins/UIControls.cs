@@ -61,13 +61,23 @@ public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
         }
     }
 
-    // The label's text when the control has a label, else its own.
+    // The label's text when the control has a label, else its own. A text given to a control without a label
+    // makes one, a child "control_text" centred on the control, as EZ GUI does.
     public virtual string Text
     {
         get { return m_spriteText != null ? m_spriteText.Text : text; }
         set
         {
             text = value;
+            if (m_spriteText == null && !string.IsNullOrEmpty(value))
+            {
+                GameObject go = new GameObject("control_text");
+                go.transform.parent = transform;
+                go.transform.localPosition = Vector3.zero;
+                m_spriteText = go.AddComponent<SpriteText>();
+                m_spriteText.anchor = SpriteText.Anchor_Pos.Middle_Center;
+                m_spriteText.alignment = SpriteText.Alignment_Type.Center;
+            }
             if (m_spriteText != null)
                 m_spriteText.Text = value;
         }
