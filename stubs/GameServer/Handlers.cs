@@ -180,8 +180,9 @@ namespace GameServer
                 ["ID"] = id, ["OrgCardID"] = orgCardId, ["OwnerUserID"] = Int(req.Account, "ID"), ["Exp"] = 0,
                 ["UseStatus"] = 0, ["Skill"] = GInt("CardAllInfo." + orgCardId + ".OrgSkill"), ["Equip1"] = 0, ["Equip2"] = 0, ["ComN"] = 0,
             });
+            // keyed and valued by the card, as the album reads it both ways (CardPhotoPanel, PhotoListItemWujiangImp)
             if (Int(req.Account, "userHasBeenCards." + orgCardId) == 0)
-                Set(req, "userHasBeenCards." + orgCardId, 1);
+                Set(req, "userHasBeenCards." + orgCardId, orgCardId);
             return id;
         }
 

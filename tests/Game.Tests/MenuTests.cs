@@ -26,4 +26,26 @@ public class MenuTests
             Assert.Null(GameRun.Find<SettingPage>());
         }
     }
+
+    // The album from the home page's icon strip: a set whose generals were all owned gives its reward once;
+    // a set not yet complete cannot be claimed.
+    [Fact]
+    public void AlbumGivesTheRewardOfACompleteSet()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("album1");
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_tujian"));
+            run.Until(() => GameRun.Texts().Contains("album 2"), "the album's sets");
+            AutoSpriteControlBase[] claims = System.Array.FindAll(GameRun.Find<PhotoInfoUI>().GetComponentsInChildren<AutoSpriteControlBase>(),
+                c => c.name == "CommonBtnUI/tex_button" && c.gameObject.GetComponentInChildren<SpriteText>().Text == "FINISH");
+            Assert.Equal(2, claims.Length);
+            Assert.False(claims[1].controlIsEnabled);
+            GameRun.Tap(claims[0]);
+            run.Until(() => GameRun.Texts().Contains("PHOTO_REWARD_FINISH"), "the reward tip");
+            Assert.Equal(5200, GameDataMng.UserInfo.Gold);
+            Assert.Equal(1, (int)account.User["illCompleted"]["1"]);
+            Assert.DoesNotContain("album 1\n", GameRun.Texts());
+        }
+    }
 }
