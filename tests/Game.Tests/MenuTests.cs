@@ -1,0 +1,51 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuTests
+{
+    // Settings from the home page's icon strip: switching the music off is kept; logging out asks first and
+    // then goes back to the login page.
+    [Fact]
+    public void SettingsSwitchTheMusicAndLogOut()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("settings1");
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_xitong"));
+            run.Until(() => GameRun.Find<SettingPage>() != null, "the settings page");
+            run.Frames(2);
+            StateButton music = GameRun.Find<SettingPage>().transform.FindChild("Kuang_BG/Settings/bgMusic").gameObject.GetComponentInChildren<StateButton>();
+            GameRun.Tap(music);
+            Assert.Equal(0, PlayerPrefs.GetInt("EnableBGM", 1));
+            GameRun.Tap(music);
+            Assert.Equal(1, PlayerPrefs.GetInt("EnableBGM", 1));
+            GameRun.Tap(GameRun.Button("DENG_CHU"));
+            run.Until(() => GameRun.Texts().Contains("SHI_FOU_DENG_CHU"), "the log-out question");
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => GameRun.Find<LoadingUIMeths>() != null, "the login page");
+            Assert.Null(GameRun.Find<SettingPage>());
+        }
+    }
+
+    // The album from the home page's icon strip: a set whose generals were all owned gives its reward once;
+    // a set not yet complete cannot be claimed.
+    [Fact]
+    public void AlbumGivesTheRewardOfACompleteSet()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("album1");
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_tujian"));
+            run.Until(() => GameRun.Texts().Contains("album 2"), "the album's sets");
+            AutoSpriteControlBase[] claims = System.Array.FindAll(GameRun.Find<PhotoInfoUI>().GetComponentsInChildren<AutoSpriteControlBase>(),
+                c => c.name == "CommonBtnUI/tex_button" && c.gameObject.GetComponentInChildren<SpriteText>().Text == "FINISH");
+            Assert.Equal(2, claims.Length);
+            Assert.False(claims[1].controlIsEnabled);
+            GameRun.Tap(claims[0]);
+            run.Until(() => GameRun.Texts().Contains("PHOTO_REWARD_FINISH"), "the reward tip");
+            Assert.Equal(5200, GameDataMng.UserInfo.Gold);
+            Assert.Equal(1, (int)account.User["illCompleted"]["1"]);
+            Assert.DoesNotContain("album 1\n", GameRun.Texts());
+        }
+    }
+}
