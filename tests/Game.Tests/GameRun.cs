@@ -40,6 +40,9 @@ public sealed class GameRun : IDisposable
         }
         else
         {
+            // What the last test left open on top (message boxes) goes first, then the game's own log-out.
+            PopWindowRoot.instance.DestroyAllChildren();
+            Frames(2);
             LoginHistory.Instance().Clear();
             SNSCardApp.instance.reset();
             PagesRoot.CreatePageAtRoot<LoadingUIMeths>();

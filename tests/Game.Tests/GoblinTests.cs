@@ -6,27 +6,9 @@ using Xunit;
 // Goblin, the in-house sprite system of 001_part, and GB_Res, its reference-counted texture cache,
 // as the pages use them; the textures come from a temporary Resources folder.
 [Collection("Engine")]
-public class GoblinTests : IDisposable
+public class GoblinTests
 {
     const float k = Goblin.kPixelToWorld;
-    readonly string root;
-    readonly string oldRoot;
-
-    public GoblinTests()
-    {
-        root = Path.Combine(Path.GetTempPath(), "goblin_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(root);
-        File.WriteAllText(Path.Combine(root, "art.txt"),
-            "comm/bg_Fang 8 8\ncomm/SkillBG 54 54\nTiaoZhan/trea_bg 98 97\nTreasure/longyin 128 128\ntest/Square 54 54\n");
-        oldRoot = Resources.Root;
-        Resources.Root = root;
-    }
-
-    public void Dispose()
-    {
-        Resources.Root = oldRoot;
-        Directory.Delete(root, true);
-    }
 
     static void AssertRect(Rect expected, Rect actual)
     {
@@ -115,32 +97,46 @@ public class GoblinTests : IDisposable
     [Fact]
     public void TexturesAreSharedAndReleasedByCount()
     {
-        Assert.Equal(0, GB_Res.Inst.CreateTexture("BtnTexture/NoSuchLabel", false));
-        Assert.Null(GB_Res.Inst.GetTextureById(0));
-        AssertRect(new Rect(0, 0, 0, 0), GB_Res.Inst.GetTextureRectById(0));
-        GB_Res.Inst.ReleaseTexture(0);
-        GB_Res.Inst.ReleaseTexture(-1);
+        // A texture of its own, in a Resources folder of its own, so that no page holds it.
+        string root = Path.Combine(Path.GetTempPath(), "goblin_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(root);
+        File.WriteAllText(Path.Combine(root, "art.txt"), "test/Square 54 54\n");
+        string oldRoot = Resources.Root;
+        Resources.Root = root;
+        try
+        {
+            Assert.Equal(0, GB_Res.Inst.CreateTexture("BtnTexture/NoSuchLabel", false));
+            Assert.Null(GB_Res.Inst.GetTextureById(0));
+            AssertRect(new Rect(0, 0, 0, 0), GB_Res.Inst.GetTextureRectById(0));
+            GB_Res.Inst.ReleaseTexture(0);
+            GB_Res.Inst.ReleaseTexture(-1);
 
-        int id = GB_Res.Inst.CreateTexture("test/Square", true);
-        Assert.True(id > 0);
-        Assert.Equal(id, GB_Res.Inst.CreateTexture("test/Square"));
-        // Names are looked up without regard to case, as the code spells some in several ways.
-        int otherSpelling = GB_Res.Inst.CreateTexture("Test/square");
-        Assert.Same(GB_Res.Inst.GetTextureById(id), GB_Res.Inst.GetTextureById(otherSpelling));
-        GB_Res.Inst.ReleaseTexture(otherSpelling);
-        AssertRect(new Rect(0, 0, 54, 54), GB_Res.Inst.GetTextureRectById(id));
-        Assert.Equal("test/Square", GB_Res.Inst.GetTextureNameById(id));
+            int id = GB_Res.Inst.CreateTexture("test/Square", true);
+            Assert.True(id > 0);
+            Assert.Equal(id, GB_Res.Inst.CreateTexture("test/Square"));
+            // Names are looked up without regard to case, as the code spells some in several ways.
+            int otherSpelling = GB_Res.Inst.CreateTexture("Test/square");
+            Assert.Same(GB_Res.Inst.GetTextureById(id), GB_Res.Inst.GetTextureById(otherSpelling));
+            GB_Res.Inst.ReleaseTexture(otherSpelling);
+            AssertRect(new Rect(0, 0, 54, 54), GB_Res.Inst.GetTextureRectById(id));
+            Assert.Equal("test/Square", GB_Res.Inst.GetTextureNameById(id));
 
-        // A Goblin holds its own reference and gives it back when destroyed.
-        Goblin goblin = Goblin.CreateSimple(new GameObject("page").transform, Vector3.zero, "test/Square");
-        Assert.Equal(id, goblin.M_GBInfo.Cells[0].AnimFrames[0].texId);
-        UnityEngine.Object.DestroyImmediate(goblin.gameObject);
+            // A Goblin holds its own reference and gives it back when destroyed.
+            Goblin goblin = Goblin.CreateSimple(new GameObject("page").transform, Vector3.zero, "test/Square");
+            Assert.Equal(id, goblin.M_GBInfo.Cells[0].AnimFrames[0].texId);
+            UnityEngine.Object.DestroyImmediate(goblin.gameObject);
 
-        GB_Res.Inst.ReleaseTexture(id);
-        Assert.NotNull(GB_Res.Inst.GetTextureById(id));
-        GB_Res.Inst.ReleaseTexture(id);
-        Assert.Null(GB_Res.Inst.GetTextureById(id));
-        Assert.Null(GB_Res.Inst.GetTextureNameById(id));
+            GB_Res.Inst.ReleaseTexture(id);
+            Assert.NotNull(GB_Res.Inst.GetTextureById(id));
+            GB_Res.Inst.ReleaseTexture(id);
+            Assert.Null(GB_Res.Inst.GetTextureById(id));
+            Assert.Null(GB_Res.Inst.GetTextureNameById(id));
+        }
+        finally
+        {
+            Resources.Root = oldRoot;
+            Directory.Delete(root, true);
+        }
     }
 
     [Fact]
