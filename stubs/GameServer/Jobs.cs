@@ -160,6 +160,7 @@ namespace GameServer
                 ["Event"] = ev,
             };
             JsonObject pending = new JsonObject { ["Stage"] = id, ["Event"] = ev };
+            if (ev == "NoEvent") reply["GetGold"] = gold.ToString();
             if (ev == "GoldEvent") reply["GetGold"] = (pending["Gold"] = gold / 2).ToString();
             if (ev == "YuanBaoEvent") reply["GetYuanBao"] = (pending["YuanBao"] = 1 + random.Next(3)).ToString();
             if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + ToInt(stage["BigMapID"]) + ".AreaCityID.1")) };
@@ -190,6 +191,9 @@ namespace GameServer
                 ["ID"] = stageId, ["MapInfoID"] = stageId, ["Complete"] = complete, ["Find1"] = 0, ["Find2"] = 0, ["Find3"] = 0,
                 ["IsRecovery"] = Int(req.Account, "userCrossing." + stageId + ".IsRecovery"),
             });
+            // a cleared stage opens the next: the client lists a normal stage only once it has a record
+            if (complete >= 100 && G("MapInfoList." + (stageId + 1)) != null && At(req.Account.User, "userCrossing." + (stageId + 1)) == null)
+                Crossed(req, stageId + 1, 0);
         }
 
         // [stageIndex, EventType] settles the event the stage run met; [StageID, EventName, EventParam] is the
