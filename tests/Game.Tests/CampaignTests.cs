@@ -1,0 +1,136 @@
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+public class CampaignTests
+{
+    static JsonObject Crossing(int stage, int complete)
+    {
+        return new JsonObject { ["ID"] = stage, ["MapInfoID"] = stage, ["Complete"] = complete, ["Find1"] = 0, ["Find2"] = 0, ["Find3"] = 0, ["IsRecovery"] = 0 };
+    }
+
+    // From the home page to the first chapter's stage list.
+    static void OpenStageList(GameRun run)
+    {
+        GameRun.Tap(GameRun.Button("MainPageInfo/ChuangGuan"));
+        run.Until(() => GameRun.Button("JIN_RU") != null && GameRun.Texts().Contains("[#84D8DA]map 1\n"), "the world map's chapter 1");
+        GameRun.Tap(GameRun.Button("JIN_RU"));
+        run.Until(() => GameRun.Find<cStageListUiPage>() != null && GameRun.Find<cStageListItem>() != null, "the stage list");
+        run.Frames(2);
+    }
+
+    // Campaign: the world map, the chapter's stages, a run of stage 1-1 that costs its stamina and gives its
+    // exp, gold and a fifth of its completion.
+    [Fact]
+    public void RunningAStageSpendsStaminaAndGivesExpGoldAndProgress()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("campaigner");
+            OpenStageList(run);
+            GameRun.Tap(GameRun.Button("CHUANG_DANG_QIAN"));
+            run.Until(() => GameRun.Texts().Contains("WAN_CHENG 20%"), "the stage run");
+            Assert.True(run.Sent("userCrossing/userEnterCrossing"));
+            Assert.Equal(20, GameDataMng.UserInfo.userCrossing[1].Complete);
+            Assert.Equal(28, GameDataMng.UserInfo.Energy);
+            Assert.Equal(20, GameDataMng.UserInfo.Exp);
+            Assert.True(GameDataMng.UserInfo.Gold >= 5050);
+            Assert.Contains("1-1-1  stage 1-1\n", GameRun.Texts());
+        }
+    }
+
+    // Battle: the chapter's boss stage is a battle played back from the server's rounds; skipping it shows the
+    // result page, whose continue leads back to the stages.
+    [Fact]
+    public void BossStageBattlePlaysBackAndShowsTheResult()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("bossfighter", user =>
+            {
+                user["userCrossing"]["1"] = Crossing(1, 100);
+                user["userCrossing"]["2"] = Crossing(2, 100);
+            });
+            OpenStageList(run);
+            Assert.Contains("GUAN_KA1-1-3  card 1003\n", GameRun.Texts());
+            GameRun.Tap(GameRun.Button("ZHAN_DOU"));
+            run.Until(() => GameRun.Find<BattlePage>() != null && GameRun.Button("TIAO_GUO") != null, "the battle");
+            Assert.Contains("bossfighter\n", GameRun.Texts());
+            run.Frames(20);
+            GameRun.Tap(GameRun.Button("TIAO_GUO"));
+            run.Until(() => GameRun.Find<FightResultMeths>() != null, "the result page");
+            FightResultMeths result = GameRun.Find<FightResultMeths>();
+            Assert.Equal(result.fightResult.IsWin(), GameDataMng.UserInfo.userCrossing.ContainsKey(3));
+            run.Frames(2);
+            GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
+            run.Until(() => GameRun.Find<cStageListUiPage>() != null || GameRun.Find<cMapMainUI>() != null, "the stages again");
+        }
+    }
+
+    // Refill: with too little stamina for the stage the refill page opens instead of the run; an energy drug
+    // from the bag fills stamina up.
+    [Fact]
+    public void TooLittleStaminaOpensTheRefillPageWhereAnEnergyDrugHelps()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("tiredone", user => user["Energy"] = 1);
+            OpenStageList(run);
+            GameRun.Tap(GameRun.Button("CHUANG_DANG_QIAN"));
+            run.Until(() => GameRun.Find<TiLiJunLingBuZuPage>() != null, "the refill page");
+            run.Frames(2);
+            Assert.False(run.Sent("userCrossing/userEnterCrossing"));
+            GameRun.Tap(GameRun.Button("SHI_YONG"));
+            run.Until(() => run.Sent("userItem/useItem") && GameRun.Find<TiLiJunLingBuZuPage>() == null, "the drug used");
+            Assert.Equal(11, GameDataMng.UserInfo.Energy);
+            Assert.Equal(1, GameDataMng.UserInfo.userItem[4]);
+        }
+    }
+
+    // Refill without a drug: buying one with too little yuanbao offers recharge and sends nothing.
+    [Fact]
+    public void BuyingADrugWithTooLittleYuanbaoOffersRecharge()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("poortired", user =>
+            {
+                user["Energy"] = 1;
+                user["YuanBao"] = 5;
+                user["userItem"].AsObject().Remove("4");
+            });
+            OpenStageList(run);
+            GameRun.Tap(GameRun.Button("CHUANG_DANG_QIAN"));
+            run.Until(() => GameRun.Find<TiLiJunLingBuZuPage>() != null, "the refill page");
+            run.Frames(2);
+            Assert.False(GameRun.Button("SHI_YONG").controlIsEnabled);
+            GameRun.Tap(GameRun.Button("GOU_MAI"));
+            run.Until(() => GameRun.Texts().Contains("YUAN_BAO_BU_ZU"), "the recharge offer");
+            Assert.NotNull(GameRun.Button("CHONG_ZHI"));
+            Assert.False(run.Sent("userItem/shopBuyItem"));
+            Assert.Equal(5, GameDataMng.UserInfo.YuanBao);
+            GameRun.Tap(GameRun.Button("FAN_HUI"));
+            run.Until(() => !GameRun.Texts().Contains("YUAN_BAO_BU_ZU"), "the offer closed");
+        }
+    }
+
+    // Level-up: a stage's exp that crosses the level's mark brings the server's level-up box with the new
+    // level's reward; its continue closes it.
+    [Fact]
+    public void StageExpPastTheMarkShowsTheLevelUpBox()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("levelledup", user => user["Exp"] = 95);
+            OpenStageList(run);
+            GameRun.Tap(GameRun.Button("CHUANG_DANG_QIAN"));
+            run.Until(() => GameRun.Find<cUpgradePage>() != null, "the level-up box");
+            run.Frames(2);
+            Assert.Equal(1, GameDataMng.UserInfo.Level);
+            Assert.Contains("GONG_XI_ZHU_GONG_SHENG_JI\n", GameRun.Texts());
+            Assert.Contains("TI_LI_SHANG_XIAN_ZHI   28 -> COMMON_GREEN30\n", GameRun.Texts());
+            GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
+            run.Until(() => GameRun.Find<cUpgradePage>() == null, "the box closed");
+        }
+    }
+}
