@@ -603,7 +603,7 @@ namespace GameServer
             {
                 ["FriendID"] = Int(other, "ID"), ["Intimacy"] = ToInt(mine?["Intimacy"]), ["MainCardID"] = MainCardId(other),
                 ["NickName"] = (string)other.User["NickName"], ["Level"] = Int(other, "Level"), ["Toast"] = ToInt(mine?["Toast"]),
-                ["Present"] = 0, ["harm"] = 0, ["Soul"] = Int(other, "TSoul"), ["Vip"] = Int(other, "Vip"),
+                ["Present"] = ToInt(mine?["Present"]), ["harm"] = 0, ["Soul"] = Int(other, "TSoul"), ["Vip"] = Int(other, "Vip"),
             };
         }
 
@@ -778,19 +778,25 @@ namespace GameServer
             req.Result(Result("Succeed"));
         }
 
-        // [friendId, cardId]: a card given to a friend, as a gift message the friend takes.
+        // [friendId, cardIds]: cards given to a friend (once a day), as gift messages the friend takes.
         void Present(Request req)
         {
             Account other = FindId(req.PInt(0));
-            int card = req.PInt(1);
-            JsonNode row = At(req.Account.User, "cards." + card);
-            if (other == null || row == null || ToInt(row["UseStatus"]) != 0)
+            string[] cards = req.P(1).Split(',', StringSplitOptions.RemoveEmptyEntries);
+            string friend = "friendsList." + req.PInt(0);
+            if (other == null || At(req.Account.User, friend) == null || Int(req.Account, friend + ".Present") != 0 || cards.Length == 0
+                || cards.Any(card => At(req.Account.User, "cards." + card) == null || Int(req.Account, "cards." + card + ".UseStatus") != 0))
             {
                 req.Result(Result("Failure"));
                 return;
             }
-            Delete(req, "cards." + card);
-            Mail(other, "Gift", new JsonObject { ["ID"] = ++orders, ["Type"] = 2, ["Name"] = (string)req.Account.User["NickName"], ["Vip"] = Int(req.Account, "Vip"), ["Content"] = "", ["Params"] = ToInt(row["OrgCardID"]) });
+            foreach (string card in cards)
+            {
+                JsonNode row = At(req.Account.User, "cards." + card);
+                Delete(req, "cards." + card);
+                Mail(other, "Gift", new JsonObject { ["ID"] = ++orders, ["Type"] = 2, ["Name"] = (string)req.Account.User["NickName"], ["Vip"] = Int(req.Account, "Vip"), ["Content"] = "", ["Params"] = ToInt(row["OrgCardID"]) });
+            }
+            Set(req, friend + ".Present", 1);
             req.Result(Result("Succeed"));
         }
 

@@ -105,4 +105,51 @@ public class FriendTests
             Assert.NotNull(GameRun.Button("JING_JIU"));
         }
     }
+
+    // The gift page (which only the old friends page's rows open, MainMenuMeths.SetBtnCardGiftSelsected):
+    // a chosen card goes to the friend, who finds it among their gift messages.
+    [Fact]
+    public void GiveACardToAFriend()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account friend = run.Server.CreateAccount("sunquan", "secret1", "sunquan", "sq@example.com", false);
+            GameServer.Server.Account me = run.AtHome("sunce", user => MakeFriends(user, friend));
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_haoyou"));
+            run.Until(() => GameRun.Button("JING_JIU") != null, "the friend's row");
+            MainMenuMeths.Inst.SetBtnCardGiftSelsected(GameDataMng.UserInfo.friendsList.Values.First());
+            run.Until(() => GameRun.Find<GiftPage>() != null && GameObject.Find("CardItem") != null, "the gift page");
+            run.Frames(2);
+            foreach (GiftPageItem card in GameRun.Find<GiftPage>().GetComponentsInChildren<GiftPageItem>())
+                GameRun.Tap(card.SelectBtn);
+            GameRun.Tap(GameRun.Button("queding"));
+            run.Until(() => GameRun.Button("QUE_DING") != null, "the confirmation");
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => run.Sent("userFriends/present") && GameRun.Find<NewHaoYouPage>() != null && GameRun.Button("JING_JIU") != null, "the present and the friends page again");
+            Assert.Equal(2, GameDataMng.UserInfo.cards.Count);
+            Assert.Equal(2, friend.Mail["Gift"].Count);
+            Assert.Equal(1, GameDataMng.UserInfo.friendsList[(int)friend.User["ID"]].Present);
+        }
+    }
+
+    // A friend already given cards today gets no more: the page says so and sends nothing.
+    [Fact]
+    public void NoSecondGiftOnTheSameDay()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account friend = run.Server.CreateAccount("daqiao", "secret1", "daqiao", "dq@example.com", false);
+            run.AtHome("xiaoqiao", user => { MakeFriends(user, friend); user["friendsList"][friend.User["ID"].ToString()]["Present"] = 1; });
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_haoyou"));
+            run.Until(() => GameRun.Button("JING_JIU") != null, "the friend's row");
+            MainMenuMeths.Inst.SetBtnCardGiftSelsected(GameDataMng.UserInfo.friendsList.Values.First());
+            run.Until(() => GameRun.Find<GiftPage>() != null && GameObject.Find("CardItem") != null, "the gift page");
+            run.Frames(2);
+            GameRun.Tap(GameRun.Find<GiftPage>().GetComponentsInChildren<GiftPageItem>()[0].SelectBtn);
+            GameRun.Tap(GameRun.Button("queding"));
+            run.Until(() => GameRun.Texts().Contains("JIN_TIAN_YI_JING_SONG"), "the tip");
+            Assert.False(run.Sent("userFriends/present"));
+            Assert.Equal(4, GameDataMng.UserInfo.cards.Count);
+        }
+    }
 }
