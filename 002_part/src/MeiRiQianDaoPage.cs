@@ -91,6 +91,7 @@ class MeiRiQianDaoPage : PageBase
 	void CreateBottom()
 	{
 		btn = ComUICtrl.CreateTexButton(gameObject, new Vector3(0, -76, -1), backAction, edStr.Inst.GetStr("FINISH"), "CommonBtnUI/red_button", SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center).Btn;
+		wenzi = Goblin.CreateSimple(bg.transform, new Vector3(0, -55f, -10), "HuoDong/wenzi_1");
 		SetBottomItem();
 
 		// The server is asked only while today's reward is undone; otherwise today's slot is

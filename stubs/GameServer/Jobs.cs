@@ -66,7 +66,8 @@ namespace GameServer
             // tasks and one-time rewards
             h["DailyTask/getTaskList"] = GetTaskList;
             h["DailyTask/acceptTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 0, t => t["isAccept"] = 1);
-            h["DailyTask/finishTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 1 && ToInt(t["num"]) >= GInt("DailyTask." + req.P(0) + ".Number"), t => t["isFinish"] = 1);
+            // finishing at once costs TaskDailyYuanbao (the page asks SHI_FOU_LI_JI_WAN_CHENG with that price)
+            h["DailyTask/finishTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 1 && Int(req.Account, "taskNum") < GInt("TaskMaxNum") && Pay(req, "YuanBao", GInt("TaskDailyYuanbao")), t => { t["isFinish"] = 1; t["num"] = GInt("DailyTask." + req.P(0) + ".Number"); });
             h["DailyTask/abandonTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 1, t => { t["isAccept"] = 0; t["num"] = 0; });
             h["award/getTaskAward"] = GetTaskAward;
             h["TaskNovice/showTaskNovice"] = req => req.Result(new JsonObject { ["Novice"] = NoviceState(req.Account), ["isOldPlayer"] = G("TaskNovice." + Int(req.Account, "NoviceRound")) == null ? 1 : 0 });
@@ -916,7 +917,7 @@ namespace GameServer
         {
             JsonObject tasks = Tasks(req, false);
             JsonNode task = tasks[req.P(0)];
-            if (task == null || ToInt(task["isFinish"]) != 1)
+            if (task == null || ToInt(task["isFinish"]) != 1 && ToInt(task["num"]) < GInt("DailyTask." + req.P(0) + ".Number"))
             {
                 req.Result(Result("Failure"));
                 return;
