@@ -162,7 +162,7 @@ namespace GameServer
             JsonObject pending = new JsonObject { ["Stage"] = id, ["Event"] = ev };
             if (ev == "GoldEvent") reply["GetGold"] = (pending["Gold"] = gold / 2).ToString();
             if (ev == "YuanBaoEvent") reply["GetYuanBao"] = (pending["YuanBao"] = 1 + random.Next(3)).ToString();
-            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + ToInt(stage["BigMapID"]) + ".AreaCityID.1")) };
+            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + ToInt(stage["BigMapID"]) + ".AreaCityID.0")) };
             if (ev == "StrangerEvent")
             {
                 Account other = Accounts.FirstOrDefault(a => a != req.Account && a.User["NickName"] != null);
