@@ -1,0 +1,87 @@
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+public class ChallengeTests
+{
+    // A player of that level who has seen the guides of the raid, the arena and the boss challenge.
+    internal static void Veteran(JsonObject user, int level)
+    {
+        user["Level"] = level;
+        foreach (string guide in new[] { "100", "200", "300", "302" })
+            user["Guide"][guide] = 1;
+    }
+
+    static void BothParts(JsonObject user)
+    {
+        Veteran(user, 4);
+        user["treasureScrap"]["1"] = new JsonObject { ["ID"] = 1, ["Amount"] = 1 };
+        user["treasureScrap"]["2"] = new JsonObject { ["ID"] = 2, ["Amount"] = 1 };
+    }
+
+    // Job 22: the two parts of a treasure summon its boss, which is then attacked with an order.
+    [Fact]
+    public void SummonedBossIsAttackedWithAnOrder()
+    {
+        using (GameRun run = new GameRun())
+        {
+            JsonObject user = run.AtHome("caocao", BothParts).User;
+            GameRun.Tap(GameRun.Button("MainPageInfo/tiaozhan"));
+            run.Until(() => GameRun.Button("WU_HUN_ZHAO_HUAN") != null, "the challenge's home");
+            GameRun.Tap(GameRun.Button("WU_HUN_ZHAO_HUAN"));
+            run.Until(() => GameRun.Find<TreasureNode>() != null && GameRun.Button("TiaoZhan/zhanchangbg") != null, "the summon list");
+            GameRun.Tap(GameRun.Button("TiaoZhan/zhanchangbg"));
+            run.Until(() => GameRun.Button("TiaoZhan/btn_attack") != null, "the boss");
+            Assert.Equal(0, (int)user["treasureScrap"]["1"]["Amount"]);
+            GameRun.Tap(GameRun.Button("TiaoZhan/btn_attack"));
+            run.Until(() => GameRun.Texts().Contains("FA_DONG_GONG_JI"), "the attack's damage");
+            Assert.Equal(9, (int)user["AttackNum"]);
+            int hpLeft = (int)user["bossData"]["hpLeft"];
+            Assert.True(hpLeft < 2000);
+            Assert.Contains(hpLeft + "/2000\n", GameRun.Texts());
+        }
+    }
+
+    // Job 22, without orders: the attack opens the page that refills them, and nothing is sent.
+    [Fact]
+    public void BossAttackWithoutOrdersOffersToRefillThem()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("sunquan", user => { BothParts(user); user["AttackNum"] = 0; });
+            GameRun.Tap(GameRun.Button("MainPageInfo/tiaozhan"));
+            run.Until(() => GameRun.Button("WU_HUN_ZHAO_HUAN") != null, "the challenge's home");
+            GameRun.Tap(GameRun.Button("WU_HUN_ZHAO_HUAN"));
+            run.Until(() => GameRun.Find<TreasureNode>() != null && GameRun.Button("TiaoZhan/zhanchangbg") != null, "the summon list");
+            GameRun.Tap(GameRun.Button("TiaoZhan/zhanchangbg"));
+            run.Until(() => GameRun.Button("TiaoZhan/btn_attack") != null, "the boss");
+            GameRun.Tap(GameRun.Button("TiaoZhan/btn_attack"));
+            run.Until(() => GameRun.Find<TiLiJunLingBuZuPage>() != null, "the refill page");
+            Assert.False(run.Sent("BossAttack/myAttack"));
+        }
+    }
+
+    // Job 23: the daily rank and the season rank list the players by their boss points.
+    [Fact]
+    public void BossRanksListThePlayers()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("zhouyu", user => { Veteran(user, 4); user["BossIntergral"] = 100000; });
+            GameRun.Tap(GameRun.Button("MainPageInfo/tiaozhan"));
+            run.Until(() => GameRun.Button("TiaoZhan/tiao_chakan") != null, "the challenge's home");
+            GameRun.Tap(GameRun.Button("TiaoZhan/tiao_chakan"));
+            run.Until(() => GameRun.Find<DailyRankPanel>() != null, "the daily rank");
+            run.Frames(3);
+            Assert.True(run.Sent("BossSeasonRank/BossEveryDayRank"));
+            Assert.Contains("COMMON_YELLOWzhouyu\n", GameRun.Texts());
+            GameRun.Tap(GameRun.Button("FAN_HUI"));
+            run.Until(() => GameRun.Button("TiaoZhan/tiao_chakan") != null, "the challenge's home");
+            GameRun.Tap(GameObject.Find("SNSCardApp").GetComponentsInChildren<ImageButton>().Where(b => b.name == "TiaoZhan/tiao_chakan").ElementAt(1));
+            run.Until(() => GameRun.Find<BossRankListItem>() != null, "the season rank");
+            run.Frames(3);
+            Assert.Contains("zhouyu\nRANK:  1\n", GameRun.Texts());
+        }
+    }
+}
