@@ -1,0 +1,126 @@
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+public class ArenaTests
+{
+    // The main and vice cards at their top level, so that the player's team wins its fights.
+    static void Strong(JsonObject user)
+    {
+        ChallengeTests.Veteran(user, 4);
+        foreach (var card in user["cards"].AsObject())
+            card.Value["Exp"] = 900;
+    }
+
+    // Job 24: an arena fight from the opponent list, played back, costs a battle point and is kept in the history.
+    [Fact]
+    public void ArenaFightIsPlayedAndRecorded()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("guanyu", Strong);
+            GameRun.Tap(GameRun.Button("MainPageInfo/jingjichang"));
+            run.Until(() => GameRun.Find<BattlePersonListItem>() != null && GameRun.Button("TIAOZHAN") != null, "the arena's opponents");
+            GameRun.Tap(GameRun.Button("TIAOZHAN"));
+            run.Until(() => GameRun.Find<BattlePage>() != null, "the battle");
+            run.Until(() => GameRun.Find<FightResultMeths>() != null, "the battle's result", 60);
+            Assert.Equal(9, (int)account.User["BP"]);
+            Assert.StartsWith("won against ", (string)account.Pending["Arena"][0]["data"]);
+        }
+    }
+
+    // Job 24, below the arena's level: the locked button tells the level and the arena is not asked for.
+    [Fact]
+    public void ArenaIsLockedBelowItsLevel()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("liaohua", user => ChallengeTests.Veteran(user, 0));
+            GameRun.Tap(GameRun.Button("MainPageInfo/jingjichang"));
+            run.Frames(5);
+            Assert.Contains("MainMenu_JingJiChangWeiJieSuo", GameRun.Texts());
+            Assert.Null(GameRun.Find<ChallengeBattleUIMeths>());
+            Assert.False(run.Sent("arena"));
+        }
+    }
+
+    // Job 25: a raid on a player of the list, for a raid order, brings silver.
+    [Fact]
+    public void RaidOnAPlayerBringsSilver()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("zhangliao", Strong);
+            GameRun.Tap(GameRun.Button("MainPageInfo/taofa"));
+            run.Until(() => GameRun.Find<FightPersonListItem>() != null && GameRun.Button("TAO_FA") != null, "the raid list");
+            GameRun.Tap(GameRun.Button("TAO_FA"));
+            run.Until(() => GameRun.Texts().Contains("FIGHTRESULT_GAINGOLD"), "the battle's result", 60);
+            Assert.Equal(9, (int)account.User["FightNum"]);
+            Assert.True((int)account.User["Gold"] > 5000);
+        }
+    }
+
+    // Job 25, without raid orders: the raid opens the page that refills them, and nothing is sent.
+    [Fact]
+    public void RaidWithoutOrdersOffersToRefillThem()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("xuhuang", user => { ChallengeTests.Veteran(user, 4); user["FightNum"] = 0; });
+            GameRun.Tap(GameRun.Button("MainPageInfo/taofa"));
+            run.Until(() => GameRun.Find<FightPersonListItem>() != null && GameRun.Button("TAO_FA") != null, "the raid list");
+            GameRun.Tap(GameRun.Button("TAO_FA"));
+            run.Until(() => GameRun.Find<TiLiJunLingBuZuPage>() != null, "the refill page");
+            Assert.False(run.Sent("userFighting"));
+        }
+    }
+
+    static void ToCityFight(GameRun run)
+    {
+        GameRun.Tap(GameRun.Button("MainPageInfo/taofa"));
+        run.Until(() => GameRun.Button("Taofa_GongChengZhan") != null, "the raid page");
+        GameRun.Tap(GameRun.Button("Taofa_GongChengZhan"));
+        run.Until(() => GameRun.Button("CityFightUIInfo/xianjing") != null, "the city fight's map");
+    }
+
+    // Job 26: a city of the first area, chosen on the map, is fought for against one of its lords and gained.
+    [Fact]
+    public void CityIsGainedFromItsLord()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("dianwei", Strong);
+            ToCityFight(run);
+            GameRun.Tap(GameObject.Find("SNSCardApp").GetComponentsInChildren<ImageButton>().First(b => b.name.StartsWith("CityFightUIInfo/city_1_")));
+            run.Until(() => GameRun.Find<XuanZeChengZhuPage>() != null && GameRun.Button("TAO_FA") != null, "the city's lords");
+            GameRun.Tap(GameRun.Button("TAO_FA"));
+            run.Until(() => GameRun.Find<FightResultMeths>() != null, "the battle's result", 60);
+            Assert.Equal(10, (int)account.User["citys"]["1"]["PentAll"]);
+        }
+    }
+
+    // Job 26, traps: a held city takes no more traps than the player has; the rest stay held back.
+    [Fact]
+    public void TrapsAreSetOnlyAsFarAsThePlayerHasThem()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("xuchu", user =>
+            {
+                ChallengeTests.Veteran(user, 4);
+                user["userItem"]["34"] = 1;
+                user["citys"]["1"]["PentAll"] = 10;
+            });
+            ToCityFight(run);
+            GameRun.Tap(GameRun.Button("CityFightUIInfo/xianjing"));
+            run.Until(() => GameRun.Button("CommonBtnUI/bottonjia") != null, "the trap page");
+            GameRun.Tap(GameRun.Button("CommonBtnUI/bottonjia"));
+            GameRun.Tap(GameRun.Button("CommonBtnUI/bottonjia"));
+            GameRun.Tap(GameRun.Button("QUE_REN"));
+            run.Until(() => GameRun.Find<SetFuBingUIMeths>() == null, "the traps set");
+            Assert.Equal(1, (int)account.User["citys"]["1"]["Ambush"]);
+            Assert.Equal(0, (int?)account.User["userItem"]["34"] ?? 0);
+        }
+    }
+}
