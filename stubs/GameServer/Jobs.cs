@@ -980,8 +980,11 @@ namespace GameServer
                 return;
             }
             Set(req, "areaReward." + req.PInt(0), 1);
+            bool room = Obj(req.Account, "cards").Count < Int(req.Account, "MaxCardNum");
             GiveBag(req, ToInt(area["RewardID"]));
-            req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = ToInt(area["RewardVal"]).ToString() });
+            // the card gained, by its own ID (by its kind when the player had no room for it), as the page shows it
+            int card = room ? Obj(req.Account, "cards").Max(c => int.Parse(c.Key)) : ToInt(area["RewardVal"]);
+            req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = card.ToString() });
         }
 
         // ---- arena and raids -----------------------------------------------------------------------------------
@@ -1137,7 +1140,7 @@ namespace GameServer
             if (won && req.P(1) == "grabCity")
             {
                 Add(req, city + ".PentAll", 10);
-                battle["reward"]["AddCity"] = 10;
+                battle["reward"]["AddCity"] = req.PInt(2);
                 battle["reward"]["City"] = true;
             }
             if (other.Account != null)

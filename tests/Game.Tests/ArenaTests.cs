@@ -84,19 +84,30 @@ public class ArenaTests
         run.Until(() => GameRun.Button("CityFightUIInfo/xianjing") != null, "the city fight's map");
     }
 
-    // Job 26: a city of the first area, chosen on the map, is fought for against one of its lords and gained.
+    // Job 26: the last city of the first area is won from one of its lords; the area, now held, gives its card
+    // and the promotion it brings.
     [Fact]
-    public void CityIsGainedFromItsLord()
+    public void CityWonCompletesTheAreaAndPromotes()
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("dianwei", Strong);
+            GameServer.Server.Account account = run.AtHome("dianwei", user =>
+            {
+                Strong(user);
+                user["citys"]["1"]["PentAll"] = 100;
+                user["citys"]["2"]["PentAll"] = 190;
+            });
             ToCityFight(run);
-            GameRun.Tap(GameObject.Find("SNSCardApp").GetComponentsInChildren<ImageButton>().First(b => b.name.StartsWith("CityFightUIInfo/city_1_")));
+            GameRun.Tap(GameObject.Find("SNSCardApp").GetComponentsInChildren<ImageButton>().First(b => b.name.StartsWith("CityFightUIInfo/city_2_")));
             run.Until(() => GameRun.Find<XuanZeChengZhuPage>() != null && GameRun.Button("TAO_FA") != null, "the city's lords");
             GameRun.Tap(GameRun.Button("TAO_FA"));
-            run.Until(() => GameRun.Find<FightResultMeths>() != null, "the battle's result", 60);
-            Assert.Equal(10, (int)account.User["citys"]["1"]["PentAll"]);
+            run.Until(() => GameRun.Texts().Contains("HUO_DE_CHENG_CHI         [#71d000]city 2"), "the battle's result", 60);
+            Assert.Equal(200, (int)account.User["citys"]["2"]["PentAll"]);
+            GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
+            run.Until(() => GameRun.Find<GainCardInfoUI>() != null && GameRun.Button("DIAN_JI_PING_MU_JI_XU") != null, "the area's card");
+            Assert.Equal(1, (int)account.User["areaReward"]["1"]);
+            GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
+            run.Until(() => GameRun.Texts().Contains("GONG_XI_ZHU_GONG_JIN_SHENG"), "the promotion");
         }
     }
 
