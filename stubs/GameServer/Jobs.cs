@@ -164,7 +164,7 @@ namespace GameServer
             if (ev == "NoEvent") reply["GetGold"] = gold.ToString();
             if (ev == "GoldEvent") reply["GetGold"] = (pending["Gold"] = gold / 2).ToString();
             if (ev == "YuanBaoEvent") reply["GetYuanBao"] = (pending["YuanBao"] = 1 + random.Next(3)).ToString();
-            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + ToInt(stage["BigMapID"]) + ".AreaCityID.1")) };
+            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + ToInt(stage["BigMapID"]) + ".AreaCityID.0")) };
             if (ev == "StrangerEvent")
             {
                 Account other = Accounts.FirstOrDefault(a => a != req.Account && a.User["NickName"] != null);
@@ -991,8 +991,11 @@ namespace GameServer
                 return;
             }
             Set(req, "areaReward." + req.PInt(0), 1);
+            bool room = Obj(req.Account, "cards").Count < Int(req.Account, "MaxCardNum");
             GiveBag(req, ToInt(area["RewardID"]));
-            req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = ToInt(area["RewardVal"]).ToString() });
+            // the card gained, by its own ID (by its kind when the player had no room for it), as the page shows it
+            int card = room ? Obj(req.Account, "cards").Max(c => int.Parse(c.Key)) : ToInt(area["RewardVal"]);
+            req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = card.ToString() });
         }
 
         // ---- arena and raids -----------------------------------------------------------------------------------
@@ -1148,7 +1151,7 @@ namespace GameServer
             if (won && req.P(1) == "grabCity")
             {
                 Add(req, city + ".PentAll", 10);
-                battle["reward"]["AddCity"] = 10;
+                battle["reward"]["AddCity"] = req.PInt(2);
                 battle["reward"]["City"] = true;
             }
             if (other.Account != null)
