@@ -93,7 +93,7 @@ public class CardTests
         return null;
     }
 
-    static void Dump(string what)
+    internal static void Dump(string what)
     {
         System.Text.StringBuilder s = new System.Text.StringBuilder();
         foreach (string name in new[] { "SNSCardApp", "Main Camera" })
