@@ -470,7 +470,7 @@ namespace GameServer
         // ["", cardID]: enough shards of a card make the card.
         void UseCardShred(Request req)
         {
-            int cid = req.PInt(0), need = Math.Max(1, GInt("CardAllInfo." + cid + ".CShredMaxNum"));
+            int cid = req.PInt(0), need = Math.Max(1, GInt("CardAllInfo." + cid + ".CShred"));
             if (G("CardAllInfo." + cid) == null || !Pay(req, "userCardShred." + cid, need))
             {
                 req.Result(Result("Failure"));

@@ -171,19 +171,64 @@ public class CardTests
         }
     }
 
+    // Home -> bag -> shards: seven shards of general 1002 (five needed) make the general.
+    [Fact]
+    public void ShardsBecomeAGeneral()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("pangde", user => { Veteran(user); user["userCardShred"]["1002"] = 7; });
+            OpenShards(run);
+            GameRun.Tap(GameRun.Button("ZhaoMuUI/duihuan"));
+            run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "the new general");
+            run.Frames(3);
+            Assert.Contains("card 1002\n", GameRun.Texts());
+            Assert.Equal(2, (int)account.User["userCardShred"]["1002"]);
+            Assert.Equal(5, CardCount(account));
+        }
+    }
+
+    [Fact]
+    public void ShardsWithAFullRosterOfferToSellOrTrain()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("xuhuang", user => { Veteran(user); user["userCardShred"]["1002"] = 7; user["MaxCardNum"] = 4; });
+            OpenShards(run);
+            GameRun.Tap(GameRun.Button("ZhaoMuUI/duihuan"));
+            run.Until(() => GameRun.Find<NoEnoughGold>() != null, "the full-roster box");
+            run.Frames(3);
+            Assert.Contains("ZHAO_MU_WU_JIANG_YI_MANG\n", GameRun.Texts());
+            Assert.False(run.Sent("userItem/useCardShred"));
+            Assert.Equal(7, (int)account.User["userCardShred"]["1002"]);
+        }
+    }
+
+    static void OpenShards(GameRun run)
+    {
+        GameRun.Tap(GameRun.Button("MainPageInfo/ico_baoguo"));
+        run.Until(() => GameRun.Find<DaoJuPage>() != null, "the bag");
+        run.Frames(3);
+        GameRun.Tap(GameRun.Button("HU_FU"));
+        run.Until(() => GameRun.Button("ZhaoMuUI/duihuan") != null, "the shards");
+        run.Frames(3);
+        Assert.Contains("XU_YAO_HUN_PO\n5\n", GameRun.Texts());
+    }
+
     [Fact]
     public void Explore()
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("huangzhong", Veteran);
+            GameServer.Server.Account account = run.AtHome("pangde", user => { Veteran(user); user["userCardShred"]["1002"] = 7; user["userCardShred"]["1003"] = 2; });
             int id = (int)account.User["ID"];
-            GameRun.Tap(GameRun.Button("MainPageInfo/ico_wujiang"));
-            try { run.Until(() => GameRun.Find<cCardBaoPage>() != null, "the general list"); } finally { run.Frames(3); Dump("a"); }
-            POINTER_INFO tap = new POINTER_INFO();
-            tap.evt = POINTER_INFO.INPUT_EVENT.TAP;
-            Row(id * 1000 + 3).cardButton.OnInput(tap);
-            try { run.Until(() => GameRun.Find<CardInfoUI>() != null, "card info"); } finally { run.Frames(3); Dump("b"); }
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_baoguo"));
+            run.Until(() => GameRun.Find<DaoJuPage>() != null, "the bag");
+            run.Frames(3);
+            GameRun.Tap(GameRun.Button("HU_FU"));
+            try { run.Until(() => GameRun.Find<HuFuPanel>() != null, "shards"); } finally { run.Frames(5); Dump("a"); }
+            GameRun.Tap(GameRun.Button("ZhaoMuUI/duihuan"));
+            try { run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "gain", 15); } finally { run.Frames(5); Dump("b"); }
         }
     }
 }
