@@ -93,21 +93,6 @@ public class CardTests
         return null;
     }
 
-    internal static void Dump(string what)
-    {
-        System.Text.StringBuilder s = new System.Text.StringBuilder();
-        foreach (string name in new[] { "SNSCardApp", "Main Camera" })
-            foreach (AutoSpriteControlBase c in GameObject.Find(name).GetComponentsInChildren<AutoSpriteControlBase>())
-            {
-                s.Append(c.GetType().Name + " " + c.name + " [");
-                foreach (SpriteText t in c.GetComponentsInChildren<SpriteText>()) s.Append(t.Text + "|");
-                s.Append("] path=");
-                for (Transform p = c.transform.parent; p != null; p = p.parent) s.Append(p.name + "<");
-                s.Append("\n");
-            }
-        System.IO.File.WriteAllText("/tmp/je/" + what + ".txt", GameRun.Texts() + "\n----\n" + s + "\n----\n" + string.Join("\n", EngineHost.Errors));
-    }
-
     // Home -> train -> awaken the leading general with the other general of its kind.
     [Fact]
     public void AwakenCombinesTwoGeneralsOfOneKind()
@@ -213,22 +198,5 @@ public class CardTests
         run.Until(() => GameRun.Button("ZhaoMuUI/duihuan") != null, "the shards");
         run.Frames(3);
         Assert.Contains("XU_YAO_HUN_PO\n5\n", GameRun.Texts());
-    }
-
-    [Fact]
-    public void Explore()
-    {
-        using (GameRun run = new GameRun())
-        {
-            GameServer.Server.Account account = run.AtHome("pangde", user => { Veteran(user); user["userCardShred"]["1002"] = 7; user["userCardShred"]["1003"] = 2; });
-            int id = (int)account.User["ID"];
-            GameRun.Tap(GameRun.Button("MainPageInfo/ico_baoguo"));
-            run.Until(() => GameRun.Find<DaoJuPage>() != null, "the bag");
-            run.Frames(3);
-            GameRun.Tap(GameRun.Button("HU_FU"));
-            try { run.Until(() => GameRun.Find<HuFuPanel>() != null, "shards"); } finally { run.Frames(5); Dump("a"); }
-            GameRun.Tap(GameRun.Button("ZhaoMuUI/duihuan"));
-            try { run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "gain", 15); } finally { run.Frames(5); Dump("b"); }
-        }
     }
 }
