@@ -180,8 +180,9 @@ namespace GameServer
                 ["ID"] = id, ["OrgCardID"] = orgCardId, ["OwnerUserID"] = Int(req.Account, "ID"), ["Exp"] = 0,
                 ["UseStatus"] = 0, ["Skill"] = GInt("CardAllInfo." + orgCardId + ".OrgSkill"), ["Equip1"] = 0, ["Equip2"] = 0, ["ComN"] = 0,
             });
+            // keyed and valued by the card, as the album reads it both ways (CardPhotoPanel, PhotoListItemWujiangImp)
             if (Int(req.Account, "userHasBeenCards." + orgCardId) == 0)
-                Set(req, "userHasBeenCards." + orgCardId, 1);
+                Set(req, "userHasBeenCards." + orgCardId, orgCardId);
             return id;
         }
 
@@ -203,7 +204,7 @@ namespace GameServer
             int energy = Points(req.Account, "Energy");
             Set(req, "Level", level);
             SetPoints(req, "Energy", Math.Max(energy, MaxPoints(req.Account, "Energy")));
-            int friendsMax = 20 + GInt("VipInfoList." + Int(req.Account, "Vip") + ".HaoyouMaxAddend");
+            int friendsMax = GInt("VipInfoList." + Int(req.Account, "Vip") + ".HaoyouMaxAddend");
             req.Push("msgBox", new JsonObject
             {
                 ["boxName"] = "UpGradePopWin_p",

@@ -594,7 +594,7 @@ namespace GameServer
 
         int FriendsMax(Account account)
         {
-            return 20 + GInt("VipInfoList." + Int(account, "Vip") + ".HaoyouMaxAddend");
+            return GInt("VipInfoList." + Int(account, "Vip") + ".HaoyouMaxAddend");
         }
 
         JsonObject FriendInfo(Account other, JsonNode mine)
@@ -794,11 +794,11 @@ namespace GameServer
             req.Result(Result("Succeed"));
         }
 
-        // [buffId]: toast points buy a buff for its time.
+        // [buffId]: toast points (or yuanbao, for a buff of Type 2) buy a buff for its time.
         void UseToast(Request req)
         {
             JsonNode buff = G("ToastBuff." + req.PInt(0));
-            if (buff == null || !Pay(req, "ToastAdd", ToInt(buff["Toast"])))
+            if (buff == null || !Pay(req, ToInt(buff["Type"]) == 2 ? "YuanBao" : "ToastAdd", ToInt(buff["Toast"])))
             {
                 req.Result(Result("Failure"));
                 return;
@@ -1388,12 +1388,13 @@ namespace GameServer
 
         // ---- payment and sharing -------------------------------------------------------------------------------
 
-        // [orderId, receipt, Type]: a purchase is credited only when the payment was made (Paid, set by a test).
+        // [orderId, receipt, Type]: a purchase is credited only when the payment was made (Paid, set by a test);
+        // the reply is result{status} as RecordOrder's, 0 when paid.
         void AppStore(Request req)
         {
             if (!Paid)
             {
-                req.Result(Result("Failure"));
+                req.Result(new JsonObject { ["result"] = new JsonObject { ["status"] = 1 } });
                 return;
             }
             Add(req, "YuanBao", 100);
@@ -1403,7 +1404,7 @@ namespace GameServer
             int vip = GameData["VipInfoList"].AsObject().Where(v => Int(req.Account, "AccRecharge") >= ToInt(v.Value["Rmb"])).Select(v => int.Parse(v.Key)).Max();
             if (vip != Int(req.Account, "Vip"))
                 Set(req, "Vip", vip);
-            req.Result(Result("Succeed"));
+            req.Result(new JsonObject { ["result"] = new JsonObject { ["status"] = 0 } });
         }
 
         // A share gives a little yuanbao, the first few times.
