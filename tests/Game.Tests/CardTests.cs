@@ -93,34 +93,61 @@ public class CardTests
         return null;
     }
 
-    // Home -> train -> awaken the leading general with the other general of its kind.
+    // Home -> train -> awaken the leading general with the other general of its kind, up to the preview.
+    static int ChooseAwakenCards(GameRun run, GameServer.Server.Account account)
+    {
+        int main = (int)account.User["ID"] * 1000 + 1;
+        GameRun.Tap(GameRun.Button("MainPageInfo/xunlian"));
+        run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list");
+        run.Frames(3);
+        GameRun.Tap(RowButton(main, "JUE_XING"));
+        run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null, "the vice card list");
+        run.Frames(3);
+        GameRun.Tap(GameRun.Button("CardGroupItem/ListSelect"));
+        GameRun.Tap(GameRun.Button("JUE_XING"));
+        run.Until(() => GameRun.Find<CombinationInfoUIMeths>() != null, "the awaken preview");
+        run.Frames(3);
+        return main;
+    }
+
+    static void ConfirmAwaken(GameRun run)
+    {
+        GameRun.Tap(GameRun.Button("QUE_DING"));
+        run.Until(() => GameRun.Find<MsgBoxPopWin>() != null, "the unlevelled-material question");
+        run.Frames(2);
+        GameRun.Tap(Under(GameRun.Find<MsgBoxPopWin>(), "QUE_DING"));
+        run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "the awakened general");
+    }
+
     [Fact]
     public void AwakenCombinesTwoGeneralsOfOneKind()
     {
         using (GameRun run = new GameRun())
         {
             GameServer.Server.Account account = run.AtHome("machao", Veteran);
-            int main = (int)account.User["ID"] * 1000 + 1;
-            GameRun.Tap(GameRun.Button("MainPageInfo/xunlian"));
-            run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list");
-            run.Frames(3);
-            GameRun.Tap(RowButton(main, "JUE_XING"));
-            run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null, "the vice card list");
-            run.Frames(3);
-            GameRun.Tap(GameRun.Button("CardGroupItem/ListSelect"));
-            GameRun.Tap(GameRun.Button("JUE_XING"));
-            run.Until(() => GameRun.Find<CombinationInfoUIMeths>() != null, "the awaken preview");
-            run.Frames(3);
+            int main = ChooseAwakenCards(run, account);
             Assert.Contains("card 1001 awake\n", GameRun.Texts());
-            GameRun.Tap(GameRun.Button("QUE_DING"));
-            run.Until(() => GameRun.Find<MsgBoxPopWin>() != null, "the unlevelled-material question");
-            run.Frames(2);
-            GameRun.Tap(Under(GameRun.Find<MsgBoxPopWin>(), "QUE_DING"));
-            run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "the awakened general");
+            ConfirmAwaken(run);
             Assert.Equal(1, (int)account.User["cards"][main.ToString()]["ComN"]);
             Assert.Equal(1, GameDataMng.UserInfo.cards[main].ComN);
             Assert.Equal(3, CardCount(account));
             Assert.Equal(5000 - 1500, (int)account.User["Gold"]);
+        }
+    }
+
+    // With the soul pill (item 7) a grade-1 general needs one, which the player has: the awakening uses it.
+    [Fact]
+    public void AwakenWithASoulPillSpendsIt()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("madai", user => { Veteran(user); user["userItem"]["7"] = 1; });
+            ChooseAwakenCards(run, account);
+            GameRun.Tap(Under(GameRun.Find<CombinationInfoUIMeths>(), "XUAN_ZE"));
+            ConfirmAwaken(run);
+            Assert.Contains(run.Server.Received, r => r.StartsWith("userComposeCard ") && r.EndsWith(",\"1\"]"));
+            Assert.Null(account.User["userItem"]["7"]);
+            Assert.Equal(3, CardCount(account));
         }
     }
 
