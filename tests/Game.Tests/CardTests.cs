@@ -183,6 +183,30 @@ public class CardTests
         }
     }
 
+    // A general of grade 2 or more is only sold after a question; cancelling keeps it.
+    [Fact]
+    public void SellingAStrongGeneralAsksFirst()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("yanyan", Veteran);
+            int id = (int)account.User["ID"];
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_wujiang"));
+            run.Until(() => GameRun.Find<cCardBaoPage>() != null && Row(id * 1000 + 3) != null, "the general list");
+            run.Frames(3);
+            GameRun.Tap(Row(id * 1000 + 3).GetComponentsInChildren<StateButton>()[0]);
+            GameRun.Tap(GameRun.Button("QIAN_SAN"));
+            run.Until(() => GameRun.Find<MsgBoxPopWin>() != null, "the question");
+            run.Frames(2);
+            Assert.Contains("SHI_FOU_QIAN_SAN", GameRun.Texts());
+            GameRun.Tap(Under(GameRun.Find<MsgBoxPopWin>(), "QU_XIAO"));
+            run.Frames(3);
+            Assert.Null(GameRun.Find<QianSanPage>());
+            Assert.NotNull(GameRun.Find<cCardBaoPage>());
+            Assert.False(run.Sent("userSellCards"));
+        }
+    }
+
     // Home -> bag -> shards: seven shards of general 1002 (five needed) make the general.
     [Fact]
     public void ShardsBecomeAGeneral()
