@@ -17,7 +17,7 @@ public class CardTests
         return account.User["cards"].AsObject().Count;
     }
 
-    // Home -> train -> the first card -> one vice card -> confirm: the vice card is fed to the main card.
+    // Home -> train -> the first card -> one vice card -> train: the vice card is to be fed to the main card.
     static void ChooseTrainCards(GameRun run)
     {
         GameRun.Tap(GameRun.Button("MainPageInfo/xunlian"));
@@ -62,18 +62,16 @@ public class CardTests
             Assert.Contains("VICECARDSELECT_WRONG\n", GameRun.Texts());
             Assert.False(run.Sent("userStrengthenCard"));
             Assert.Equal(4, CardCount(account));
+            GameRun.Tap(GameRun.Button("QIAN_SANWU_JIANG"));
+            run.Until(() => GameRun.Find<cCardBaoPage>() != null, "the general list to sell from");
         }
     }
 
     // The button with this label on the list row of that card.
     internal static AutoSpriteControlBase RowButton(int cardId, string label)
     {
-        foreach (CardListItemBase row in GameObject.Find("SNSCardApp").GetComponentsInChildren<CardListItemBase>())
-            if (row.cardInfo != null && row.cardInfo.ID == cardId)
-                foreach (AutoSpriteControlBase c in row.GetComponentsInChildren<AutoSpriteControlBase>())
-                    foreach (SpriteText text in c.GetComponentsInChildren<SpriteText>())
-                        if (text.Text == label) return c;
-        return null;
+        CardListItemBase row = Row(cardId);
+        return row == null ? null : Under(row, label);
     }
 
     // The row of that card in the shown list.
