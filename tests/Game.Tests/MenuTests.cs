@@ -48,4 +48,49 @@ public class MenuTests
             Assert.DoesNotContain("album 1\n", GameRun.Texts());
         }
     }
+
+    // The player's own profile from the top bar: name, level and the count of generals.
+    [Fact]
+    public void ProfileShowsThePlayersOwnInfo()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("profile1", user => user["Level"] = 6);
+            GameRun.Tap(GameRun.Button("CommonBg/topBg"));
+            run.Until(() => GameRun.Find<LookPlayerInfoPage>() != null, "the profile");
+            run.Frames(2);
+            Assert.Contains("profile1   DENG_JI 7\n", GameRun.Texts());
+            Assert.Contains("PLAYERINFO_WUJIANGSHU:\n4/30\n", GameRun.Texts());
+            Assert.NotNull(GameRun.Button("DENG_JI_PAI_HANG"));
+            Assert.Null(GameRun.Button("INVITE_FRIEND"));
+        }
+    }
+
+    // The level ranking from the own profile lists the players by level; viewing another player's row opens
+    // that player's profile, which offers a friend invitation instead of the ranking.
+    [Fact]
+    public void RankingListsPlayersByLevelAndShowsAnotherPlayersProfile()
+    {
+        using (GameRun run = new GameRun())
+            run.AtHome("rankfirst", user => user["Level"] = 70);
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("ranksecond", user => user["Level"] = 69);
+            GameRun.Tap(GameRun.Button("CommonBg/topBg"));
+            run.Until(() => GameRun.Button("DENG_JI_PAI_HANG") != null, "the profile");
+            GameRun.Tap(GameRun.Button("DENG_JI_PAI_HANG"));
+            run.Until(() => GameRun.Texts().Contains("ranksecond\nRANK:"), "the ranking");
+            string texts = GameRun.Texts();
+            Assert.True(texts.IndexOf("rankfirst\nRANK:") < texts.IndexOf("ranksecond\nRANK:"));
+            BossRankListItem first = System.Array.Find(GameRun.Find<RankBase>().GetComponentsInChildren<BossRankListItem>(),
+                row => System.Array.Exists(row.GetComponentsInChildren<SpriteText>(), t => t.Text == "rankfirst"));
+            GameRun.Tap(System.Array.Find(first.GetComponentsInChildren<AutoSpriteControlBase>(), c => c.Text == "CHA_KAN"
+                || System.Array.Exists(c.GetComponentsInChildren<SpriteText>(), t => t.Text == "CHA_KAN")));
+            run.Until(() => GameRun.Button("INVITE_FRIEND") != null, "the other player's profile");
+            Assert.Contains("rankfirst   DENG_JI 71\n", GameRun.Texts());
+            Assert.Null(GameRun.Button("DENG_JI_PAI_HANG"));
+            GameRun.Tap(GameRun.Button("INVITE_FRIEND"));
+            run.Until(() => run.Sent("userFriends/friendInvite"), "the invitation");
+        }
+    }
 }
