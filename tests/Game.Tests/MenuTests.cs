@@ -93,4 +93,23 @@ public class MenuTests
             run.Until(() => run.Sent("userFriends/friendInvite"), "the invitation");
         }
     }
+
+    // The activity list from the home page's icon strip: each open activity with its reward and the player's
+    // progress (the level activity counts the shown level); its button goes back home.
+    [Fact]
+    public void ActivitiesListTheOpenActivitiesWithTheProgress()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("activity1", user => user["Level"] = 5);
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_huodong"));
+            run.Until(() => GameRun.Find<HuoDongPage_2>() != null, "the activities");
+            run.Frames(2);
+            Assert.Contains("TIAOZHAN_ORANGEactivity 1\n", GameRun.Texts());
+            Assert.Contains("reward 1\nACTIVITY_CURSTATE\n6ACTIVITY_JI\n", GameRun.Texts());
+            Assert.Contains("TIAOZHAN_ORANGEsign-in\n", GameRun.Texts());
+            GameRun.Tap(GameRun.Button("JIN_RU_ZHU_YE"));
+            run.Until(() => GameRun.Find<MainPageMeths>() != null && GameRun.Find<HuoDongPage_2>() == null, "the home page");
+        }
+    }
 }
