@@ -112,4 +112,49 @@ public class MenuTests
             run.Until(() => GameRun.Find<MainPageMeths>() != null && GameRun.Find<HuoDongPage_2>() == null, "the home page");
         }
     }
+
+    // The novice gift button on the home page (the one with the count-down).
+    static ImageButton NoviceGiftButton()
+    {
+        return System.Array.Find(GameRun.Find<MainPageMeths>().GetComponentsInChildren<ImageButton>(), b => b.transform.FindChild("CoolDown") != null);
+    }
+
+    // A novice gift whose time has come: the home page's gift button gives it and shows what it held.
+    [Fact]
+    public void NoviceGiftIsTakenWhenItsTimeHasCome()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.Server.GameData["NovicePacks"]["0"]["Time"] = 0;
+            try
+            {
+                GameServer.Server.Account account = run.AtHome("novice1");
+                GameRun.Tap(NoviceGiftButton());
+                run.Until(() => GameRun.Find<cBaoXiang>() != null, "the gift's contents");
+                run.Frames(2);
+                Assert.Contains("TONG_QIAN  500\n", GameRun.Texts());
+                Assert.Equal(5500, GameDataMng.UserInfo.Gold);
+                Assert.Equal(1, (int)account.User["NoviceCurrentPacks"]);
+            }
+            finally
+            {
+                run.Server.GameData["NovicePacks"]["0"]["Time"] = 60;
+            }
+        }
+    }
+
+    // Before its time, the gift button only says that the gift is not ready and asks nothing of the server.
+    [Fact]
+    public void NoviceGiftWaitsForItsTime()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("novice2");
+            GameRun.Tap(NoviceGiftButton());
+            run.Until(() => GameRun.Texts().Contains("LENG_QUE_WEI_DAO"), "the not-yet tip");
+            run.Frames(5);
+            Assert.False(run.Sent("award/awardNovicePacks"));
+            Assert.Null(GameRun.Find<cBaoXiang>());
+        }
+    }
 }
