@@ -157,4 +157,46 @@ public class MenuTests
             Assert.Null(GameRun.Find<cBaoXiang>());
         }
     }
+
+    // Settings' cd-key panel, with a code typed in.
+    static void EnterCdKey(GameRun run, string code)
+    {
+        GameRun.Tap(GameRun.Button("MainPageInfo/ico_xitong"));
+        run.Until(() => GameRun.Button("LIBAO_CDKEY") != null, "the settings page");
+        GameRun.Tap(GameRun.Button("LIBAO_CDKEY"));
+        run.Until(() => GameRun.Find<cdkeyPanel>() != null, "the cd-key panel");
+        run.Frames(2);
+        GameRun.Find<cdkeyPanel>().gameObject.GetComponentInChildren<UITextField>().Text = code;
+        GameRun.Tap(GameRun.Button("YAN_ZHENG"));
+    }
+
+    // A cd-key typed in settings (any case) gives its reward in a box.
+    [Fact]
+    public void CdKeyGivesItsReward()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("cdkey1");
+            EnterCdKey(run, "welcome ");
+            run.Until(() => GameRun.Texts().Contains("CD_KEY_Succeed"), "the success message");
+            Assert.Equal(5500, (int)account.User["Gold"]);
+            GameRun.Tap(GameRun.Button("LING_QU"));
+            run.Until(() => GameRun.Find<cBaoXiang>() != null, "the reward box");
+        }
+    }
+
+    // A code the server does not know is told so.
+    [Fact]
+    public void UnknownCdKeyIsRefused()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("cdkey2");
+            EnterCdKey(run, "NOSUCHKEY");
+            run.Until(() => GameRun.Texts().Contains("CD_KEY_NoCdk"), "the refusal");
+            Assert.Equal(5000, (int)account.User["Gold"]);
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => GameRun.Find<cdkeyPanel>() != null, "the cd-key panel again");
+        }
+    }
 }
