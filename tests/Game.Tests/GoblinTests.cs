@@ -17,7 +17,7 @@ public class GoblinTests : IDisposable
         root = Path.Combine(Path.GetTempPath(), "goblin_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(root);
         File.WriteAllText(Path.Combine(root, "art.txt"),
-            "comm/bg_Fang 8 8\ncomm/SkillBG 54 54\nTiaoZhan/trea_bg 98 97\nTreasure/longyin 128 128\ntest/Square 54 54\n");
+            "comm/bg_Fang 5 7\ncomm/SkillBG 54 54\nTiaoZhan/trea_bg 98 97\nTreasure/longyin 128 128\ntest/Square 54 54\n");
         oldRoot = Resources.Root;
         Resources.Root = root;
     }
@@ -67,7 +67,7 @@ public class GoblinTests : IDisposable
 
         // Each cell draws its own texture; the table itself keeps no texture reference.
         Material[] materials = item.GetComponent<MeshRenderer>().materials;
-        Assert.Equal(8, materials[0].mainTexture.width);
+        Assert.Equal(5, materials[0].mainTexture.width);
         Assert.Equal(54, materials[1].mainTexture.width);
         Assert.Equal(-1, gbd_HuoDong.HuoDongItem.Cells[0].AnimFrames[0].texId);
     }
