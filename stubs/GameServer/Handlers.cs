@@ -195,8 +195,10 @@ namespace GameServer
             {
                 total -= GInt("UserLevelExpMax." + (level + 1) + ".ExpMax");
                 level++;
-                Add(req, "Gold", GInt("UserLevelExpMax." + level + ".Gold"));
-                Add(req, "YuanBao", GInt("UserLevelExpMax." + level + ".YuanBao"));
+                // the row of the level shown (Level + 1), as the level-up box reads it: its silver, yuanbao and bag
+                Add(req, "Gold", GInt("UserLevelExpMax." + (level + 1) + ".Gold"));
+                Add(req, "YuanBao", GInt("UserLevelExpMax." + (level + 1) + ".YuanBao"));
+                GiveBag(req, GInt("UserLevelExpMax." + (level + 1) + ".RewardID"));
             }
             Set(req, "Exp", total);
             if (level == oldLevel)

@@ -115,22 +115,34 @@ public class CampaignTests
     }
 
     // Level-up: a stage's exp that crosses the level's mark brings the server's level-up box with the new
-    // level's reward; its continue closes it.
+    // level's silver, yuanbao and gift bag, credited; continuing opens the bag, and its continue closes the box.
     [Fact]
-    public void StageExpPastTheMarkShowsTheLevelUpBox()
+    public void StageExpPastTheMarkShowsTheLevelUpBoxAndItsBag()
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("levelledup", user => user["Exp"] = 95);
+            run.AtHome("levelledup", user => { CardTests.Veteran(user); user["Level"] = 2; user["Exp"] = 290; });
             OpenStageList(run);
             GameRun.Tap(GameRun.Button("CHUANG_DANG_QIAN"));
             run.Until(() => GameRun.Find<cUpgradePage>() != null, "the level-up box");
             run.Frames(2);
-            Assert.Equal(1, GameDataMng.UserInfo.Level);
-            Assert.Contains("GONG_XI_ZHU_GONG_SHENG_JI\n", GameRun.Texts());
-            Assert.Contains("TI_LI_SHANG_XIAN_ZHI   28 -> COMMON_GREEN30\n", GameRun.Texts());
+            Assert.Equal(3, GameDataMng.UserInfo.Level);
+            Assert.Equal(100 + 10 + 5, GameDataMng.UserInfo.YuanBao);
+            string texts = GameRun.Texts();
+            Assert.Contains("GONG_XI_ZHU_GONG_SHENG_JI\n", texts);
+            Assert.Contains("SHENG_JI_JIANG_LI\n400\n10\nGONG_XI_NIN_HUO_DE\n", texts);
             GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
+            run.Until(() => GameRun.Find<cBaoXiang>() != null, "the level's bag");
+            // each tap shows the bag's next part (silver, yuanbao, soul, merit, the energy drug); the last closes all
+            for (int part = 0; part < 8 && GameRun.Find<cUpgradePage>() != null; part++)
+            {
+                run.Until(() => GameRun.Button("DIAN_JI_LING_QU") != null || GameRun.Find<cUpgradePage>() == null, "the bag's next part");
+                if (GameRun.Button("DIAN_JI_LING_QU") != null)
+                    GameRun.Tap(GameRun.Button("DIAN_JI_LING_QU"));
+                run.Frames(2);
+            }
             run.Until(() => GameRun.Find<cUpgradePage>() == null, "the box closed");
+            Assert.Equal(2 + 1, GameDataMng.UserInfo.userItem[4]);
         }
     }
 }
