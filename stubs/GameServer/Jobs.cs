@@ -515,7 +515,7 @@ namespace GameServer
 
         static readonly string[][] pumping =
         {
-            new[] { "PIntimacyCTime", "PIntimacyNum", "Intimacy", "PumpingIntimacy" },
+            new[] { "PIntimacyCTime", "PIntimacyNum", "YuanBao", "PumpingIntimacy" },   // the client prices every tier in yuanbao
             new[] { "PYuanBao50CTime", "PYuanBao50Num", "YuanBao", "PumpingYuanBao_50" },
             new[] { "PYuanBao200CTime", "PYuanBao200Num", "YuanBao", "PumpingYuanBao_300" },
         };
