@@ -172,6 +172,12 @@ namespace GameServer
                     ? new JsonObject { ["ID"] = 0, ["NickName"] = (string)stage["Name"], ["Level"] = id, ["head"] = "", ["MainCardID"] = ToInt(stage["ZabinType"]["1"]), ["Intimacy"] = 0, ["Number"] = gold }
                     : new JsonObject { ["ID"] = Int(other, "ID"), ["NickName"] = (string)other.User["NickName"], ["Level"] = Int(other, "Level"), ["head"] = "", ["MainCardID"] = MainCardId(other), ["Intimacy"] = Int(other, "Intimacy"), ["Number"] = gold };
                 pending["Stranger"] = reply["EventResult"].DeepClone();
+                // a friend met on the road is the friend event (greet or toast), a stranger the stranger's
+                if (other != null && At(req.Account.User, "friendsList." + Int(other, "ID")) != null)
+                {
+                    reply["Event"] = "FriendEvent";
+                    pending["Event"] = "FriendEvent";
+                }
             }
             req.Account.Pending["Stage"] = pending;
             req.Result(reply);
