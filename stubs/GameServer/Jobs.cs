@@ -195,7 +195,7 @@ namespace GameServer
         {
             Set(req, "userCrossing." + stageId, new JsonObject
             {
-                ["ID"] = stageId, ["MapInfoID"] = stageId, ["Complete"] = complete, ["Find1"] = 0, ["Find2"] = 0, ["Find3"] = 0,
+                ["ID"] = stageId, ["MapInfoID"] = stageId, ["Complete"] = complete, ["Find1"] = Int(req.Account, "userCrossing." + stageId + ".Find1"), ["Find2"] = 0, ["Find3"] = 0,
                 ["IsRecovery"] = Int(req.Account, "userCrossing." + stageId + ".IsRecovery"),
             });
             // a cleared stage opens the next: the client lists a normal stage only once it has a record
@@ -237,6 +237,7 @@ namespace GameServer
                     else
                         Set(req, "treasureScrap." + trove, new JsonObject { ["Amount"] = Int(req.Account, "treasureScrap." + trove + ".Amount") + 1 });
                     reply["data"] = new JsonObject { ["TroveType"] = troveType.ToString(), ["TroveID"] = trove.ToString() };
+                    Set(req, "userCrossing." + ToInt(pending["Stage"]) + ".Find1", 1);   // the stage list shows the trove found
                     break;
                 case "BossEvent":
                     // a rebel boss shows itself; BossAttack/bossKill takes up the challenge
