@@ -19,7 +19,7 @@ public class ArenaTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("guanyu", Strong);
+            GameServer.Server.Account account = run.AtHome("arena_fighter", Strong);
             GameRun.Tap(GameRun.Button("MainPageInfo/jingjichang"));
             run.Until(() => GameRun.Find<BattlePersonListItem>() != null && GameRun.Button("TIAOZHAN") != null, "the arena's opponents");
             GameRun.Tap(GameRun.Button("TIAOZHAN"));
@@ -36,7 +36,7 @@ public class ArenaTests
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("liaohua", user => ChallengeTests.Veteran(user, 0));
+            run.AtHome("arena_locked", user => ChallengeTests.Veteran(user, 0));
             GameRun.Tap(GameRun.Button("MainPageInfo/jingjichang"));
             run.Frames(5);
             Assert.Contains("MainMenu_JingJiChangWeiJieSuo", GameRun.Texts());
@@ -51,7 +51,7 @@ public class ArenaTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("zhangliao", Strong);
+            GameServer.Server.Account account = run.AtHome("raid_raider", Strong);
             GameRun.Tap(GameRun.Button("MainPageInfo/taofa"));
             run.Until(() => GameRun.Find<FightPersonListItem>() != null && GameRun.Button("TAO_FA") != null, "the raid list");
             GameRun.Tap(GameRun.Button("TAO_FA"));
@@ -67,7 +67,7 @@ public class ArenaTests
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("xuhuang", user => { ChallengeTests.Veteran(user, 4); user["FightNum"] = 0; });
+            run.AtHome("raid_noorders", user => { ChallengeTests.Veteran(user, 4); user["FightNum"] = 0; });
             GameRun.Tap(GameRun.Button("MainPageInfo/taofa"));
             run.Until(() => GameRun.Find<FightPersonListItem>() != null && GameRun.Button("TAO_FA") != null, "the raid list");
             GameRun.Tap(GameRun.Button("TAO_FA"));
@@ -91,7 +91,7 @@ public class ArenaTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("dianwei", user =>
+            GameServer.Server.Account account = run.AtHome("city_winner", user =>
             {
                 Strong(user);
                 user["citys"]["1"]["PentAll"] = 100;
@@ -117,7 +117,7 @@ public class ArenaTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("xuchu", user =>
+            GameServer.Server.Account account = run.AtHome("city_trapper", user =>
             {
                 ChallengeTests.Veteran(user, 4);
                 user["userItem"]["34"] = 1;

@@ -26,7 +26,7 @@ public class ChallengeTests
     {
         using (GameRun run = new GameRun())
         {
-            JsonObject user = run.AtHome("caocao", BothParts).User;
+            JsonObject user = run.AtHome("chibi_summoner", BothParts).User;
             GameRun.Tap(GameRun.Button("MainPageInfo/tiaozhan"));
             run.Until(() => GameRun.Button("WU_HUN_ZHAO_HUAN") != null, "the challenge's home");
             GameRun.Tap(GameRun.Button("WU_HUN_ZHAO_HUAN"));
@@ -49,7 +49,7 @@ public class ChallengeTests
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("sunquan", user => { BothParts(user); user["AttackNum"] = 0; });
+            run.AtHome("chibi_noorders", user => { BothParts(user); user["AttackNum"] = 0; });
             GameRun.Tap(GameRun.Button("MainPageInfo/tiaozhan"));
             run.Until(() => GameRun.Button("WU_HUN_ZHAO_HUAN") != null, "the challenge's home");
             GameRun.Tap(GameRun.Button("WU_HUN_ZHAO_HUAN"));
@@ -68,20 +68,20 @@ public class ChallengeTests
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("zhouyu", user => { Veteran(user, 4); user["BossIntergral"] = 100000; });
+            run.AtHome("chibi_ranked", user => { Veteran(user, 4); user["BossIntergral"] = 100000; });
             GameRun.Tap(GameRun.Button("MainPageInfo/tiaozhan"));
             run.Until(() => GameRun.Button("TiaoZhan/tiao_chakan") != null, "the challenge's home");
             GameRun.Tap(GameRun.Button("TiaoZhan/tiao_chakan"));
             run.Until(() => GameRun.Find<DailyRankPanel>() != null, "the daily rank");
             run.Frames(3);
             Assert.True(run.Sent("BossSeasonRank/BossEveryDayRank"));
-            Assert.Contains("COMMON_YELLOWzhouyu\n", GameRun.Texts());
+            Assert.Contains("COMMON_YELLOWchibi_ranked\n", GameRun.Texts());
             GameRun.Tap(GameRun.Button("FAN_HUI"));
             run.Until(() => GameRun.Button("TiaoZhan/tiao_chakan") != null, "the challenge's home");
             GameRun.Tap(GameObject.Find("SNSCardApp").GetComponentsInChildren<ImageButton>().Where(b => b.name == "TiaoZhan/tiao_chakan").ElementAt(1));
             run.Until(() => GameRun.Find<BossRankListItem>() != null, "the season rank");
             run.Frames(3);
-            Assert.Contains("zhouyu\nRANK:  1\n", GameRun.Texts());
+            Assert.Contains("chibi_ranked\nRANK:  1\n", GameRun.Texts());
         }
     }
 }
