@@ -94,10 +94,10 @@ class XiangKeWuJiangPanel : PageBase
             ComUICtrl.CreatText(t, new Vector3(icontx, txtY), "Attack", card.AttackAll.ToString(), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Right).transform.localScale = scale;
             txtY += txticonoffset;
             ComUICtrl.CreatText(t, new Vector3(txtx, txtY), "Defence_MAX", edStr.Inst.GetStr("FANG_YU_MAX"), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Left).transform.localScale = scale;
-            ComUICtrl.CreatText(t, new Vector3(icontx, txtY), "Defence", card.AttackAll.ToString(), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Right).transform.localScale = scale;
+            ComUICtrl.CreatText(t, new Vector3(icontx, txtY), "Defence", card.DefenceAll.ToString(), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Right).transform.localScale = scale;
             txtY += txticonoffset;
             ComUICtrl.CreatText(t, new Vector3(txtx, txtY), "HP_MAX", edStr.Inst.GetStr("SHENG_MING_MAX"), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Left).transform.localScale = scale;
-            ComUICtrl.CreatText(t, new Vector3(icontx, txtY), "HP", card.AttackAll.ToString(), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Right).transform.localScale = scale;
+            ComUICtrl.CreatText(t, new Vector3(icontx, txtY), "HP", card.HPAll.ToString(), Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Right).transform.localScale = scale;
             txtY += txticonoffset;
             OneSkillInfo skill = null;
             // A card whose skill is not found gets no skill row, and the page keeps going.

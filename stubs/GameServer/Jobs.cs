@@ -359,6 +359,7 @@ namespace GameServer
                 points += GInt("ZhaoHuanBoss." + ToInt(boss["treasureId"]) + ".KillIntergral");
                 Set(req, "bossData.bossStatus", 3);
             }
+            battle["harm"] = ToInt(boss["hpLeft"]) - left;
             Set(req, "bossData.hpLeft", left);
             Add(req, "BossIntergral", points);
             battle["intergral"] = points;

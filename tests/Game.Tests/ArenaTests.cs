@@ -13,7 +13,7 @@ public class ArenaTests
             card.Value["Exp"] = 900;
     }
 
-    // Job 24: an arena fight from the opponent list, played back, costs a battle point and is kept in the history.
+    // Job 24: an arena fight from the opponent list, played back, costs a battle point and shows in the history.
     [Fact]
     public void ArenaFightIsPlayedAndRecorded()
     {
@@ -24,9 +24,12 @@ public class ArenaTests
             run.Until(() => GameRun.Find<BattlePersonListItem>() != null && GameRun.Button("TIAOZHAN") != null, "the arena's opponents");
             GameRun.Tap(GameRun.Button("TIAOZHAN"));
             run.Until(() => GameRun.Find<BattlePage>() != null, "the battle");
-            run.Until(() => GameRun.Find<FightResultMeths>() != null, "the battle's result", 60);
+            run.Until(() => GameRun.Texts().Contains("FIGHTRESULT_GAINGOLD"), "the battle's result", 60);
             Assert.Equal(9, (int)account.User["BP"]);
-            Assert.StartsWith("won against ", (string)account.Pending["Arena"][0]["data"]);
+            GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
+            run.Until(() => GameRun.Button("LI_SHI_JI_LV") != null, "the arena");
+            GameRun.Tap(GameRun.Button("LI_SHI_JI_LV"));
+            run.Until(() => GameRun.Texts().Contains("COMMON_WHITEwon against "), "the arena's history");
         }
     }
 

@@ -84,4 +84,19 @@ public class ChallengeTests
             Assert.Contains("chibi_ranked\nRANK:  1\n", GameRun.Texts());
         }
     }
+
+    // Job 22, hero bonus: the season's reward card is shown with its top attack, defence and life.
+    [Fact]
+    public void RewardCardShowsItsTopStats()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("chibi_viewer", user => Veteran(user, 4));
+            GameRun.Tap(GameRun.Button("MainPageInfo/tiaozhan"));
+            run.Until(() => GameRun.Button("JIANG_LI_WU_JIANG") != null, "the challenge's home");
+            GameRun.Tap(GameRun.Button("JIANG_LI_WU_JIANG"));
+            run.Until(() => GameRun.Texts().Contains("card 1005\n"), "the reward card");
+            Assert.Contains("GONG_JI_MAX\n260\nFANG_YU_MAX\n180\nSHENG_MING_MAX\n800\n", GameRun.Texts());
+        }
+    }
 }
