@@ -137,4 +137,33 @@ public class ArenaTests
             Assert.Equal(0, (int?)account.User["userItem"]["34"] ?? 0);
         }
     }
+
+    // Job 25/26, a trapped city: raiding the lord of a city with traps in it springs one; the raider loses silver.
+    [Fact]
+    public void RaidOnATrappedCitySpringsATrap()
+    {
+        GameServer.Server.Account lord;
+        using (GameRun run = new GameRun())
+        {
+            lord = run.AtHome("city_lord", user =>
+            {
+                ChallengeTests.Veteran(user, 4);
+                user["citys"]["1"]["PentAll"] = 50;
+                user["citys"]["1"]["Ambush"] = 2;
+            });
+        }
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account raider = run.AtHome("city_raider", user => ChallengeTests.Veteran(user, 4));
+            ToCityFight(run);
+            GameRun.Tap(GameObject.Find("SNSCardApp").GetComponentsInChildren<ImageButton>().First(b => b.name.StartsWith("CityFightUIInfo/city_1_")));
+            run.Until(() => GameRun.Texts().Contains("city_lord\n") && GameRun.Button("TAO_FA") != null, "the city's lords");
+            FightPersonListItem row = GameObject.Find("SNSCardApp").GetComponentsInChildren<FightPersonListItem>()
+                .First(r => r.GetComponentsInChildren<SpriteText>().Any(t => t.Text == "city_lord"));
+            GameRun.Tap(row.GetComponentsInChildren<AutoSpriteControlBase>().First(c => c.GetComponentsInChildren<SpriteText>().Any(t => t.Text == "TAO_FA")));
+            run.Until(() => GameRun.Find<TrappedPanel>() != null, "the trap");
+            Assert.Equal(1, (int)lord.User["citys"]["1"]["Ambush"]);
+            Assert.Equal(4800, (int)raider.User["Gold"]);
+        }
+    }
 }
