@@ -150,6 +150,7 @@ public class ArenaTests
                 ChallengeTests.Veteran(user, 4);
                 user["citys"]["1"]["PentAll"] = 50;
                 user["citys"]["1"]["Ambush"] = 2;
+                user["ArenaRank"] = 1; // among the first players the server lists
             });
         }
         using (GameRun run = new GameRun())
