@@ -408,7 +408,7 @@ namespace GameServer
             user["NickName"] = nickName;
             user["Email"] = email;
             user["RegisterTime"] = Now();
-            user["InviteCode"] = "C" + id;
+            user["InviteCode"] = "C" + id.ToString("D7"); // eight letters or digits, as YaoQingPage checks a code
             JsonObject cards = new JsonObject();
             foreach (var card in user["cards"].AsObject())
             {

@@ -199,4 +199,49 @@ public class MenuTests
             run.Until(() => GameRun.Find<cdkeyPanel>() != null, "the cd-key panel again");
         }
     }
+
+    // The friends page's invitation page, from the home page's icon strip; a code typed into its bind box.
+    static void BindInviteCode(GameRun run, string code)
+    {
+        GameRun.Tap(GameRun.Button("MainPageInfo/ico_haoyou"));
+        run.Until(() => GameRun.Button("INVITE_FRIEND") != null, "the friends page");
+        GameRun.Tap(GameRun.Button("INVITE_FRIEND"));
+        run.Until(() => GameRun.Button("HaoYou/ico_bangding") != null, "the invitation page");
+        GameRun.Tap(GameRun.Button("HaoYou/ico_bangding"));
+        run.Until(() => GameObject.Find("InputBox") != null, "the bind box");
+        GameObject.Find("InputBox").GetComponentInChildren<UITextField>().Text = code;
+        GameRun.Tap(GameRun.Button("YAN_ZHENG"));
+    }
+
+    // Binding another player's invitation code gives the reward and counts for the code's owner.
+    [Fact]
+    public void InvitationCodeOfAnotherPlayerIsBound()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account inviter = run.Server.CreateAccount("inviter1", "secret1", "Inviter", "inviter1@example.com", false);
+            GameServer.Server.Account account = run.AtHome("invited1");
+            BindInviteCode(run, ((string)inviter.User["InviteCode"]).ToLower());
+            run.Until(() => GameRun.Texts().Contains("INVITATION_CODE_BIND_SUCCESS"), "the success tip");
+            Assert.Equal(1, (int)account.User["IsBinding"]);
+            Assert.Equal(1, (int)inviter.User["BindNum"]);
+            Assert.Equal(5500, GameDataMng.UserInfo.Gold);
+        }
+    }
+
+    // The player's own code is refused before anything is sent; the invitation-code page shows it.
+    [Fact]
+    public void OwnInvitationCodeIsRefused()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("invited2");
+            string own = (string)account.User["InviteCode"];
+            BindInviteCode(run, own);
+            run.Until(() => GameRun.Texts().Contains("INVITATION_CODE_ERROR_BINDSELF"), "the refusal");
+            Assert.False(run.Sent("InviteCode/inviteCodeBind"));
+            GameRun.Tap(GameRun.Button("HaoYou/ico_yaoqingma"));
+            run.Until(() => GameRun.Texts().Contains("INVITATION_CODE_MY" + own + "\n"), "the own code");
+        }
+    }
 }
