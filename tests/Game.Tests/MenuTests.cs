@@ -244,4 +244,37 @@ public class MenuTests
             run.Until(() => GameRun.Texts().Contains("INVITATION_CODE_MY" + own + "\n"), "the own code");
         }
     }
+
+    // The adviser from the home page's icon strip: at level 10 it lists what the player can do now, and a
+    // row jumps there (recruiting, while intimacy allows a draw).
+    [Fact]
+    public void AdviserListsWhatToDoAndJumpsThere()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("adviser1", user => user["Level"] = 9);
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_junshi"));
+            run.Until(() => GameRun.Button("JUN_SHI_ZHU_YAN_0") != null, "the adviser's list");
+            Assert.Null(GameRun.Button("JUN_SHI_ZHU_YAN_6"));
+            GameRun.Tap(GameRun.Button("JUN_SHI_ZHU_YAN_0"));
+            run.Until(() => GameRun.Find<BazaarPage>() != null && GameRun.Find<JunShiZhuYanPage>() == null, "the recruiting page");
+        }
+    }
+
+    // Below level 10 the adviser gives only its tips; a tip opens its text and the button goes back.
+    [Fact]
+    public void AdviserBelowItsLevelGivesOnlyTips()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("adviser2");
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_junshi"));
+            run.Until(() => GameRun.Button("JUN_SHI_JIN_NANG_5") != null, "the adviser's tips");
+            Assert.DoesNotContain("JUN_SHI_ZHU_YAN_", GameRun.Texts());
+            GameRun.Tap(GameRun.Button("JUN_SHI_JIN_NANG_5"));
+            run.Until(() => GameRun.Texts().Contains("JUN_SHI_JIN_NANG_Desc_5"), "the tip's text");
+            GameRun.Tap(GameRun.Button("FAN_HUI"));
+            run.Until(() => !GameRun.Texts().Contains("JUN_SHI_JIN_NANG_Desc_5") && GameRun.Button("GUAN_BI") != null, "the tips again");
+        }
+    }
 }
