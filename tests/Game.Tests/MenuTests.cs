@@ -277,4 +277,41 @@ public class MenuTests
             run.Until(() => !GameRun.Texts().Contains("JUN_SHI_JIN_NANG_Desc_5") && GameRun.Button("GUAN_BI") != null, "the tips again");
         }
     }
+
+    // A tap on the guide overlay's live area (the ringed button, or the whole screen).
+    static void TapGuide(GameRun run, string text)
+    {
+        run.Until(() => GameRun.Texts().Contains("[#000000]" + text + "\n"), "the guide step " + text);
+        GameRun.Tap(System.Array.Find(GameRun.Find<NewGuidePage>().GetComponentsInChildren<AutoSpriteControlBase>(), c => c.ButtonCallBack != null));
+    }
+
+    // Reaching the arena's level, the home page guides the player into the arena and through its steps; the
+    // server is told that the guide was opened.
+    [Fact]
+    public void TutorialGuideLeadsIntoTheArena()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("guide1", user => user["Level"] = 1);
+            TapGuide(run, "GT_ZhuYe_JingJiChang");
+            run.Until(() => GameRun.Find<ChallengeBattleUIMeths>() != null, "the arena");
+            Assert.Equal(1, (int)account.User["Guide"]["200"]);
+            TapGuide(run, "GT_JingJiChang_JieShao");
+            TapGuide(run, "GT_JingJiChang_TuiChu");
+            run.Until(() => !NewGuidePage.isGuiding, "the end of the guide");
+        }
+    }
+
+    // A player who has been through that guide gets none.
+    [Fact]
+    public void TutorialGuideIsNotRepeated()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("guide2", user => { user["Level"] = 1; user["Guide"]["200"] = 1; });
+            run.Frames(10);
+            Assert.Null(GameRun.Find<NewGuidePage>());
+            Assert.False(run.Sent("Guide"));
+        }
+    }
 }
