@@ -314,4 +314,23 @@ public class MenuTests
             Assert.False(run.Sent("Guide"));
         }
     }
+
+    // Settings' contact service: a note typed into the message panel goes to the server as feedback.
+    [Fact]
+    public void SettingsSendsANoteToTheService()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("feedback1");
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_xitong"));
+            run.Until(() => GameRun.Button("LIAN_XI_KE_FU") != null, "the settings page");
+            GameRun.Tap(GameRun.Button("LIAN_XI_KE_FU"));
+            run.Until(() => GameRun.Find<LeaveMessageUI>() != null, "the message panel");
+            run.Frames(2);
+            GameRun.Find<LeaveMessageUI>().gameObject.GetComponentInChildren<UITextField>().Text = "more generals please";
+            run.Frames(2);
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => run.Server.Received.Exists(r => r.StartsWith("userFeedBack ") && r.Contains("more generals please")), "the note");
+        }
+    }
 }
