@@ -61,21 +61,23 @@ public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
         }
     }
 
-    // The label's text when the control has a label, else its own. A text given to a control without a label
-    // makes one, a child "control_text" centred on the control, as EZ GUI does.
+    // The label's text when the control has a label, else its own.
     public virtual string Text
     {
         get { return m_spriteText != null ? m_spriteText.Text : text; }
         set
         {
             text = value;
+            // As EZ GUI does, a control without a label gets one (centred on it) when given a text.
             if (m_spriteText == null && !string.IsNullOrEmpty(value))
             {
-                GameObject go = new GameObject("control_text");
-                go.transform.parent = transform;
-                go.transform.localPosition = Vector3.zero;
-                m_spriteText = go.AddComponent<SpriteText>();
-                m_spriteText.anchor = SpriteText.Anchor_Pos.Middle_Center;
+                GameObject label = new GameObject("control_text");
+                label.transform.parent = transform;
+                label.transform.localPosition = Vector3.zero;
+                label.transform.localRotation = Quaternion.identity;
+                label.transform.localScale = Vector3.one;
+                m_spriteText = label.AddComponent<SpriteText>();
+                m_spriteText.Anchor = SpriteText.Anchor_Pos.Middle_Center;
                 m_spriteText.alignment = SpriteText.Alignment_Type.Center;
             }
             if (m_spriteText != null)
