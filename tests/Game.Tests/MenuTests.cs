@@ -90,7 +90,7 @@ public class MenuTests
             Assert.Contains("rankfirst   DENG_JI 71\n", GameRun.Texts());
             Assert.Null(GameRun.Button("DENG_JI_PAI_HANG"));
             GameRun.Tap(GameRun.Button("INVITE_FRIEND"));
-            run.Until(() => run.Sent("userFriends/friendInvite"), "the invitation");
+            run.Until(() => GameRun.Texts().Contains("YAO_QING_CHENG_GONG"), "the invitation sent");
         }
     }
 
