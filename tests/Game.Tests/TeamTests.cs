@@ -3,8 +3,8 @@ using Xunit;
 
 public class TeamTests
 {
-    // Home -> team: a general fills the empty vice slot (confirmed), then the leader moves to the middle of
-    // the nine grids and the formation is confirmed.
+    // Home -> team: a general fills the empty vice slot (confirmed); on the formation page the effects are
+    // listed, then the leader moves to the middle of the nine grids and the formation is confirmed.
     [Fact]
     public void TeamTakesAGeneralAndTheFormationMovesTheLeader()
     {
@@ -29,6 +29,12 @@ public class TeamTests
             GameRun.Tap(GameRun.Button("BIAN_JI_ZHEN_XING"));
             run.Until(() => GameRun.Find<FormationPage>() != null, "the formation page");
             run.Frames(3);
+            GameRun.Tap(GameRun.Button("BING_FA_XIAO_GUO\n(0)"));
+            run.Until(() => GameRun.Find<BingFaXiaoGuoPage>() != null, "the formation effects");
+            run.Frames(3);
+            Assert.Contains("formation 1\n", GameRun.Texts());
+            GameRun.Tap(CardTests.Under(GameRun.Find<BingFaXiaoGuoPage>(), "QUE_DING"));
+            run.Frames(2);
             GameRun.Tap(GameRun.Button("Grid1"));
             GameRun.Tap(GameRun.Button("Grid4"));
             GameRun.Tap(GameRun.Button("QUE_REN_ZHEN_XING"));
