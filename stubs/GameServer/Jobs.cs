@@ -1161,7 +1161,7 @@ namespace GameServer
             JsonNode main = ids.Count > 0 ? At(req.Account.User, "cards." + ids[0]) : null;
             // The price the train page shows: (int)((level+1)^0.2 * (300 + 40 * grade) * 0.2) * 5 a card;
             // doubling takes a Tu Fei Dan (item 9) a vice card besides.
-            int cost = main == null ? 0 : (int)((int)(Math.Pow(ToInt(main["Exp"]) / 100 + 1, 0.2) * (300 + 40 * GInt("CardAllInfo." + ToInt(main["OrgCardID"]) + ".Grade")) * 0.2) * 5 * vice.Count * (double)(G("StrengthenGold") ?? 1));
+            int cost = main == null ? 0 : (int)((int)(Math.Pow(ToInt(main["Exp"]) / 100 + 1, 0.2) * (300 + 40 * GInt("CardAllInfo." + ToInt(main["OrgCardID"]) + ".Grade")) * 0.2f) * 5 * vice.Count * (double)(G("StrengthenGold") ?? 1));
             if (main == null || vice.Count == 0 || vice.Any(v => v == null || ToInt(v["UseStatus"]) != 0) || Int(req.Account, "userItem.9") < (factor - 1) * vice.Count || !Pay(req, "Gold", cost))
             {
                 req.Result(Result("Failure"));
