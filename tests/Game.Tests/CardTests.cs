@@ -47,6 +47,8 @@ public class CardTests
             Assert.Equal(3, CardCount(account));
             Assert.Equal(5000 - 380, GameDataMng.UserInfo.Gold);
             Assert.Equal(5000 - 380, (int)account.User["Gold"]);
+            GameRun.Tap(GameRun.Button("CommonBg/LoadingUIBG"));
+            run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list again");
         }
     }
 
