@@ -66,7 +66,8 @@ namespace GameServer
             // tasks and one-time rewards
             h["DailyTask/getTaskList"] = GetTaskList;
             h["DailyTask/acceptTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 0, t => t["isAccept"] = 1);
-            h["DailyTask/finishTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 1 && ToInt(t["num"]) >= GInt("DailyTask." + req.P(0) + ".Number"), t => t["isFinish"] = 1);
+            // finishing at once costs TaskDailyYuanbao (the page asks SHI_FOU_LI_JI_WAN_CHENG with that price)
+            h["DailyTask/finishTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 1 && Int(req.Account, "taskNum") < GInt("TaskMaxNum") && Pay(req, "YuanBao", GInt("TaskDailyYuanbao")), t => { t["isFinish"] = 1; t["num"] = GInt("DailyTask." + req.P(0) + ".Number"); });
             h["DailyTask/abandonTask"] = req => TaskChange(req, t => ToInt(t["isAccept"]) == 1, t => { t["isAccept"] = 0; t["num"] = 0; });
             h["award/getTaskAward"] = GetTaskAward;
             h["TaskNovice/showTaskNovice"] = req => req.Result(new JsonObject { ["Novice"] = NoviceState(req.Account), ["isOldPlayer"] = G("TaskNovice." + Int(req.Account, "NoviceRound")) == null ? 1 : 0 });
@@ -160,9 +161,10 @@ namespace GameServer
                 ["Event"] = ev,
             };
             JsonObject pending = new JsonObject { ["Stage"] = id, ["Event"] = ev };
+            if (ev == "NoEvent") reply["GetGold"] = gold.ToString();
             if (ev == "GoldEvent") reply["GetGold"] = (pending["Gold"] = gold / 2).ToString();
             if (ev == "YuanBaoEvent") reply["GetYuanBao"] = (pending["YuanBao"] = 1 + random.Next(3)).ToString();
-            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + ToInt(stage["BigMapID"]) + ".AreaCityID.1")) };
+            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + ToInt(stage["BigMapID"]) + ".AreaCityID.0")) };
             if (ev == "StrangerEvent")
             {
                 Account other = Accounts.FirstOrDefault(a => a != req.Account && a.User["NickName"] != null);
@@ -190,6 +192,9 @@ namespace GameServer
                 ["ID"] = stageId, ["MapInfoID"] = stageId, ["Complete"] = complete, ["Find1"] = 0, ["Find2"] = 0, ["Find3"] = 0,
                 ["IsRecovery"] = Int(req.Account, "userCrossing." + stageId + ".IsRecovery"),
             });
+            // a cleared stage opens the next: the client lists a normal stage only once it has a record
+            if (complete >= 100 && G("MapInfoList." + (stageId + 1)) != null && At(req.Account.User, "userCrossing." + (stageId + 1)) == null)
+                Crossed(req, stageId + 1, 0);
         }
 
         // [stageIndex, EventType] settles the event the stage run met; [StageID, EventName, EventParam] is the
@@ -603,7 +608,7 @@ namespace GameServer
             {
                 ["FriendID"] = Int(other, "ID"), ["Intimacy"] = ToInt(mine?["Intimacy"]), ["MainCardID"] = MainCardId(other),
                 ["NickName"] = (string)other.User["NickName"], ["Level"] = Int(other, "Level"), ["Toast"] = ToInt(mine?["Toast"]),
-                ["Present"] = 0, ["harm"] = 0, ["Soul"] = Int(other, "TSoul"), ["Vip"] = Int(other, "Vip"),
+                ["Present"] = ToInt(mine?["Present"]), ["harm"] = 0, ["Soul"] = Int(other, "TSoul"), ["Vip"] = Int(other, "Vip"),
             };
         }
 
@@ -778,19 +783,25 @@ namespace GameServer
             req.Result(Result("Succeed"));
         }
 
-        // [friendId, cardId]: a card given to a friend, as a gift message the friend takes.
+        // [friendId, cardIds]: cards given to a friend (once a day), as gift messages the friend takes.
         void Present(Request req)
         {
             Account other = FindId(req.PInt(0));
-            int card = req.PInt(1);
-            JsonNode row = At(req.Account.User, "cards." + card);
-            if (other == null || row == null || ToInt(row["UseStatus"]) != 0)
+            string[] cards = req.P(1).Split(',', StringSplitOptions.RemoveEmptyEntries);
+            string friend = "friendsList." + req.PInt(0);
+            if (other == null || At(req.Account.User, friend) == null || Int(req.Account, friend + ".Present") != 0 || cards.Length == 0
+                || cards.Any(card => At(req.Account.User, "cards." + card) == null || Int(req.Account, "cards." + card + ".UseStatus") != 0))
             {
                 req.Result(Result("Failure"));
                 return;
             }
-            Delete(req, "cards." + card);
-            Mail(other, "Gift", new JsonObject { ["ID"] = ++orders, ["Type"] = 2, ["Name"] = (string)req.Account.User["NickName"], ["Vip"] = Int(req.Account, "Vip"), ["Content"] = "", ["Params"] = ToInt(row["OrgCardID"]) });
+            foreach (string card in cards)
+            {
+                JsonNode row = At(req.Account.User, "cards." + card);
+                Delete(req, "cards." + card);
+                Mail(other, "Gift", new JsonObject { ["ID"] = ++orders, ["Type"] = 2, ["Name"] = (string)req.Account.User["NickName"], ["Vip"] = Int(req.Account, "Vip"), ["Content"] = "", ["Params"] = ToInt(row["OrgCardID"]) });
+            }
+            Set(req, friend + ".Present", 1);
             req.Result(Result("Succeed"));
         }
 
@@ -916,7 +927,7 @@ namespace GameServer
         {
             JsonObject tasks = Tasks(req, false);
             JsonNode task = tasks[req.P(0)];
-            if (task == null || ToInt(task["isFinish"]) != 1)
+            if (task == null || ToInt(task["isFinish"]) != 1 && ToInt(task["num"]) < GInt("DailyTask." + req.P(0) + ".Number"))
             {
                 req.Result(Result("Failure"));
                 return;
@@ -980,8 +991,11 @@ namespace GameServer
                 return;
             }
             Set(req, "areaReward." + req.PInt(0), 1);
+            bool room = Obj(req.Account, "cards").Count < Int(req.Account, "MaxCardNum");
             GiveBag(req, ToInt(area["RewardID"]));
-            req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = ToInt(area["RewardVal"]).ToString() });
+            // the card gained, by its own ID (by its kind when the player had no room for it), as the page shows it
+            int card = room ? Obj(req.Account, "cards").Max(c => int.Parse(c.Key)) : ToInt(area["RewardVal"]);
+            req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = card.ToString() });
         }
 
         // ---- arena and raids -----------------------------------------------------------------------------------
@@ -1137,7 +1151,7 @@ namespace GameServer
             if (won && req.P(1) == "grabCity")
             {
                 Add(req, city + ".PentAll", 10);
-                battle["reward"]["AddCity"] = 10;
+                battle["reward"]["AddCity"] = req.PInt(2);
                 battle["reward"]["City"] = true;
             }
             if (other.Account != null)
