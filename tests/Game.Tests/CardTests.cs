@@ -21,10 +21,10 @@ public class CardTests
     static void ChooseTrainCards(GameRun run)
     {
         GameRun.Tap(GameRun.Button("MainPageInfo/xunlian"));
-        run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list");
+        run.Until(() => GameRun.Find<MainCardSelectMeths>() != null && GameRun.Button("XUN_LIAN") != null, "the main card list");
         run.Frames(3);
         GameRun.Tap(GameRun.Button("XUN_LIAN"));
-        run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null, "the vice card list");
+        run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null && GameRun.Button("QIANG_HUA_UP_JING_YAN") != null, "the vice card list");
         run.Frames(3);
         GameRun.Tap(GameRun.Button("QIANG_HUA_UP_JING_YAN"));
         GameRun.Tap(GameRun.Button("XUN_LIAN"));
@@ -35,7 +35,7 @@ public class CardTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("guanyu", Veteran);
+            GameServer.Server.Account account = run.AtHome("etrainer", Veteran);
             ChooseTrainCards(run);
             run.Until(() => GameRun.Find<StrengthenInfoMeths>() != null, "the train preview");
             run.Frames(3);
@@ -57,7 +57,7 @@ public class CardTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("zhaoyun", user => { Veteran(user); user["Gold"] = 100; });
+            GameServer.Server.Account account = run.AtHome("etrainpoor", user => { Veteran(user); user["Gold"] = 100; });
             ChooseTrainCards(run);
             run.Until(() => GameRun.Find<NoEnoughGold>() != null, "the not-enough-gold box");
             run.Frames(3);
@@ -98,10 +98,10 @@ public class CardTests
     {
         int main = (int)account.User["ID"] * 1000 + 1;
         GameRun.Tap(GameRun.Button("MainPageInfo/xunlian"));
-        run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list");
+        run.Until(() => GameRun.Find<MainCardSelectMeths>() != null && RowButton(main, "JUE_XING") != null, "the main card list");
         run.Frames(3);
         GameRun.Tap(RowButton(main, "JUE_XING"));
-        run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null, "the vice card list");
+        run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null && GameRun.Button("CardGroupItem/ListSelect") != null, "the vice card list");
         run.Frames(3);
         GameRun.Tap(GameRun.Button("CardGroupItem/ListSelect"));
         GameRun.Tap(GameRun.Button("JUE_XING"));
@@ -124,7 +124,7 @@ public class CardTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("machao", Veteran);
+            GameServer.Server.Account account = run.AtHome("eawaken", Veteran);
             int main = ChooseAwakenCards(run, account);
             Assert.Contains("card 1001 awake\n", GameRun.Texts());
             ConfirmAwaken(run);
@@ -141,7 +141,7 @@ public class CardTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("madai", user => { Veteran(user); user["userItem"]["7"] = 1; });
+            GameServer.Server.Account account = run.AtHome("eawakenpill", user => { Veteran(user); user["userItem"]["7"] = 1; });
             ChooseAwakenCards(run, account);
             GameRun.Tap(Under(GameRun.Find<CombinationInfoUIMeths>(), "XUAN_ZE"));
             ConfirmAwaken(run);
@@ -157,7 +157,7 @@ public class CardTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("huangzhong", Veteran);
+            GameServer.Server.Account account = run.AtHome("egenerals", Veteran);
             int id = (int)account.User["ID"];
             GameRun.Tap(GameRun.Button("MainPageInfo/ico_wujiang"));
             run.Until(() => GameRun.Find<cCardBaoPage>() != null && Row(id * 1000 + 4) != null, "the general list");
@@ -189,7 +189,7 @@ public class CardTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("yanyan", Veteran);
+            GameServer.Server.Account account = run.AtHome("esellstrong", Veteran);
             int id = (int)account.User["ID"];
             GameRun.Tap(GameRun.Button("MainPageInfo/ico_wujiang"));
             run.Until(() => GameRun.Find<cCardBaoPage>() != null && Row(id * 1000 + 3) != null, "the general list");
@@ -213,7 +213,7 @@ public class CardTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("pangde", user => { Veteran(user); user["userCardShred"]["1002"] = 7; });
+            GameServer.Server.Account account = run.AtHome("eshards", user => { Veteran(user); user["userCardShred"]["1002"] = 7; });
             OpenShards(run);
             GameRun.Tap(GameRun.Button("ZhaoMuUI/duihuan"));
             run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "the new general");
@@ -229,7 +229,7 @@ public class CardTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("xuhuang", user => { Veteran(user); user["userCardShred"]["1002"] = 7; user["MaxCardNum"] = 4; });
+            GameServer.Server.Account account = run.AtHome("eshardsfull", user => { Veteran(user); user["userCardShred"]["1002"] = 7; user["MaxCardNum"] = 4; });
             OpenShards(run);
             GameRun.Tap(GameRun.Button("ZhaoMuUI/duihuan"));
             run.Until(() => GameRun.Find<NoEnoughGold>() != null, "the full-roster box");

@@ -10,7 +10,7 @@ public class TeamTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("weiyan", CardTests.Veteran);
+            GameServer.Server.Account account = run.AtHome("eteam", CardTests.Veteran);
             int id = (int)account.User["ID"];
             GameRun.Tap(GameRun.Button("CommonBtnUI/ico_1"));
             run.Until(() => GameObject.Find("viceCardItem0") != null, "the team page with an empty slot");
