@@ -137,7 +137,7 @@ public class cBaoXiang : MyPanelBase
     {
         if (br.CShred != null)
         {
-            var g = PagesRoot.CreatePage<GainCardInfoUI>();
+            var g = PagesRoot.CreatePage<GainCardInfoUI>(false);
             g.SetData(br.CShred, () =>
             {
                 Destroy(g.gameObject);
@@ -154,7 +154,7 @@ public class cBaoXiang : MyPanelBase
                     var list = new List<int>();
                     list.Add(cInfo.ID);
 
-                    GainCardInfoUI g = PagesRoot.CreatePage<GainCardInfoUI>();
+                    GainCardInfoUI g = PagesRoot.CreatePage<GainCardInfoUI>(false);
                     g.SetData(GainCardInfoType.OrgCard, list, () =>
                     {
                         Destroy(g.gameObject);

@@ -440,7 +440,7 @@ namespace GameServer
             JsonObject reply = Result("Succeed");
             if (ToInt(item["RewardID"]) != 0)
             {
-                if (ToInt(item["Params"]) != 0 && id > 200 && !Pay(req, "userItem." + ToInt(item["Params"]), num))
+                if (ToInt(item["Params"]) != 0 && ToInt(item["Type"]) == 4 && !Pay(req, "userItem." + ToInt(item["Params"]), num))
                 {
                     Add(req, "userItem." + id, num);
                     req.Result(Result("Failure"));

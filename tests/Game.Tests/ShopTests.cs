@@ -65,7 +65,16 @@ public class ShopTests
             GameServer.Server.Account account = run.AtHome("packbuyer");
             OpenBazaarTab(run, "libao");
             GameRun.Tap(RowButton<LibaoItem>("gift pack", "GOU_MAI"));
-            run.Until(() => GameRun.Find<cBaoXiang>() != null, "the opened pack");
+            // the pack's card first, over the bazaar; then its other rewards one tap each; then the packs again
+            run.Until(() => GameRun.Find<GainCardInfoUI>() != null && GameRun.Button("DIAN_JI_PING_MU_JI_XU") != null, "the pack's card");
+            GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
+            run.Until(() => GameRun.Find<GainCardInfoUI>() == null && GameRun.Button("DIAN_JI_LING_QU") != null, "the pack's other rewards");
+            for (int i = 0; i < 4 && GameRun.Find<cBaoXiang>() != null; i++)
+            {
+                GameRun.Tap(GameRun.Button("DIAN_JI_LING_QU"));
+                run.Frames(3);
+            }
+            run.Until(() => GameRun.Find<cBaoXiang>() == null && GameRun.Find<LibaoPanel>() != null, "the packs again");
             Assert.True(run.Sent("userItem/shopBuyItem") && run.Sent("userItem/useItem"));
             // 30 paid, 10 and 1000 silver in the pack (reward 3)
             Assert.Equal(80, GameDataMng.UserInfo.YuanBao);
@@ -84,6 +93,21 @@ public class ShopTests
             GameRun.Tap(RowButton<LibaoItem>("vip gift pack", "Goumai_XuyaoVIP"));
             run.Until(() => GameRun.Find<VipPage>() != null, "the VIP page");
             Assert.False(run.Sent("userItem/shopBuyItem"));
+        }
+    }
+
+    // At the pack's VIP level the daily VIP pack is bought and opened (reward 6: 20 yuanbao, shards of 1005).
+    [Fact]
+    public void AVipPlayerBuysTheDailyVipPack()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("packvip1", user => { user["Vip"] = 1; user["AccRecharge"] = 10; });
+            OpenBazaarTab(run, "libao");
+            GameRun.Tap(RowButton<LibaoItem>("vip gift pack", "GOU_MAI"));
+            run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "the shards of the pack");
+            Assert.Equal(60, GameDataMng.UserInfo.YuanBao);
+            Assert.Equal(2, GameDataMng.UserInfo.userCardShred[1005]);
         }
     }
 
@@ -122,6 +146,38 @@ public class ShopTests
             Assert.Equal(100, GameDataMng.UserInfo.YuanBao);
             Assert.Equal(100, (int)account.User["YuanBao"]);
             Assert.Equal(0, (int)account.User["AccRecharge"]);
+        }
+    }
+
+    // Yuanbao come only when the platform reports a payment and the server confirms it; the server's Paid
+    // is set here, by this test alone, and the platform's report is sent to a Store as its SDK does.
+    [Fact]
+    public void APaymentIsCreditedOnlyWhenTheServerConfirmsIt()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("payer");
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_chongzhi"));
+            run.Until(() => GameRun.Find<RechargePanel>() != null, "the recharge tab");
+            run.Frames(2);
+            GameRun.Tap(RowButton<ChongZhiItem>("CHONG_ZHI60", "GOU_MAI"));
+            run.Until(() => run.Sent("RecordOrder"), "the order");
+            GameObject store = new GameObject("Store");
+            store.AddComponent<Store>();
+            run.Server.Paid = true;
+            try
+            {
+                store.SendMessage("OnSucceed", "receipt");
+                run.Until(() => GameDataMng.UserInfo.YuanBao == 200, "the yuanbao credited");
+            }
+            finally
+            {
+                run.Server.Paid = false;
+                Object.Destroy(store);
+            }
+            Assert.True(run.Sent("AppStore"));
+            Assert.Equal(1, GameDataMng.UserInfo.getVipInfo().Level);
+            Assert.Equal(200, (int)account.User["YuanBao"]);
         }
     }
 }
