@@ -161,9 +161,10 @@ namespace GameServer
                 ["Event"] = ev,
             };
             JsonObject pending = new JsonObject { ["Stage"] = id, ["Event"] = ev };
+            if (ev == "NoEvent") reply["GetGold"] = gold.ToString();
             if (ev == "GoldEvent") reply["GetGold"] = (pending["Gold"] = gold / 2).ToString();
             if (ev == "YuanBaoEvent") reply["GetYuanBao"] = (pending["YuanBao"] = 1 + random.Next(3)).ToString();
-            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + ToInt(stage["BigMapID"]) + ".AreaCityID.1")) };
+            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + ToInt(stage["BigMapID"]) + ".AreaCityID.0")) };
             if (ev == "StrangerEvent")
             {
                 Account other = Accounts.FirstOrDefault(a => a != req.Account && a.User["NickName"] != null);
@@ -191,6 +192,9 @@ namespace GameServer
                 ["ID"] = stageId, ["MapInfoID"] = stageId, ["Complete"] = complete, ["Find1"] = 0, ["Find2"] = 0, ["Find3"] = 0,
                 ["IsRecovery"] = Int(req.Account, "userCrossing." + stageId + ".IsRecovery"),
             });
+            // a cleared stage opens the next: the client lists a normal stage only once it has a record
+            if (complete >= 100 && G("MapInfoList." + (stageId + 1)) != null && At(req.Account.User, "userCrossing." + (stageId + 1)) == null)
+                Crossed(req, stageId + 1, 0);
         }
 
         // [stageIndex, EventType] settles the event the stage run met; [StageID, EventName, EventParam] is the
@@ -471,7 +475,7 @@ namespace GameServer
         // ["", cardID]: enough shards of a card make the card.
         void UseCardShred(Request req)
         {
-            int cid = req.PInt(0), need = Math.Max(1, GInt("CardAllInfo." + cid + ".CShredMaxNum"));
+            int cid = req.PInt(0), need = Math.Max(1, GInt("CardAllInfo." + cid + ".CShred"));
             if (G("CardAllInfo." + cid) == null || !Pay(req, "userCardShred." + cid, need))
             {
                 req.Result(Result("Failure"));
@@ -595,7 +599,7 @@ namespace GameServer
 
         int FriendsMax(Account account)
         {
-            return 20 + GInt("VipInfoList." + Int(account, "Vip") + ".HaoyouMaxAddend");
+            return GInt("VipInfoList." + Int(account, "Vip") + ".HaoyouMaxAddend");
         }
 
         JsonObject FriendInfo(Account other, JsonNode mine)
@@ -604,7 +608,7 @@ namespace GameServer
             {
                 ["FriendID"] = Int(other, "ID"), ["Intimacy"] = ToInt(mine?["Intimacy"]), ["MainCardID"] = MainCardId(other),
                 ["NickName"] = (string)other.User["NickName"], ["Level"] = Int(other, "Level"), ["Toast"] = ToInt(mine?["Toast"]),
-                ["Present"] = 0, ["harm"] = 0, ["Soul"] = Int(other, "TSoul"), ["Vip"] = Int(other, "Vip"),
+                ["Present"] = ToInt(mine?["Present"]), ["harm"] = 0, ["Soul"] = Int(other, "TSoul"), ["Vip"] = Int(other, "Vip"),
             };
         }
 
@@ -779,27 +783,33 @@ namespace GameServer
             req.Result(Result("Succeed"));
         }
 
-        // [friendId, cardId]: a card given to a friend, as a gift message the friend takes.
+        // [friendId, cardIds]: cards given to a friend (once a day), as gift messages the friend takes.
         void Present(Request req)
         {
             Account other = FindId(req.PInt(0));
-            int card = req.PInt(1);
-            JsonNode row = At(req.Account.User, "cards." + card);
-            if (other == null || row == null || ToInt(row["UseStatus"]) != 0)
+            string[] cards = req.P(1).Split(',', StringSplitOptions.RemoveEmptyEntries);
+            string friend = "friendsList." + req.PInt(0);
+            if (other == null || At(req.Account.User, friend) == null || Int(req.Account, friend + ".Present") != 0 || cards.Length == 0
+                || cards.Any(card => At(req.Account.User, "cards." + card) == null || Int(req.Account, "cards." + card + ".UseStatus") != 0))
             {
                 req.Result(Result("Failure"));
                 return;
             }
-            Delete(req, "cards." + card);
-            Mail(other, "Gift", new JsonObject { ["ID"] = ++orders, ["Type"] = 2, ["Name"] = (string)req.Account.User["NickName"], ["Vip"] = Int(req.Account, "Vip"), ["Content"] = "", ["Params"] = ToInt(row["OrgCardID"]) });
+            foreach (string card in cards)
+            {
+                JsonNode row = At(req.Account.User, "cards." + card);
+                Delete(req, "cards." + card);
+                Mail(other, "Gift", new JsonObject { ["ID"] = ++orders, ["Type"] = 2, ["Name"] = (string)req.Account.User["NickName"], ["Vip"] = Int(req.Account, "Vip"), ["Content"] = "", ["Params"] = ToInt(row["OrgCardID"]) });
+            }
+            Set(req, friend + ".Present", 1);
             req.Result(Result("Succeed"));
         }
 
-        // [buffId]: toast points buy a buff for its time.
+        // [buffId]: toast points (or yuanbao, for a buff of Type 2) buy a buff for its time.
         void UseToast(Request req)
         {
             JsonNode buff = G("ToastBuff." + req.PInt(0));
-            if (buff == null || !Pay(req, "ToastAdd", ToInt(buff["Toast"])))
+            if (buff == null || !Pay(req, ToInt(buff["Type"]) == 2 ? "YuanBao" : "ToastAdd", ToInt(buff["Toast"])))
             {
                 req.Result(Result("Failure"));
                 return;
@@ -981,8 +991,11 @@ namespace GameServer
                 return;
             }
             Set(req, "areaReward." + req.PInt(0), 1);
+            bool room = Obj(req.Account, "cards").Count < Int(req.Account, "MaxCardNum");
             GiveBag(req, ToInt(area["RewardID"]));
-            req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = ToInt(area["RewardVal"]).ToString() });
+            // the card gained, by its own ID (by its kind when the player had no room for it), as the page shows it
+            int card = room ? Obj(req.Account, "cards").Max(c => int.Parse(c.Key)) : ToInt(area["RewardVal"]);
+            req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = card.ToString() });
         }
 
         // ---- arena and raids -----------------------------------------------------------------------------------
@@ -1138,7 +1151,7 @@ namespace GameServer
             if (won && req.P(1) == "grabCity")
             {
                 Add(req, city + ".PentAll", 10);
-                battle["reward"]["AddCity"] = 10;
+                battle["reward"]["AddCity"] = req.PInt(2);
                 battle["reward"]["City"] = true;
             }
             if (other.Account != null)
@@ -1160,12 +1173,15 @@ namespace GameServer
             int factor = req.PInt(1) == 1 ? 2 : 1;
             var vice = ids.Skip(1).Select(id => At(req.Account.User, "cards." + id)).ToList();
             JsonNode main = ids.Count > 0 ? At(req.Account.User, "cards." + ids[0]) : null;
-            int cost = (int)(100 * vice.Count * factor * (double)(G("StrengthenGold") ?? 1));
-            if (main == null || vice.Count == 0 || vice.Any(v => v == null || ToInt(v["UseStatus"]) != 0) || !Pay(req, "Gold", cost))
+            // The price the train page shows: (int)((level+1)^0.2 * (300 + 40 * grade) * 0.2) * 5 a card;
+            // doubling takes a Tu Fei Dan (item 9) a vice card besides.
+            int cost = main == null ? 0 : (int)((int)(Math.Pow(ToInt(main["Exp"]) / 100 + 1, 0.2) * (300 + 40 * GInt("CardAllInfo." + ToInt(main["OrgCardID"]) + ".Grade")) * 0.2) * 5 * vice.Count * (double)(G("StrengthenGold") ?? 1));
+            if (main == null || vice.Count == 0 || vice.Any(v => v == null || ToInt(v["UseStatus"]) != 0) || Int(req.Account, "userItem.9") < (factor - 1) * vice.Count || !Pay(req, "Gold", cost))
             {
                 req.Result(Result("Failure"));
                 return;
             }
+            Pay(req, "userItem.9", (factor - 1) * vice.Count);
             int oldExp = ToInt(main["Exp"]);
             int maxExp = 100 * GInt("CardAllInfo." + ToInt(main["OrgCardID"]) + "._MaxLevel");
             int newExp = Math.Min(maxExp, oldExp + factor * vice.Sum(v => 50 * GInt("CardAllInfo." + ToInt(v["OrgCardID"]) + ".Grade") + ToInt(v["Exp"]) / 2));
@@ -1182,14 +1198,16 @@ namespace GameServer
             var ids = Ids(req.P(0)).ToList();
             JsonNode main = ids.Count == 2 ? At(req.Account.User, "cards." + ids[0]) : null, vice = ids.Count == 2 ? At(req.Account.User, "cards." + ids[1]) : null;
             int grade = main == null ? 0 : GInt("CardAllInfo." + ToInt(main["OrgCardID"]) + ".Grade");
+            // The price the awaken page shows: 500 * grade + 1000 * (ComN + 1)^2.
+            int cost = main == null ? 0 : 500 * grade + 1000 * (ToInt(main["ComN"]) + 1) * (ToInt(main["ComN"]) + 1);
             bool ok = main != null && vice != null && ToInt(main["OrgCardID"]) == ToInt(vice["OrgCardID"]) && ToInt(vice["UseStatus"]) == 0
-                && Int(req.Account, "Gold") >= GInt("CombinationGold") && (req.PInt(1) == 0 || Int(req.Account, "userItem.7") >= GInt("LiuHunDanShuLiang." + grade));
+                && Int(req.Account, "Gold") >= cost && (req.PInt(1) == 0 || Int(req.Account, "userItem.7") >= GInt("LiuHunDanShuLiang." + grade));
             if (!ok)
             {
                 req.Result(Result("Failure"));
                 return;
             }
-            Pay(req, "Gold", GInt("CombinationGold"));
+            Pay(req, "Gold", cost);
             if (req.PInt(1) == 1)
                 Pay(req, "userItem.7", GInt("LiuHunDanShuLiang." + grade));
             Delete(req, "cards." + ids[1]);

@@ -40,6 +40,9 @@ public sealed class GameRun : IDisposable
         }
         else
         {
+            // What the last test left open on top (message boxes) goes first, then the game's own log-out.
+            PopWindowRoot.instance.DestroyAllChildren();
+            Frames(2);
             LoginHistory.Instance().Clear();
             SNSCardApp.instance.reset();
             PagesRoot.CreatePageAtRoot<LoadingUIMeths>();
@@ -57,11 +60,11 @@ public sealed class GameRun : IDisposable
         Tap(Button("LoadingUI/LoadIn"));
     }
 
-    // A player who has played before and signed in today, on the home page; prepare changes the user's data
-    // on the server before the login.
+    // A player who has played before and signed in today, on the home page (the account of that name, made
+    // the first time); prepare changes the user's data on the server before the login.
     public GameServer.Server.Account AtHome(string user, Action<System.Text.Json.Nodes.JsonObject> prepare = null)
     {
-        GameServer.Server.Account account = server.CreateAccount(user, "secret1", user, user + "@example.com", false);
+        GameServer.Server.Account account = server.Accounts.Find(a => a.UserName == user) ?? server.CreateAccount(user, "secret1", user, user + "@example.com", false);
         account.User["Guide"]["0"] = 1;
         account.User["LoginAward"] = 1;
         account.User["LastLoginTime"] = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
@@ -103,11 +106,15 @@ public sealed class GameRun : IDisposable
         for (int i = 0; i < count; i++) EngineHost.Step();
     }
 
-    // The active page or panel of that type (objects are named after their component's type).
+    // The active page, panel or pop-up of that type (objects are mostly named after their component's type).
     public static T Find<T>() where T : Component
     {
         GameObject go = GameObject.Find(typeof(T).Name);
-        return go ? go.GetComponent<T>() : null;
+        if (go && go.GetComponent<T>()) return go.GetComponent<T>();
+        foreach (GameObject root in Roots())
+            foreach (T found in root.GetComponentsInChildren<T>())
+                return found;
+        return null;
     }
 
     // A tap, as EZ GUI delivers it.
