@@ -17,14 +17,14 @@ public class CardTests
         return account.User["cards"].AsObject().Count;
     }
 
-    // Home -> train -> the first card -> one vice card -> confirm: the vice card is fed to the main card.
+    // Home -> train -> the first card -> one vice card -> train: the vice card is to be fed to the main card.
     static void ChooseTrainCards(GameRun run)
     {
         GameRun.Tap(GameRun.Button("MainPageInfo/xunlian"));
-        run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list");
+        run.Until(() => GameRun.Find<MainCardSelectMeths>() != null && GameRun.Button("XUN_LIAN") != null, "the main card list");
         run.Frames(3);
         GameRun.Tap(GameRun.Button("XUN_LIAN"));
-        run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null, "the vice card list");
+        run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null && GameRun.Button("QIANG_HUA_UP_JING_YAN") != null, "the vice card list");
         run.Frames(3);
         GameRun.Tap(GameRun.Button("QIANG_HUA_UP_JING_YAN"));
         GameRun.Tap(GameRun.Button("XUN_LIAN"));
@@ -35,7 +35,7 @@ public class CardTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("guanyu", Veteran);
+            GameServer.Server.Account account = run.AtHome("etrainer", Veteran);
             ChooseTrainCards(run);
             run.Until(() => GameRun.Find<StrengthenInfoMeths>() != null, "the train preview");
             run.Frames(3);
@@ -47,6 +47,8 @@ public class CardTests
             Assert.Equal(3, CardCount(account));
             Assert.Equal(5000 - 380, GameDataMng.UserInfo.Gold);
             Assert.Equal(5000 - 380, (int)account.User["Gold"]);
+            GameRun.Tap(GameRun.Button("CommonBg/LoadingUIBG"));
+            run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list again");
         }
     }
 
@@ -55,25 +57,23 @@ public class CardTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("zhaoyun", user => { Veteran(user); user["Gold"] = 100; });
+            GameServer.Server.Account account = run.AtHome("etrainpoor", user => { Veteran(user); user["Gold"] = 100; });
             ChooseTrainCards(run);
             run.Until(() => GameRun.Find<NoEnoughGold>() != null, "the not-enough-gold box");
             run.Frames(3);
             Assert.Contains("VICECARDSELECT_WRONG\n", GameRun.Texts());
             Assert.False(run.Sent("userStrengthenCard"));
             Assert.Equal(4, CardCount(account));
+            GameRun.Tap(GameRun.Button("QIAN_SANWU_JIANG"));
+            run.Until(() => GameRun.Find<cCardBaoPage>() != null, "the general list to sell from");
         }
     }
 
     // The button with this label on the list row of that card.
     internal static AutoSpriteControlBase RowButton(int cardId, string label)
     {
-        foreach (CardListItemBase row in GameObject.Find("SNSCardApp").GetComponentsInChildren<CardListItemBase>())
-            if (row.cardInfo != null && row.cardInfo.ID == cardId)
-                foreach (AutoSpriteControlBase c in row.GetComponentsInChildren<AutoSpriteControlBase>())
-                    foreach (SpriteText text in c.GetComponentsInChildren<SpriteText>())
-                        if (text.Text == label) return c;
-        return null;
+        CardListItemBase row = Row(cardId);
+        return row == null ? null : Under(row, label);
     }
 
     // The row of that card in the shown list.
@@ -93,49 +93,61 @@ public class CardTests
         return null;
     }
 
-    static void Dump(string what)
+    // Home -> train -> awaken the leading general with the other general of its kind, up to the preview.
+    static int ChooseAwakenCards(GameRun run, GameServer.Server.Account account)
     {
-        System.Text.StringBuilder s = new System.Text.StringBuilder();
-        foreach (string name in new[] { "SNSCardApp", "Main Camera" })
-            foreach (AutoSpriteControlBase c in GameObject.Find(name).GetComponentsInChildren<AutoSpriteControlBase>())
-            {
-                s.Append(c.GetType().Name + " " + c.name + " [");
-                foreach (SpriteText t in c.GetComponentsInChildren<SpriteText>()) s.Append(t.Text + "|");
-                s.Append("] path=");
-                for (Transform p = c.transform.parent; p != null; p = p.parent) s.Append(p.name + "<");
-                s.Append("\n");
-            }
-        System.IO.File.WriteAllText("/tmp/je/" + what + ".txt", GameRun.Texts() + "\n----\n" + s + "\n----\n" + string.Join("\n", EngineHost.Errors));
+        int main = (int)account.User["ID"] * 1000 + 1;
+        GameRun.Tap(GameRun.Button("MainPageInfo/xunlian"));
+        run.Until(() => GameRun.Find<MainCardSelectMeths>() != null && RowButton(main, "JUE_XING") != null, "the main card list");
+        run.Frames(3);
+        GameRun.Tap(RowButton(main, "JUE_XING"));
+        run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null && GameRun.Button("CardGroupItem/ListSelect") != null, "the vice card list");
+        run.Frames(3);
+        GameRun.Tap(GameRun.Button("CardGroupItem/ListSelect"));
+        GameRun.Tap(GameRun.Button("JUE_XING"));
+        run.Until(() => GameRun.Find<CombinationInfoUIMeths>() != null, "the awaken preview");
+        run.Frames(3);
+        return main;
     }
 
-    // Home -> train -> awaken the leading general with the other general of its kind.
+    static void ConfirmAwaken(GameRun run)
+    {
+        GameRun.Tap(GameRun.Button("QUE_DING"));
+        run.Until(() => GameRun.Find<MsgBoxPopWin>() != null, "the unlevelled-material question");
+        run.Frames(2);
+        GameRun.Tap(Under(GameRun.Find<MsgBoxPopWin>(), "QUE_DING"));
+        run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "the awakened general");
+    }
+
     [Fact]
     public void AwakenCombinesTwoGeneralsOfOneKind()
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("machao", Veteran);
-            int main = (int)account.User["ID"] * 1000 + 1;
-            GameRun.Tap(GameRun.Button("MainPageInfo/xunlian"));
-            run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list");
-            run.Frames(3);
-            GameRun.Tap(RowButton(main, "JUE_XING"));
-            run.Until(() => GameRun.Find<ViceCardSelectMeths>() != null, "the vice card list");
-            run.Frames(3);
-            GameRun.Tap(GameRun.Button("CardGroupItem/ListSelect"));
-            GameRun.Tap(GameRun.Button("JUE_XING"));
-            run.Until(() => GameRun.Find<CombinationInfoUIMeths>() != null, "the awaken preview");
-            run.Frames(3);
+            GameServer.Server.Account account = run.AtHome("eawaken", Veteran);
+            int main = ChooseAwakenCards(run, account);
             Assert.Contains("card 1001 awake\n", GameRun.Texts());
-            GameRun.Tap(GameRun.Button("QUE_DING"));
-            run.Until(() => GameRun.Find<MsgBoxPopWin>() != null, "the unlevelled-material question");
-            run.Frames(2);
-            GameRun.Tap(Under(GameRun.Find<MsgBoxPopWin>(), "QUE_DING"));
-            run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "the awakened general");
+            ConfirmAwaken(run);
             Assert.Equal(1, (int)account.User["cards"][main.ToString()]["ComN"]);
             Assert.Equal(1, GameDataMng.UserInfo.cards[main].ComN);
             Assert.Equal(3, CardCount(account));
             Assert.Equal(5000 - 1500, (int)account.User["Gold"]);
+        }
+    }
+
+    // With the soul pill (item 7) a grade-1 general needs one, which the player has: the awakening uses it.
+    [Fact]
+    public void AwakenWithASoulPillSpendsIt()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("eawakenpill", user => { Veteran(user); user["userItem"]["7"] = 1; });
+            ChooseAwakenCards(run, account);
+            GameRun.Tap(Under(GameRun.Find<CombinationInfoUIMeths>(), "XUAN_ZE"));
+            ConfirmAwaken(run);
+            Assert.Contains(run.Server.Received, r => r.StartsWith("userComposeCard ") && r.EndsWith(",\"1\"]"));
+            Assert.Null(account.User["userItem"]["7"]);
+            Assert.Equal(3, CardCount(account));
         }
     }
 
@@ -145,7 +157,7 @@ public class CardTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("huangzhong", Veteran);
+            GameServer.Server.Account account = run.AtHome("egenerals", Veteran);
             int id = (int)account.User["ID"];
             GameRun.Tap(GameRun.Button("MainPageInfo/ico_wujiang"));
             run.Until(() => GameRun.Find<cCardBaoPage>() != null && Row(id * 1000 + 4) != null, "the general list");
@@ -171,19 +183,71 @@ public class CardTests
         }
     }
 
+    // A general of grade 2 or more is only sold after a question; cancelling keeps it.
     [Fact]
-    public void Explore()
+    public void SellingAStrongGeneralAsksFirst()
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("huangzhong", Veteran);
+            GameServer.Server.Account account = run.AtHome("esellstrong", Veteran);
             int id = (int)account.User["ID"];
             GameRun.Tap(GameRun.Button("MainPageInfo/ico_wujiang"));
-            try { run.Until(() => GameRun.Find<cCardBaoPage>() != null, "the general list"); } finally { run.Frames(3); Dump("a"); }
-            POINTER_INFO tap = new POINTER_INFO();
-            tap.evt = POINTER_INFO.INPUT_EVENT.TAP;
-            Row(id * 1000 + 3).cardButton.OnInput(tap);
-            try { run.Until(() => GameRun.Find<CardInfoUI>() != null, "card info"); } finally { run.Frames(3); Dump("b"); }
+            run.Until(() => GameRun.Find<cCardBaoPage>() != null && Row(id * 1000 + 3) != null, "the general list");
+            run.Frames(3);
+            GameRun.Tap(Row(id * 1000 + 3).GetComponentsInChildren<StateButton>()[0]);
+            GameRun.Tap(GameRun.Button("QIAN_SAN"));
+            run.Until(() => GameRun.Find<MsgBoxPopWin>() != null, "the question");
+            run.Frames(2);
+            Assert.Contains("SHI_FOU_QIAN_SAN", GameRun.Texts());
+            GameRun.Tap(Under(GameRun.Find<MsgBoxPopWin>(), "QU_XIAO"));
+            run.Frames(3);
+            Assert.Null(GameRun.Find<QianSanPage>());
+            Assert.NotNull(GameRun.Find<cCardBaoPage>());
+            Assert.False(run.Sent("userSellCards"));
         }
+    }
+
+    // Home -> bag -> shards: seven shards of general 1002 (five needed) make the general.
+    [Fact]
+    public void ShardsBecomeAGeneral()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("eshards", user => { Veteran(user); user["userCardShred"]["1002"] = 7; });
+            OpenShards(run);
+            GameRun.Tap(GameRun.Button("ZhaoMuUI/duihuan"));
+            run.Until(() => GameRun.Find<GainCardInfoUI>() != null, "the new general");
+            run.Frames(3);
+            Assert.Contains("card 1002\n", GameRun.Texts());
+            Assert.Equal(2, (int)account.User["userCardShred"]["1002"]);
+            Assert.Equal(5, CardCount(account));
+        }
+    }
+
+    [Fact]
+    public void ShardsWithAFullRosterOfferToSellOrTrain()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("eshardsfull", user => { Veteran(user); user["userCardShred"]["1002"] = 7; user["MaxCardNum"] = 4; });
+            OpenShards(run);
+            GameRun.Tap(GameRun.Button("ZhaoMuUI/duihuan"));
+            run.Until(() => GameRun.Find<NoEnoughGold>() != null, "the full-roster box");
+            run.Frames(3);
+            Assert.Contains("ZHAO_MU_WU_JIANG_YI_MANG\n", GameRun.Texts());
+            Assert.False(run.Sent("userItem/useCardShred"));
+            Assert.Equal(7, (int)account.User["userCardShred"]["1002"]);
+        }
+    }
+
+    static void OpenShards(GameRun run)
+    {
+        GameRun.Tap(GameRun.Button("MainPageInfo/ico_baoguo"));
+        run.Until(() => GameRun.Find<DaoJuPage>() != null, "the bag");
+        run.Frames(3);
+        GameRun.Tap(GameRun.Button("HU_FU"));
+        run.Until(() => GameRun.Button("ZhaoMuUI/duihuan") != null, "the shards");
+        run.Frames(3);
+        Assert.Contains("XU_YAO_HUN_PO\n5\n", GameRun.Texts());
     }
 }
