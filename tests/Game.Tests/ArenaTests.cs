@@ -13,20 +13,23 @@ public class ArenaTests
             card.Value["Exp"] = 900;
     }
 
-    // Job 24: an arena fight from the opponent list, played back, costs a battle point and is kept in the history.
+    // Job 24: an arena fight from the opponent list, played back, costs a battle point and shows in the history.
     [Fact]
     public void ArenaFightIsPlayedAndRecorded()
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("guanyu", Strong);
+            GameServer.Server.Account account = run.AtHome("arena_fighter", Strong);
             GameRun.Tap(GameRun.Button("MainPageInfo/jingjichang"));
             run.Until(() => GameRun.Find<BattlePersonListItem>() != null && GameRun.Button("TIAOZHAN") != null, "the arena's opponents");
             GameRun.Tap(GameRun.Button("TIAOZHAN"));
             run.Until(() => GameRun.Find<BattlePage>() != null, "the battle");
-            run.Until(() => GameRun.Find<FightResultMeths>() != null, "the battle's result", 60);
+            run.Until(() => GameRun.Texts().Contains("FIGHTRESULT_GAINGOLD"), "the battle's result", 60);
             Assert.Equal(9, (int)account.User["BP"]);
-            Assert.StartsWith("won against ", (string)account.Pending["Arena"][0]["data"]);
+            GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
+            run.Until(() => GameRun.Button("LI_SHI_JI_LV") != null, "the arena");
+            GameRun.Tap(GameRun.Button("LI_SHI_JI_LV"));
+            run.Until(() => GameRun.Texts().Contains("COMMON_WHITEwon against "), "the arena's history");
         }
     }
 
@@ -36,7 +39,7 @@ public class ArenaTests
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("liaohua", user => ChallengeTests.Veteran(user, 0));
+            run.AtHome("arena_locked", user => ChallengeTests.Veteran(user, 0));
             GameRun.Tap(GameRun.Button("MainPageInfo/jingjichang"));
             run.Frames(5);
             Assert.Contains("MainMenu_JingJiChangWeiJieSuo", GameRun.Texts());
@@ -51,7 +54,7 @@ public class ArenaTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("zhangliao", Strong);
+            GameServer.Server.Account account = run.AtHome("raid_raider", Strong);
             GameRun.Tap(GameRun.Button("MainPageInfo/taofa"));
             run.Until(() => GameRun.Find<FightPersonListItem>() != null && GameRun.Button("TAO_FA") != null, "the raid list");
             GameRun.Tap(GameRun.Button("TAO_FA"));
@@ -67,7 +70,7 @@ public class ArenaTests
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("xuhuang", user => { ChallengeTests.Veteran(user, 4); user["FightNum"] = 0; });
+            run.AtHome("raid_noorders", user => { ChallengeTests.Veteran(user, 4); user["FightNum"] = 0; });
             GameRun.Tap(GameRun.Button("MainPageInfo/taofa"));
             run.Until(() => GameRun.Find<FightPersonListItem>() != null && GameRun.Button("TAO_FA") != null, "the raid list");
             GameRun.Tap(GameRun.Button("TAO_FA"));
@@ -91,7 +94,7 @@ public class ArenaTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("dianwei", user =>
+            GameServer.Server.Account account = run.AtHome("city_winner", user =>
             {
                 Strong(user);
                 user["citys"]["1"]["PentAll"] = 100;
@@ -117,7 +120,7 @@ public class ArenaTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("xuchu", user =>
+            GameServer.Server.Account account = run.AtHome("city_trapper", user =>
             {
                 ChallengeTests.Veteran(user, 4);
                 user["userItem"]["34"] = 1;
@@ -132,6 +135,36 @@ public class ArenaTests
             run.Until(() => GameRun.Find<SetFuBingUIMeths>() == null, "the traps set");
             Assert.Equal(1, (int)account.User["citys"]["1"]["Ambush"]);
             Assert.Equal(0, (int?)account.User["userItem"]["34"] ?? 0);
+        }
+    }
+
+    // Job 25/26, a trapped city: raiding the lord of a city with traps in it springs one; the raider loses silver.
+    [Fact]
+    public void RaidOnATrappedCitySpringsATrap()
+    {
+        GameServer.Server.Account lord;
+        using (GameRun run = new GameRun())
+        {
+            lord = run.AtHome("city_lord", user =>
+            {
+                ChallengeTests.Veteran(user, 4);
+                user["citys"]["1"]["PentAll"] = 50;
+                user["citys"]["1"]["Ambush"] = 2;
+                user["ArenaRank"] = 1; // among the first players the server lists
+            });
+        }
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account raider = run.AtHome("city_raider", user => ChallengeTests.Veteran(user, 4));
+            ToCityFight(run);
+            GameRun.Tap(GameObject.Find("SNSCardApp").GetComponentsInChildren<ImageButton>().First(b => b.name.StartsWith("CityFightUIInfo/city_1_")));
+            run.Until(() => GameRun.Texts().Contains("city_lord\n") && GameRun.Button("TAO_FA") != null, "the city's lords");
+            FightPersonListItem row = GameObject.Find("SNSCardApp").GetComponentsInChildren<FightPersonListItem>()
+                .First(r => r.GetComponentsInChildren<SpriteText>().Any(t => t.Text == "city_lord"));
+            GameRun.Tap(row.GetComponentsInChildren<AutoSpriteControlBase>().First(c => c.GetComponentsInChildren<SpriteText>().Any(t => t.Text == "TAO_FA")));
+            run.Until(() => GameRun.Find<TrappedPanel>() != null, "the trap");
+            Assert.Equal(1, (int)lord.User["citys"]["1"]["Ambush"]);
+            Assert.Equal(4800, (int)raider.User["Gold"]);
         }
     }
 }
