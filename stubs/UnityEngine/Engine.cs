@@ -145,15 +145,23 @@ namespace UnityEngine
         internal static void Step()
         {
             Time.BeginFrame();
-            MonoBehaviour[] behaviours = s_behaviours.ToArray();
-            foreach (MonoBehaviour b in behaviours)
+            // Start runs for every script that has not started yet before any Update, including those that other
+            // scripts' Start calls create, as when Unity starts a scene's scripts.
+            MonoBehaviour[] behaviours;
+            int count;
+            do
             {
-                if (b.m_started || !Runs(b)) continue;
-                if (!b.m_awoken) Awake(b);
-                if (!Runs(b)) continue;
-                b.m_started = true;
-                if (Call(b, FindMethod(b.GetType(), "Start", null, false), null) is IEnumerator routine) StartRoutine(b, routine);
-            }
+                count = s_behaviours.Count;
+                behaviours = s_behaviours.ToArray();
+                foreach (MonoBehaviour b in behaviours)
+                {
+                    if (b.m_started || !Runs(b)) continue;
+                    if (!b.m_awoken) Awake(b);
+                    if (!Runs(b)) continue;
+                    b.m_started = true;
+                    if (Call(b, FindMethod(b.GetType(), "Start", null, false), null) is IEnumerator routine) StartRoutine(b, routine);
+                }
+            } while (s_behaviours.Count != count);
             foreach (MonoBehaviour b in behaviours)
                 if (b.m_started && Runs(b)) Call(b, FindMethod(b.GetType(), "Update", null, false), null);
 
