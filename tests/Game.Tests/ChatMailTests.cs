@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
@@ -51,6 +53,50 @@ public class ChatMailTests
             run.Until(() => GameRun.Find<TiLiJunLingBuZuPage>() != null, "the speaker shop");
             Assert.Null(GameRun.Find<LeaveMessageUI>());
             Assert.False(run.Sent("Chat/smallSpeakers"));
+        }
+    }
+
+    static AutoSpriteControlBase ButtonStartingWith(string label)
+    {
+        return GameObject.Find("SNSCardApp").GetComponentsInChildren<AutoSpriteControlBase>()
+            .First(c => c.GetComponentsInChildren<SpriteText>().Any(text => text.Text.StartsWith(label)));
+    }
+
+    // The letter on the home page opens the messages: a friend's gift card is taken into the cards, and a
+    // friend's message is answered through the message editor.
+    [Fact]
+    public void TakeAGiftAndAnswerAMessage()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account friend = run.Server.CreateAccount("zhugeliang", "secret1", "zhugeliang", "zgl@example.com", false);
+            int friendId = (int)friend.User["ID"];
+            GameServer.Server.Account me = run.Server.CreateAccount("liushan", "secret1", "liushan", "ls@example.com", false);
+            int now = (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            me.Mail["Gift"] = new List<JsonObject> { new JsonObject { ["ID"] = 1, ["Type"] = 2, ["Name"] = "zhugeliang", ["Vip"] = 0, ["Content"] = "a card", ["Params"] = 1003, ["Time"] = now } };
+            me.Mail["Player"] = new List<JsonObject> { new JsonObject { ["SenderID"] = friendId, ["Name"] = "zhugeliang", ["Vip"] = 0, ["Content"] = "come to the south", ["Time"] = now } };
+            me.User["MsgGift"] = 1;
+            me.User["MsgPlayer"] = 1;
+            run.AtHome("liushan");
+            GameRun.Tap(GameRun.Button("MainPageInfo/newmail"));
+            run.Until(() => GameRun.Texts().Contains("LING_QU"), "the gift box");
+            // A message row makes all its parts its own children, so its buttons are found in the row by order.
+            GameRun.Tap(GameRun.Find<MsgPage>().GetComponentsInChildren<MsgGiftBoxItem>()[0].GetComponentsInChildren<ImageButton>()[0]);
+            run.Until(() => GameDataMng.UserInfo.cards.Count == 5, "the card taken");
+            run.Frames(2);
+            GameRun.Tap(ButtonStartingWith("WAN_JIA_XIAO_XI"));
+            run.Until(() => GameRun.Texts().Contains("come to the south"), "the friend's message");
+            GameRun.Tap(GameRun.Find<MsgPage>().GetComponentsInChildren<MsgPlayerItem>()[0].GetComponentsInChildren<ImageButton>()[1]);
+            run.Until(() => GameRun.Find<LeaveMessageUI>() != null, "the message editor");
+            run.Frames(1);
+            GameRun.Find<LeaveMessageUI>().GetComponentsInChildren<UITextField>()[0].Text = "on my way";
+            run.Frames(1);
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => GameRun.Texts().Contains("LEAVE_MESSAGE_SUC"), "the answer sent");
+            Assert.Equal("on my way", (string)friend.Mail["Player"][0]["Content"]);
+            // Back home, so that the message page's textures are let go.
+            GameRun.Tap(GameRun.Button("CommonBtnUI/ico_0"));
+            run.Until(() => GameRun.Find<MainPageMeths>() != null && GameRun.Find<MsgPage>() == null, "the home page");
         }
     }
 }
