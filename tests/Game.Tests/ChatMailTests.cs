@@ -14,6 +14,15 @@ public class ChatMailTests
         run.Until(() => GameRun.Find<LiaoTianPage>() != null && GameRun.Button("FA_YAN") != null, "the chat page");
     }
 
+    // Back to the home page by the bottom bar, so that the chat room's polling stops before the next test logs out
+    // and the pages' textures are let go.
+    static void GoHome(GameRun run)
+    {
+        GameRun.Tap(GameRun.Button("CommonBtnUI/ico_0"));
+        run.Until(() => GameRun.Find<MainPageMeths>() != null && GameRun.Find<LiaoTianPage>() == null && GameRun.Find<MsgPage>() == null, "the home page");
+        run.Frames(3);
+    }
+
     // A line said with one of the day's free chats shows in the chat room, for the speaker and for a player
     // who opens the room later.
     [Fact]
@@ -31,12 +40,14 @@ public class ChatMailTests
             GameRun.Tap(GameRun.Button("QUE_DING"));
             run.Until(() => GameRun.Texts().Contains("lvbu  COMMON_YELLOW_3SHUOquanJiao_maoHaoCOMMON_WHITEhello all"), "the line in the chat list");
             Assert.Equal(2, GameDataMng.UserInfo.ChatFree);
+            GoHome(run);
         }
         using (GameRun run = new GameRun())
         {
             run.AtHome("diaochan");
             OpenChat(run);
             Assert.Contains("lvbu  COMMON_YELLOW_3SHUOquanJiao_maoHaoCOMMON_WHITEhello all", GameRun.Texts());
+            GoHome(run);
         }
     }
 
@@ -51,8 +62,10 @@ public class ChatMailTests
             run.Frames(1);
             GameRun.Tap(GameRun.Button("FA_YAN"));
             run.Until(() => GameRun.Find<TiLiJunLingBuZuPage>() != null, "the speaker shop");
+            run.Frames(3);
             Assert.Null(GameRun.Find<LeaveMessageUI>());
             Assert.False(run.Sent("Chat/smallSpeakers"));
+            GoHome(run);
         }
     }
 
@@ -92,11 +105,54 @@ public class ChatMailTests
             GameRun.Find<LeaveMessageUI>().GetComponentsInChildren<UITextField>()[0].Text = "on my way";
             run.Frames(1);
             GameRun.Tap(GameRun.Button("QUE_DING"));
-            run.Until(() => GameRun.Texts().Contains("LEAVE_MESSAGE_SUC"), "the answer sent");
+            run.Until(() => friend.Mail.ContainsKey("Player") && GameRun.Texts().Contains("LEAVE_MESSAGE_SUC"), "the answer sent");
             Assert.Equal("on my way", (string)friend.Mail["Player"][0]["Content"]);
-            // Back home, so that the message page's textures are let go.
-            GameRun.Tap(GameRun.Button("CommonBtnUI/ico_0"));
-            run.Until(() => GameRun.Find<MainPageMeths>() != null && GameRun.Find<MsgPage>() == null, "the home page");
+            GoHome(run);
+        }
+    }
+
+    // The message editor from a friend's profile: the message waits among the friend's player messages.
+    [Fact]
+    public void LeaveAMessageOnAFriendsProfile()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account friend = run.Server.CreateAccount("caopi", "secret1", "caopi", "cp@example.com", false);
+            run.AtHome("caozhi", user => FriendTests.MakeFriends(user, friend));
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_haoyou"));
+            run.Until(() => GameRun.Button("JING_JIU") != null, "the friend's row");
+            GameRun.Find<NewHaoYouPage>().GetComponentsInChildren<HaoYouListObject>()[0].GetComponentsInChildren<GoblinButton>()[0].OnInput(new POINTER_INFO { evt = POINTER_INFO.INPUT_EVENT.TAP });
+            run.Until(() => GameRun.Find<LookPlayerInfoPage>() != null && GameRun.Button("LEAVE_MESSAGE_TO") != null, "the friend's profile");
+            GameRun.Tap(GameRun.Button("LEAVE_MESSAGE_TO"));
+            run.Until(() => GameRun.Find<LeaveMessageUI>() != null, "the message editor");
+            run.Frames(1);
+            GameRun.Find<LeaveMessageUI>().GetComponentsInChildren<UITextField>()[0].Text = "seven steps";
+            run.Frames(1);
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => friend.Mail.ContainsKey("Player") && GameRun.Texts().Contains("LEAVE_MESSAGE_SUC"), "the message sent");
+            Assert.Null(GameRun.Find<LeaveMessageUI>());
+            Assert.Equal("seven steps", (string)friend.Mail["Player"][0]["Content"]);
+            Assert.Equal(1, (int)friend.User["MsgPlayer"]);
+        }
+    }
+
+    // The editor sends nothing while its field is empty: its confirm button stays disabled.
+    [Fact]
+    public void AnEmptyMessageIsNotSent()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("yuanshao");
+            OpenChat(run);
+            GameRun.Tap(GameRun.Button("FA_YAN"));
+            run.Until(() => GameRun.Find<LeaveMessageUI>() != null, "the message editor");
+            run.Frames(2);
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Frames(3);
+            Assert.False(run.Sent("Chat/smallSpeakers"));
+            Assert.NotNull(GameRun.Find<LeaveMessageUI>());
+            Assert.Equal(3, GameDataMng.UserInfo.ChatFree);
+            GoHome(run);
         }
     }
 }

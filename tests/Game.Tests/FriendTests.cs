@@ -25,8 +25,8 @@ public class FriendTests
             run.Frames(1);
             GameObject.Find("InputBox").GetComponentInChildren<UITextField>().Text = "guanyu";
             GameRun.Tap(GameRun.Button("ChaZhao"));
-            run.Until(() => run.Sent("userFriends/friendSearch"), "the search");
-            run.Frames(3);
+            run.Until(() => run.Sent("userFriends/friendSearch") && GameRun.Find<YaoQingPage>().GetComponentsInChildren<TuiJianHaoYouListObject>().Length == 1, "the one player found");
+            run.Frames(2);
             GameRun.Tap(GameRun.Button("YAO_QING"));
             run.Until(() => GameRun.Texts().Contains("YAO_QING_CHENG_GONG"), "the invitation");
         }
@@ -47,7 +47,7 @@ public class FriendTests
     }
 
     // Makes the user and the other account friends in the server's data (as an accepted invitation leaves them).
-    static void MakeFriends(JsonObject user, GameServer.Server.Account other)
+    internal static void MakeFriends(JsonObject user, GameServer.Server.Account other)
     {
         user["friendsList"] = new JsonObject { [other.User["ID"].ToString()] = new JsonObject { ["Intimacy"] = 0, ["Toast"] = 0 } };
         user["FriendNum"] = 1;
