@@ -180,8 +180,9 @@ namespace GameServer
                 ["ID"] = id, ["OrgCardID"] = orgCardId, ["OwnerUserID"] = Int(req.Account, "ID"), ["Exp"] = 0,
                 ["UseStatus"] = 0, ["Skill"] = GInt("CardAllInfo." + orgCardId + ".OrgSkill"), ["Equip1"] = 0, ["Equip2"] = 0, ["ComN"] = 0,
             });
+            // keyed and valued by the card, as the album reads it both ways (CardPhotoPanel, PhotoListItemWujiangImp)
             if (Int(req.Account, "userHasBeenCards." + orgCardId) == 0)
-                Set(req, "userHasBeenCards." + orgCardId, 1);
+                Set(req, "userHasBeenCards." + orgCardId, orgCardId);
             return id;
         }
 
@@ -407,7 +408,7 @@ namespace GameServer
             user["NickName"] = nickName;
             user["Email"] = email;
             user["RegisterTime"] = Now();
-            user["InviteCode"] = "C" + id;
+            user["InviteCode"] = "C" + id.ToString("D7"); // eight letters or digits, as YaoQingPage checks a code
             JsonObject cards = new JsonObject();
             foreach (var card in user["cards"].AsObject())
             {

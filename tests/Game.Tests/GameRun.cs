@@ -40,6 +40,9 @@ public sealed class GameRun : IDisposable
         }
         else
         {
+            // What the last test left open on top (message boxes) goes first, then the game's own log-out.
+            PopWindowRoot.instance.DestroyAllChildren();
+            Frames(2);
             LoginHistory.Instance().Clear();
             SNSCardApp.instance.reset();
             PagesRoot.CreatePageAtRoot<LoadingUIMeths>();
@@ -103,11 +106,15 @@ public sealed class GameRun : IDisposable
         for (int i = 0; i < count; i++) EngineHost.Step();
     }
 
-    // The active page or panel of that type (objects are named after their component's type).
+    // The active page, panel or pop-up of that type (objects are mostly named after their component's type).
     public static T Find<T>() where T : Component
     {
         GameObject go = GameObject.Find(typeof(T).Name);
-        return go ? go.GetComponent<T>() : null;
+        if (go && go.GetComponent<T>()) return go.GetComponent<T>();
+        foreach (GameObject root in Roots())
+            foreach (T found in root.GetComponentsInChildren<T>())
+                return found;
+        return null;
     }
 
     // A tap, as EZ GUI delivers it.
