@@ -155,4 +155,27 @@ public class ChatMailTests
             GoHome(run);
         }
     }
+
+    // A player of the VIP level for it shouts with a big loudspeaker: the line crosses everyone's screen in the
+    // loudspeaker banner and stands in the chat room.
+    [Fact]
+    public void ShoutWithABigLoudspeaker()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("zhangjiao", user => { user["Vip"] = 2; user["userItem"]["13"] = 1; });
+            OpenChat(run);
+            GameRun.Tap(GameRun.Button("QUAN_FU_HOU"));
+            run.Until(() => GameRun.Find<LeaveMessageUI>() != null, "the message editor");
+            run.Frames(1);
+            GameRun.Find<LeaveMessageUI>().GetComponentsInChildren<UITextField>()[0].Text = "the yellow sky";
+            run.Frames(1);
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => GameRun.Find<DaLaBaChatPanel>() != null, "the loudspeaker banner");
+            run.Until(() => GameRun.Texts().Contains("zhangjiao COMMON_REDHOUquanJiao_maoHaoCOMMON_WHITEthe yellow sky"), "the banner's line");
+            Assert.False(GameDataMng.UserInfo.userItem.ContainsKey(13));
+            Assert.Contains("zhangjiao               COMMON_RED", GameRun.Texts());
+            GoHome(run);
+        }
+    }
 }
