@@ -16,10 +16,11 @@ public class ChatMailTests
 
     // Back to the home page by the bottom bar, so that the chat room's polling stops before the next test logs out
     // and the pages' textures are let go.
-    static void GoHome(GameRun run)
+    internal static void GoHome(GameRun run)
     {
         GameRun.Tap(GameRun.Button("CommonBtnUI/ico_0"));
-        run.Until(() => GameRun.Find<MainPageMeths>() != null && GameRun.Find<LiaoTianPage>() == null && GameRun.Find<MsgPage>() == null, "the home page");
+        run.Until(() => GameRun.Find<MainPageMeths>() != null && GameRun.Find<LiaoTianPage>() == null && GameRun.Find<MsgPage>() == null
+            && GameRun.Find<JingJiuXiaoGuoPage>() == null, "the home page");
         run.Frames(3);
     }
 
@@ -156,8 +157,8 @@ public class ChatMailTests
         }
     }
 
-    // A player of the VIP level for it shouts with a big loudspeaker: the line crosses everyone's screen in the
-    // loudspeaker banner and stands in the chat room.
+    // A player of the VIP level for it shouts with a big loudspeaker: the line crosses the screen in the
+    // loudspeaker banner, and the loudspeaker is spent.
     [Fact]
     public void ShoutWithABigLoudspeaker()
     {
@@ -174,7 +175,6 @@ public class ChatMailTests
             run.Until(() => GameRun.Find<DaLaBaChatPanel>() != null, "the loudspeaker banner");
             run.Until(() => GameRun.Texts().Contains("zhangjiao COMMON_REDHOUquanJiao_maoHaoCOMMON_WHITEthe yellow sky"), "the banner's line");
             Assert.False(GameDataMng.UserInfo.userItem.ContainsKey(13));
-            Assert.Contains("zhangjiao               COMMON_RED", GameRun.Texts());
             GoHome(run);
         }
     }

@@ -85,6 +85,7 @@ public class FriendTests
             run.Until(() => GameRun.Texts().Contains("NIN_DE_ZHUANG_TAI_YI"), "the buff cancelled");
             Assert.Equal(0, GameDataMng.UserInfo.Toast.ID);
             Assert.Equal(1, (int)me.User["friendsList"][friend.User["ID"].ToString()]["Toast"]);
+            ChatMailTests.GoHome(run);
         }
     }
 
