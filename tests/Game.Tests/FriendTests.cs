@@ -25,7 +25,7 @@ public class FriendTests
             run.Frames(1);
             GameObject.Find("InputBox").GetComponentInChildren<UITextField>().Text = "guanyu";
             GameRun.Tap(GameRun.Button("ChaZhao"));
-            run.Until(() => run.Sent("userFriends/friendSearch") && GameRun.Find<YaoQingPage>().GetComponentsInChildren<TuiJianHaoYouListObject>().Length == 1, "the one player found");
+            run.Until(() => run.Sent("userFriends/friendSearch") && GameRun.Find<YaoQingPage>().GetComponentsInChildren<TuiJianHaoYouListObject>().Length == 1 && GameRun.Button("YAO_QING") != null, "the one player found");
             run.Frames(2);
             GameRun.Tap(GameRun.Button("YAO_QING"));
             run.Until(() => GameRun.Texts().Contains("YAO_QING_CHENG_GONG"), "the invitation");
