@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Net;
 using System.Text;
 using System.Text.Json.Nodes;
@@ -150,13 +149,12 @@ namespace GameServer
 
             public void Result(JsonObject fields)
             {
-                fields["msgType"] = "curReqResult";
-                Reply.Add(fields);
+                Push("curReqResult", fields);
             }
 
             public void Error(string text)
             {
-                Reply.Add(new JsonObject { ["msgType"] = "ErrOption", ["text"] = text });
+                Push("ErrOption", new JsonObject { ["text"] = text });
             }
 
             public void Push(string msgType, JsonObject fields)
@@ -214,11 +212,17 @@ namespace GameServer
             JsonObject all = new JsonObject();
             for (int i = 0; i < entries.Count; i++)
                 all[i.ToString()] = entries[i];
-            byte[] json = Encoding.UTF8.GetBytes(all.ToJsonString());
-            MemoryStream packed = new MemoryStream();
-            using (ZLibStream z = new ZLibStream(packed, CompressionLevel.Optimal, true))
-                z.Write(json, 0, json.Length);
-            return GameEncrypt.encrypt(Convert.ToBase64String(packed.ToArray()));
+            return Encode(all.ToJsonString());
+        }
+
+        // zlib through the project's own hook (GB_Res), as the client unpacks it.
+        public static string Encode(string json)
+        {
+            byte[] src = Encoding.UTF8.GetBytes(json);
+            byte[] packed = null;
+            int packedLength = 0;
+            GB_Res.myZlibCompress(ref packed, ref packedLength, src, src.Length);
+            return GameEncrypt.encrypt(Convert.ToBase64String(packed, 0, packedLength));
         }
     }
 }
