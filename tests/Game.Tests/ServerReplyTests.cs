@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using LitJson;
 using Xunit;
 
-public class ServerReplyTests
+public class ServerReplyTests : IDisposable
 {
     // A request as WebRequestBase gives it to WebRequestManager, its WWW already done with the reply.
     class DoneWWW : iWWW
@@ -25,20 +24,16 @@ public class ServerReplyTests
         public Action TimeoutCallback { get; set; }
     }
 
-    // The reply as the server sends it: encrypt(base64(zlib(json))).
-    static string Encode(string json)
-    {
-        byte[] src = Encoding.UTF8.GetBytes(json);
-        byte[] dest = null;
-        int destLen = 0;
-        GB_Res.myZlibCompress(ref dest, ref destLen, src, src.Length);
-        return GameEncrypt.encrypt(Convert.ToBase64String(dest, 0, destLen));
-    }
-
     static List<JsonData> errors = new List<JsonData>();
 
-    // The hooks SNSCardApp.Awake sets that this path uses, then SNSCardApp.reset().
-    static ServerReplyTests()
+    // The hooks SNSCardApp.Awake sets that this path uses, then SNSCardApp.reset(); the game that other tests
+    // run in this process gets its own hooks back afterwards.
+    readonly AppActions.ZlibFunc savedCompress = AppActions.Func_ZlibCompress, savedUncompress = AppActions.Func_ZlibUnCompress;
+    readonly Action savedDeserialize = AppActions.Fun_deserializeGameData;
+    readonly Func<int> savedBlockCount = AppActions.Func_GetBlockWebResultCnt;
+    readonly Action<JsonData> savedErrorHook = AppActions.Func_onRequestErrOprtion;
+
+    public ServerReplyTests()
     {
         AppActions.Func_ZlibCompress = GB_Res.myZlibCompress;
         AppActions.Func_ZlibUnCompress = GB_Res.myZlibUncompress;
@@ -50,10 +45,19 @@ public class ServerReplyTests
         WebMessageDisposer.getInstance().reset();
     }
 
+    public void Dispose()
+    {
+        AppActions.Func_ZlibCompress = savedCompress;
+        AppActions.Func_ZlibUnCompress = savedUncompress;
+        AppActions.Fun_deserializeGameData = savedDeserialize;
+        AppActions.Func_GetBlockWebResultCnt = savedBlockCount;
+        AppActions.Func_onRequestErrOprtion = savedErrorHook;
+    }
+
     static JsonData Send(string reply)
     {
         JsonData result = null;
-        WebRequestManager.getInstance().addRequest(new Request { mWWW = new DoneWWW { text = Encode(reply) }, mRequestCallback = x => result = x });
+        WebRequestManager.getInstance().addRequest(new Request { mWWW = new DoneWWW { text = GameServer.Server.Encode(reply) }, mRequestCallback = x => result = x });
         WebRequestManager.getInstance().update(0.1f);
         return result;
     }
