@@ -18,7 +18,6 @@ public sealed class GameRun : IDisposable
     readonly int firstReceived;
 
     public GameServer.Server Server { get { return server; } }
-    public string Folder { get { return folder; } }
 
     public GameRun()
     {
@@ -110,7 +109,8 @@ public sealed class GameRun : IDisposable
     public static T Find<T>() where T : Component
     {
         GameObject go = GameObject.Find(typeof(T).Name);
-        if (go && go.GetComponent<T>()) return go.GetComponent<T>();
+        T named = go ? go.GetComponent<T>() : null;
+        if (named) return named;
         foreach (GameObject root in Roots())
             foreach (T found in root.GetComponentsInChildren<T>())
                 return found;
