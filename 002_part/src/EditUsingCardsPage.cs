@@ -353,7 +353,7 @@ public class EditUsingCardsPage : PageBase
             int cardID = OneCardInfo.NoCardID;
             if (idx == 0)
             {
-                cardID = MainMenuMeths.mainCards[0];
+                cardID = MainMenuMeths.mainCards.Count > 0 ? MainMenuMeths.mainCards[0] : OneCardInfo.NoCardID;
             } else if (MainMenuMeths.viceCards.Count > idx - 1)
             {
                 cardID = MainMenuMeths.viceCards[idx - 1];

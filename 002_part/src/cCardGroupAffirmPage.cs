@@ -52,8 +52,9 @@ public class cCardGroupAffirmPage : PageBase
             scrollList.AddItem(itemNode);
         }
 
-        ComUICtrl.CreateTexButton(gameObject, new Vector3(-30f, -56f, -10f), DoConfirm, edStr.Inst.GetStr("QUE_DING"));
+        TexButton confirmBtn = ComUICtrl.CreateTexButton(gameObject, new Vector3(-30f, -56f, -10f), DoConfirm, edStr.Inst.GetStr("QUE_DING"));
         ComUICtrl.CreateTexButton(gameObject, new Vector3(30f, -56f, -10f), MainMenuMeths.Inst.SetBtnCardGroup, edStr.Inst.GetStr("QU_XIAO"));
+        NewGuidePage.checkGuide(this, NewGuidePage.GuideType.BianDui_QueRen, confirmBtn.Btn);
     }
 
     /// <summary>
@@ -74,6 +75,10 @@ public class cCardGroupAffirmPage : PageBase
 
     private void OnConfirmed(JsonData msg)
     {
-        MainMenuMeths.Inst.SetBtnCardGroup();
+        // The guide's next step (BianduiZhanli) is on the home page.
+        if (NewGuidePage.isGuiding)
+            MainMenuMeths.Inst.SetBtnMainZhuYe();
+        else
+            MainMenuMeths.Inst.SetBtnCardGroup();
     }
 }
