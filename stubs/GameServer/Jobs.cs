@@ -150,7 +150,10 @@ namespace GameServer
                 Crossed(req, id, newComplete);
                 Progress(req, 1);
             }
-            string ev = stageEvents[random.Next(stageEvents.Length)];
+            // a stage's first runs meet the events the tutorial guide shows (guideRuns), one a run; later runs one at random
+            JsonArray guideRuns = req.Option == "BossMap" ? null : At(data, "guideRuns." + id) as JsonArray;
+            int run = complete / Math.Max(1, ToInt(stage["Perfection"]));
+            string ev = guideRuns != null && run < guideRuns.Count ? (string)guideRuns[run] : stageEvents[random.Next(stageEvents.Length)];
             JsonObject reply = new JsonObject
             {
                 ["Result"] = new JsonObject

@@ -121,16 +121,16 @@ public class CampaignTests
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("levelledup", user => { CardTests.Veteran(user); user["Level"] = 2; user["Exp"] = 290; });
+            run.AtHome("levelledup", user => { CardTests.Veteran(user); user["Level"] = 4; user["Exp"] = 790; });
             OpenStageList(run);
             GameRun.Tap(GameRun.Button("CHUANG_DANG_QIAN"));
             run.Until(() => GameRun.Find<cUpgradePage>() != null, "the level-up box");
             run.Frames(2);
-            Assert.Equal(3, GameDataMng.UserInfo.Level);
+            Assert.Equal(5, GameDataMng.UserInfo.Level);
             Assert.Equal(100 + 10 + 5, GameDataMng.UserInfo.YuanBao);
             string texts = GameRun.Texts();
             Assert.Contains("GONG_XI_ZHU_GONG_SHENG_JI\n", texts);
-            Assert.Contains("SHENG_JI_JIANG_LI\n400\n10\nGONG_XI_NIN_HUO_DE\n", texts);
+            Assert.Contains("SHENG_JI_JIANG_LI\n600\n10\nGONG_XI_NIN_HUO_DE\n", texts);
             GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
             run.Until(() => GameRun.Find<cBaoXiang>() != null, "the level's bag");
             // each tap shows the bag's next part (silver, yuanbao, soul, merit, the energy drug); the last closes all

@@ -1,10 +1,14 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class LoginTests
 {
+    // A new player: quick enter, the prologue, a name, the home page; then every step of the first tutorial guide
+    // (recruiting, the team, three runs of the first stage: silver, a general met on the road, the level that opens
+    // training; training, the novice gift, the adviser), after which the home page's buttons work again.
     [Fact]
-    public void NewPlayerQuickEntersNamesThemselfAndReachesTheHomePage()
+    public void NewPlayerQuickEntersNamesThemselfAndIsGuidedThroughTheFirstGuide()
     {
         using (GameRun run = new GameRun())
         {
@@ -22,7 +26,37 @@ public class LoginTests
             Assert.NotNull(GameRun.Find<MainPageMeths>());
             Assert.Equal(chosen, GameDataMng.UserInfo.NickName);
             Assert.Contains(chosen + "\n", GameRun.Texts());
-
+            int errors = EngineHost.Errors.Length;
+            for (NewGuidePage.GuideType step = NewGuidePage.GuideType.ZhuYe_HuanYing; step < NewGuidePage.GuideType.GuideStep1_End; step++)
+            {
+                MenuTests.TapGuide(run, "GT_" + step);
+                if (step == NewGuidePage.GuideType.ZhuYe_TiShiZhuJiang1 || step == NewGuidePage.GuideType.ZhuYe_TiShiZhuJiang2)
+                    GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));   // the recruited general's page goes on
+                if (step == NewGuidePage.GuideType.RenWu_HuoDeWuJiang)
+                {
+                    // the stage's next run brings level 2: the level-up box and its bag lead home
+                    run.Until(() => GameRun.Find<cUpgradePage>() != null, "the level-up box");
+                    run.Frames(2);
+                    GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
+                    for (int part = 0; part < 8 && GameRun.Find<cUpgradePage>() != null; part++)
+                    {
+                        run.Until(() => GameRun.Button("DIAN_JI_LING_QU") != null || GameRun.Find<cUpgradePage>() == null, "the bag's next part");
+                        if (GameRun.Button("DIAN_JI_LING_QU") != null)
+                            GameRun.Tap(GameRun.Button("DIAN_JI_LING_QU"));
+                        run.Frames(2);
+                    }
+                }
+            }
+            run.Until(() => GameRun.Find<JunShiZhuYanPage>() != null && GameRun.Button("GUAN_BI") != null, "the adviser's page");
+            Assert.False(NewGuidePage.isGuiding);
+            Assert.Equal((int)NewGuidePage.GuideType.GuideStep1_End, NewGuidePage.curGuideType);
+            Assert.Equal(2, GameDataMng.UserInfo.Level + 1);
+            // the team's rows and strength while the guide empties the main slot
+            Assert.DoesNotContain(EngineHost.Errors.Skip(errors), e => e.Contains("GetGridsInfo"));
+            GameRun.Tap(GameRun.Button("GUAN_BI"));
+            run.Until(() => GameRun.Find<MainPageMeths>() != null, "the home page again");
+            GameRun.Tap(GameRun.Button("MainPageInfo/ChuangGuan"));
+            run.Until(() => GameRun.Find<cStageListUiPage>() != null, "the stage list");
         }
     }
 

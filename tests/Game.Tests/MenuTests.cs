@@ -125,21 +125,13 @@ public class MenuTests
     {
         using (GameRun run = new GameRun())
         {
-            run.Server.GameData["NovicePacks"]["0"]["Time"] = 0;
-            try
-            {
-                GameServer.Server.Account account = run.AtHome("novice1");
-                GameRun.Tap(NoviceGiftButton());
-                run.Until(() => GameRun.Find<cBaoXiang>() != null, "the gift's contents");
-                run.Frames(2);
-                Assert.Contains("TONG_QIAN  500\n", GameRun.Texts());
-                Assert.Equal(5500, GameDataMng.UserInfo.Gold);
-                Assert.Equal(1, (int)account.User["NoviceCurrentPacks"]);
-            }
-            finally
-            {
-                run.Server.GameData["NovicePacks"]["0"]["Time"] = 60;
-            }
+            GameServer.Server.Account account = run.AtHome("novice1");
+            GameRun.Tap(NoviceGiftButton());
+            run.Until(() => GameRun.Find<cBaoXiang>() != null, "the gift's contents");
+            run.Frames(2);
+            Assert.Contains("TONG_QIAN  500\n", GameRun.Texts());
+            Assert.Equal(5500, GameDataMng.UserInfo.Gold);
+            Assert.Equal(1, (int)account.User["NoviceCurrentPacks"]);
         }
     }
 
@@ -149,7 +141,7 @@ public class MenuTests
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("novice2");
+            run.AtHome("novice2", user => user["NoviceCurrentPacks"] = 1);
             GameRun.Tap(NoviceGiftButton());
             run.Until(() => GameRun.Texts().Contains("LENG_QUE_WEI_DAO"), "the not-yet tip");
             run.Frames(5);
@@ -279,7 +271,7 @@ public class MenuTests
     }
 
     // A tap on the guide overlay's live area (the ringed button, or the whole screen).
-    static void TapGuide(GameRun run, string text)
+    internal static void TapGuide(GameRun run, string text)
     {
         run.Until(() => GameRun.Texts().Contains("[#000000]" + text + "\n"), "the guide step " + text);
         GameRun.Tap(System.Array.Find(GameRun.Find<NewGuidePage>().GetComponentsInChildren<AutoSpriteControlBase>(), c => c.ButtonCallBack != null));
@@ -292,7 +284,7 @@ public class MenuTests
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("guide1", user => user["Level"] = 1);
+            GameServer.Server.Account account = run.AtHome("guide1", user => { user["Level"] = 3; user["Guide"]["100"] = 1; });
             TapGuide(run, "GT_ZhuYe_JingJiChang");
             run.Until(() => GameRun.Find<ChallengeBattleUIMeths>() != null, "the arena");
             Assert.Equal(1, (int)account.User["Guide"]["200"]);
@@ -308,7 +300,7 @@ public class MenuTests
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("guide2", user => { user["Level"] = 1; user["Guide"]["200"] = 1; });
+            run.AtHome("guide2", user => { user["Level"] = 3; user["Guide"]["100"] = 1; user["Guide"]["200"] = 1; });
             run.Frames(10);
             Assert.Null(GameRun.Find<NewGuidePage>());
             Assert.False(run.Sent("Guide"));
