@@ -71,7 +71,7 @@ public class PageBase : MyPanelBase
 		PagesRoot.instance.RemovePage(this);
     }
 	
-	public T CreatePage<T>(bool bReplace = true) where T : PageBase
+	public T CreatePage<T>(bool bReplace = false) where T : PageBase
 	{
 		// The result is ignored; a call from a page that is not current only logs a warning.
 		CheckifActivePage();

@@ -200,7 +200,7 @@ public class PagesRoot : UIPanel
     /// With bReplace the current top page is popped and destroyed, so the new page takes its place
     /// instead of stacking on it.
     /// </summary>
-    public static T CreatePage<T>(bool bReplace = true) where T : PageBase
+    public static T CreatePage<T>(bool bReplace = false) where T : PageBase
     {
         if (bReplace && instance.pageStack.Count > 0) {
             PageBase other = instance.PopPage();

@@ -60,4 +60,19 @@ public class LoginTests
             Assert.Equal(0, GameDataMng.UserInfo.ID);
         }
     }
+
+    // The register page opens over the login page; its back button returns to the login page and its buttons.
+    [Fact]
+    public void TheRegisterPagesBackButtonReturnsToTheLoginPage()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameRun.Tap(GameRun.Button("ZHU_CE_ZHANG_HAO"));
+            run.Until(() => GameRun.Find<SignInUIMeths>() != null && GameRun.Button("FAN_HUI") != null, "the register page");
+            GameRun.Tap(GameRun.Button("FAN_HUI"));
+            run.Until(() => GameRun.Button("QUICK_ENTER") != null, "the login page's buttons");
+            Assert.Null(GameRun.Find<SignInUIMeths>());
+            Assert.NotNull(GameRun.Button("ZHU_CE_ZHANG_HAO"));
+        }
+    }
 }
