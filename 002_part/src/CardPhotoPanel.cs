@@ -17,6 +17,7 @@ public class CardPhotoPanel : MyPanelBase {
 		PageBase parentPage = PageBase.getParentPage(gameObject);
 
 		PhotoList = parentPage.CreatScrolList(61.11279f,parentPage.BG_Botton_Y/UIManager.ScreenPos2LocalPos, "PhotoList",150);
+		PhotoList.transform.parent = transform;
 		
 
 		DrawCompletedPhoto_Btn = ComUICtrl.CreateStateButton(gameObject, new Vector3(55, 67.20906f, -205),

@@ -33,8 +33,11 @@ public static class GameEncrypt
         return Convert.ToBase64String(encrypt(Encoding.UTF8.GetBytes(text)));
     }
 
+    // A missing cache file comes as null and decrypts to null.
     public static string decrypt(string text)
     {
+        if (text == null)
+            return null;
         return Encoding.UTF8.GetString(decrypt(Convert.FromBase64String(text)));
     }
 }

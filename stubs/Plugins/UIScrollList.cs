@@ -239,6 +239,10 @@ public class UIScrollList : MonoBehaviour, IUIObject
         item.SetList(this);
         if (item.gameObject != null && item.gameObject.transform.parent != transform)
             item.gameObject.transform.parent = transform;
+        // The customised list starts an item as it takes it in, so the caller can fill its controls at once.
+        UIListItemContainer container = item as UIListItemContainer;
+        if (container != null)
+            container.Start();
         Renumber(position);
     }
 

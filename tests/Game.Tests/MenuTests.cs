@@ -37,6 +37,12 @@ public class MenuTests
             GameServer.Server.Account account = run.AtHome("album1");
             GameRun.Tap(GameRun.Button("MainPageInfo/ico_tujian"));
             run.Until(() => GameRun.Texts().Contains("album 2"), "the album's sets");
+            // Each tab shows its own list only, also after switching back.
+            GameRun.Tap(GameRun.Button("TREASURE"));
+            run.Until(() => GameRun.Texts().Contains("MEI_YOU_BAO_WU"), "the treasure tab");
+            Assert.DoesNotContain("album 2", GameRun.Texts());
+            GameRun.Tap(GameRun.Button("PHOTO"));
+            run.Until(() => GameRun.Texts().Contains("album 2"), "the album's sets again");
             AutoSpriteControlBase[] claims = System.Array.FindAll(GameRun.Find<PhotoInfoUI>().GetComponentsInChildren<AutoSpriteControlBase>(),
                 c => c.name == "CommonBtnUI/tex_button" && c.gameObject.GetComponentInChildren<SpriteText>().Text == "FINISH");
             Assert.Equal(2, claims.Length);

@@ -65,6 +65,21 @@ public class TaskTests
         }
     }
 
+    // With a task accepted, the free refresh reloads the list without an error and starts the paid refresh's countdown.
+    [Fact]
+    public void WithATaskAcceptedTheFreeRefreshReloadsTheListAndStartsTheCountdown()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("taskreload");
+            AcceptFirstTask(run);
+            GameRun.Tap(All<AutoSpriteControlBase>().First(b => b.GetComponentsInChildren<SpriteText>().Any(t => t.Text.StartsWith("SHOU_DONG_SHUA_XIN"))));
+            run.Until(() => GameDataMng.UserInfo.LastReflashTimer > 0 || GameRun.Texts().Contains("NET_MESSAGE_ERR"), "the reloaded list");
+            Assert.DoesNotContain("NET_MESSAGE_ERR", GameRun.Texts());
+            Assert.Single(All<DayTaskItem>(), t => t.tiStatue.isAccept == 1);
+        }
+    }
+
     // The day's sign-in reward (day 1: reward 1, 200 silver and 10 intimacy) reaches the player.
     [Fact]
     public void TheDaysSignInRewardReachesThePlayer()
