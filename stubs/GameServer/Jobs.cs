@@ -123,9 +123,11 @@ namespace GameServer
         {
             int id = req.PInt(0);
             JsonNode stage = req.Option == "BossMap" ? req.Account.User["UserBossMap"] : G("MapInfoList." + id);
-            if (stage == null || req.Option != "BossMap" && !StageOpen(req.Account, id) || !SpendPoints(req, "Energy", ToInt(stage["ActionPoint"])))
+            bool open = stage != null && (req.Option == "BossMap" || StageOpen(req.Account, id));
+            if (!open || !SpendPoints(req, "Energy", ToInt(stage["ActionPoint"])))
             {
-                req.Result(Result("Failure"));
+                // the boss stage's callback reads its battle unasked: a refusal is a message box only
+                req.Refuse(open ? "Too little stamina for this stage" : "This stage is not open");
                 return;
             }
             int complete = Int(req.Account, "userCrossing." + id + ".Complete");
@@ -151,6 +153,9 @@ namespace GameServer
                 Progress(req, 1);
             }
             string ev = stageEvents[random.Next(stageEvents.Length)];
+            JsonNode chosen;   // a test's own call may choose the event of an account's next run
+            if (req.Account.Pending.Remove("NextEvent", out chosen))
+                ev = (string)chosen;
             JsonObject reply = new JsonObject
             {
                 ["Result"] = new JsonObject
@@ -237,7 +242,10 @@ namespace GameServer
                     else
                         Set(req, "treasureScrap." + trove, new JsonObject { ["Amount"] = Int(req.Account, "treasureScrap." + trove + ".Amount") + 1 });
                     reply["data"] = new JsonObject { ["TroveType"] = troveType.ToString(), ["TroveID"] = trove.ToString() };
-                    Set(req, "userCrossing." + ToInt(pending["Stage"]) + ".Find1", 1);   // the stage list shows the trove found
+                    // the stage list shows the trove found; a stage the player has not reached (the boss map's) has
+                    // no record to mark
+                    if (At(req.Account.User, "userCrossing." + ToInt(pending["Stage"])) != null)
+                        Set(req, "userCrossing." + ToInt(pending["Stage"]) + ".Find1", 1);
                     break;
                 case "BossEvent":
                     // a rebel boss shows itself; BossAttack/bossKill takes up the challenge

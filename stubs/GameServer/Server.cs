@@ -157,6 +157,13 @@ namespace GameServer
                 Push("ErrOption", new JsonObject { ["text"] = text });
             }
 
+            // A refusal the player reads in a message box, with no result: the client calls no callback, so
+            // callbacks that read their reply without looking at result are never handed one.
+            public void Refuse(string text)
+            {
+                Push("msgBox", new JsonObject { ["boxName"] = "MsgBoxPopWin_p", ["data"] = new JsonObject { ["text"] = text } });
+            }
+
             public void Push(string msgType, JsonObject fields)
             {
                 fields["msgType"] = msgType;

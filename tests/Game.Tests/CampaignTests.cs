@@ -67,6 +67,49 @@ public class CampaignTests
         }
     }
 
+    // Trove: a run of a stage not yet crossed meets the stage's trove (a treasure part); the user data stays
+    // readable, and back on the stage list the stage shows its trove found.
+    [Fact]
+    public void TroveOfAStageNotYetCrossedShowsFoundOnTheStageList()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("trovefinder").Pending["NextEvent"] = "TroveEvent";
+            OpenStageList(run);
+            Assert.DoesNotContain("treasure 1 part 1\n", GameRun.Texts());
+            GameRun.Tap(GameRun.Button("CHUANG_DANG_QIAN"));
+            run.Until(() => GameRun.Find<GainCardInfoUI>() != null && GameRun.Texts().Contains("treasure 1 part 1"), "the trove's page");
+            Assert.Equal(1, GameDataMng.UserInfo.userCrossing[1].Find1);
+            Assert.Equal(20, GameDataMng.UserInfo.userCrossing[1].Complete);
+            GameRun.Tap(GameRun.Button("CommonBtnUI/ico_2"));
+            run.Until(() => GameRun.Find<cStageListItem>() != null && GameRun.Texts().Contains("treasure 1 part 1\n"), "the stage list with the trove found");
+        }
+    }
+
+    // Boss stage without stamina: the attack is refused in a message box; no battle, nothing thrown.
+    [Fact]
+    public void BossStageWithTooLittleStaminaIsRefusedInAMessageBox()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("tiredboss", user =>
+            {
+                user["userCrossing"]["1"] = Crossing(1, 100);
+                user["userCrossing"]["2"] = Crossing(2, 100);
+                user["Energy"] = 1;
+            });
+            OpenStageList(run);
+            int errors = EngineHost.Errors.Length;
+            GameRun.Tap(GameRun.Button("ZHAN_DOU"));
+            run.Until(() => GameRun.Find<MsgBoxPopWin>() != null, "the refusal");
+            run.Frames(5);
+            Assert.Contains("Too little stamina for this stage\n", GameRun.Texts());
+            Assert.Null(GameRun.Find<BattlePage>());
+            Assert.Equal(errors, EngineHost.Errors.Length);
+            Assert.Equal(1, GameDataMng.UserInfo.Energy);
+        }
+    }
+
     // Refill: with too little stamina for the stage the refill page opens instead of the run; an energy drug
     // from the bag fills stamina up.
     [Fact]
