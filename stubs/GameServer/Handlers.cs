@@ -203,7 +203,7 @@ namespace GameServer
             Set(req, "Exp", total);
             if (level == oldLevel)
                 return;
-            int energy = Points(req.Account, "Energy");
+            int energy = Points(req.Account, "Energy"), oldMax = MaxPoints(req.Account, "Energy");
             Set(req, "Level", level);
             SetPoints(req, "Energy", Math.Max(energy, MaxPoints(req.Account, "Energy")));
             int friendsMax = GInt("VipInfoList." + Int(req.Account, "Vip") + ".HaoyouMaxAddend");
@@ -212,7 +212,7 @@ namespace GameServer
                 ["boxName"] = "UpGradePopWin_p",
                 ["data"] = new JsonObject
                 {
-                    ["userOldEnergy"] = energy, ["userNewEneygy"] = MaxPoints(req.Account, "Energy"),
+                    ["userOldEnergy"] = oldMax, ["userNewEneygy"] = MaxPoints(req.Account, "Energy"),
                     ["userOldColumn"] = Int(req.Account, "MaxCardNum"), ["userNewColumn"] = Int(req.Account, "MaxCardNum"),
                     ["userOldMaxFriend"] = friendsMax, ["userNewMaxFriend"] = friendsMax,
                 },
@@ -392,9 +392,10 @@ namespace GameServer
             return Accounts.Find(a => Int(a, "ID") == id);
         }
 
-        bool NickNameTaken(string nickName)
+        // In use by another player than self.
+        bool NickNameTaken(string nickName, Account self = null)
         {
-            return !string.IsNullOrEmpty(nickName) && Accounts.Any(a => (string)a.User["NickName"] == nickName);
+            return !string.IsNullOrEmpty(nickName) && Accounts.Any(a => a != self && (string)a.User["NickName"] == nickName);
         }
 
         static bool LengthIn(string text, int min, int max)
@@ -489,6 +490,7 @@ namespace GameServer
                 NewDay(account);
             foreach (string[] kind in pumping)
                 user[kind[0]] = CoolDown(account, kind[0]);
+            user["BattleTimer"] = CoolDown(account, "BattleTimer");
             user["SessionId"] = account.SessionId;
             user["CurrentTime"] = Now();
             user["LastLoginTime"] = Now();
@@ -583,7 +585,7 @@ namespace GameServer
             string result = "Succeed";
             if (name.Length == 0 || data["maskedWords"].AsArray().Any(w => name.ToLowerInvariant().Contains((string)w)))
                 result = "Mask";
-            else if (NickNameTaken(name))
+            else if (NickNameTaken(name, req.Account))
                 result = "Exist";
             else
             {

@@ -115,7 +115,7 @@ namespace GameServer
 
         // ---- campaign -------------------------------------------------------------------------------------------
 
-        static readonly string[] stageEvents = { "NoEvent", "GoldEvent", "YuanBaoEvent", "TroveEvent", "StrangerEvent", "AreaEvent", "BossEvent" };
+        static readonly string[] stageEvents = { "NoEvent", "GoldEvent", "YuanBaoEvent", "TroveEvent", "StrangerEvent", "AreaEvent", "BossEvent", "JinBaoXiangEvent", "YinBaoXiangEvent", "TongBaoXiangEvent" };
 
         // [stageIndex]: a normal stage costs its energy, gives its exp and gold and one event of the road; a boss
         // stage is a battle against its troops.
@@ -247,6 +247,13 @@ namespace GameServer
                     if (At(req.Account.User, "userCrossing." + ToInt(pending["Stage"])) != null)
                         Set(req, "userCrossing." + ToInt(pending["Stage"]) + ".Find1", 1);
                     break;
+                case "JinBaoXiangEvent":
+                case "YinBaoXiangEvent":
+                case "TongBaoXiangEvent":
+                    // a gold, silver or bronze chest (items 201..203) into the bag, which BaoXiangPanel opens with its key
+                    string chest = (string)pending["Event"];
+                    Add(req, "userItem." + (chest == "JinBaoXiangEvent" ? 201 : chest == "YinBaoXiangEvent" ? 202 : 203), 1);
+                    break;
                 case "BossEvent":
                     // a rebel boss shows itself; BossAttack/bossKill takes up the challenge
                     JsonObject rebel = NewBoss(ToInt(GameData["ZhaoHuanBoss"].AsObject().First().Value["TID"]), 2);
@@ -363,14 +370,20 @@ namespace GameServer
         void AttackBoss(Request req, Account fighter, int times)
         {
             JsonNode boss = req.Account.User["bossData"];
-            if (!BossActive(req.Account) || !SpendPoints(req, "AttackNum", GInt("chanllengeAttactNumUsed") * times))
+            bool active = BossActive(req.Account);
+            if (!active || !SpendPoints(req, "AttackNum", GInt("chanllengeAttactNumUsed") * times))
             {
-                req.Result(Result("Failure"));
+                // the attack's callback reads its battle unasked: a refusal is a message box only
+                req.Refuse(active ? "Too few orders for this attack" : "The boss is gone");
                 return;
             }
             JsonObject bossCard = Troops(new[] { ToInt(boss["cardId"]) }, ToInt(boss["level"]))[0];
             bossCard["HP"] = ToInt(boss["hpLeft"]);
-            JsonObject battle = Battle(Team(fighter), Player(fighter), new List<JsonObject> { bossCard }, Player(0, (string)boss["name"], ToInt(boss["level"])));
+            // the attacks of two and three orders strike three and five times as hard (the panel's x3 and x5)
+            List<JsonObject> team = Team(fighter);
+            foreach (JsonObject card in team)
+                card["Attack"] = ToInt(card["Attack"]) * (2 * times - 1);
+            JsonObject battle = Battle(team, Player(fighter), new List<JsonObject> { bossCard }, Player(0, (string)boss["name"], ToInt(boss["level"])));
             int left = Math.Max(0, ToInt(battle["round"].AsObject().Select(r => r.Value["LessHp"][ToInt(bossCard["ID"]).ToString()]).LastOrDefault(h => h != null) ?? ToInt(boss["hpLeft"])));
             int points = GInt("ZhaoHuanBoss." + ToInt(boss["treasureId"]) + ".Intergral") * times;
             if (left == 0)
@@ -381,8 +394,16 @@ namespace GameServer
             }
             battle["harm"] = ToInt(boss["hpLeft"]) - left;
             Set(req, "bossData.hpLeft", left);
+            int before = Int(req.Account, "BossIntergral");
             Add(req, "BossIntergral", points);
             battle["intergral"] = points;
+            // each points tier of the player's group passed gives its reward; JiFenAwardPanel shows the highest
+            var tiers = (G("BossIntergralReward." + Int(req.Account, "BossGroup")) as JsonObject ?? new JsonObject()).Select(t => t.Value);
+            foreach (JsonNode tier in tiers.Where(t => ToInt(t["Intergral"]) > before && ToInt(t["Intergral"]) <= before + points).OrderBy(t => ToInt(t["Intergral"])))
+            {
+                GiveBag(req, tier["Reward"]);
+                battle["IntergralReward"] = ToInt(tier["Intergral"]);
+            }
             req.Result(battle);
         }
 
@@ -472,12 +493,13 @@ namespace GameServer
             req.Result(reply);
         }
 
-        // [ID, Num]: bought with yuanbao (or silver when the item has only a silver price).
+        // [ID, Num]: bought with silver when the item has a silver price, as the buying page (cQueRenPage) shows
+        // it, else with yuanbao.
         void ShopBuyItem(Request req)
         {
             int id = req.PInt(0), num = Math.Max(1, req.PInt(1));
             JsonNode item = G("Item." + id);
-            bool byGold = item != null && ToInt(item["Price"]) == 0;
+            bool byGold = item != null && ToInt(item["GoldPrice"]) > 0;
             if (item == null || ToInt(item["Status"]) == 0 || Int(req.Account, "Vip") < ToInt(item["VipBuyLv"])
                 || !Pay(req, byGold ? "Gold" : "YuanBao", num * ToInt(item[byGold ? "GoldPrice" : "Price"])))
             {
@@ -518,6 +540,7 @@ namespace GameServer
                 req.Result(Result("Failure"));
                 return;
             }
+            req.Account.Pending.Remove("BattleTimer");
             Set(req, "BattleTimer", 0);
             req.Result(Result("Succeed"));
         }
@@ -1104,7 +1127,8 @@ namespace GameServer
                 AddHistory(other.Account, (string)req.Account.User["NickName"], Int(req.Account, "ID"), !won, Int(other.Account, "ArenaRank"));
                 Mail(other.Account, "Battle", new JsonObject { ["Type"] = 1, ["Content"] = req.Account.User["NickName"] + (won ? " won" : " lost") + " in the arena" });
             }
-            Set(req, "BattleTimer", 60);
+            req.Account.Pending["BattleTimer"] = Now() + 60;   // the cool-down ends then, whenever the player logs in
+            Set(req, "BattleTimer", CoolDown(req.Account, "BattleTimer"));
             Progress(req, 4);
             req.Result(battle);
         }

@@ -20,13 +20,14 @@ public class ChallengeTests
         user["treasureScrap"]["2"] = new JsonObject { ["ID"] = 2, ["Amount"] = 1 };
     }
 
-    // Job 22: the two parts of a treasure summon its boss, which is then attacked with an order.
+    // Job 22: the two parts of a treasure summon its boss, which is then attacked with an order; the attack's
+    // points pass the group's 100 points tier, whose reward is given and shown.
     [Fact]
     public void SummonedBossIsAttackedWithAnOrder()
     {
         using (GameRun run = new GameRun())
         {
-            JsonObject user = run.AtHome("chibi_summoner", BothParts).User;
+            JsonObject user = run.AtHome("chibi_summoner", u => { BothParts(u); u["BossIntergral"] = 95; }).User;
             GameRun.Tap(GameRun.Button("MainPageInfo/tiaozhan"));
             run.Until(() => GameRun.Button("WU_HUN_ZHAO_HUAN") != null, "the challenge's home");
             GameRun.Tap(GameRun.Button("WU_HUN_ZHAO_HUAN"));
@@ -40,7 +41,31 @@ public class ChallengeTests
             int hpLeft = (int)user["bossData"]["hpLeft"];
             Assert.True(hpLeft < 2000);
             Assert.Contains(hpLeft + "/2000\n", GameRun.Texts());
+            run.Until(() => GameRun.Find<JiFenAwardPanel>() != null, "the points reward");
+            run.Frames(3);
+            Assert.Contains("100JI_FEN\nTONG_QIAN X 300\n", GameRun.Texts());
+            Assert.Equal(105, GameDataMng.UserInfo.BossIntergral);
+            Assert.Equal(5000 + 300, GameDataMng.UserInfo.Gold);
         }
+    }
+
+    // Job 22, boss map: a trove met on the season's map, a stage the player never reached, keeps the user data
+    // readable and that stage closed, and the player logs in again.
+    [Fact]
+    public void TroveOnTheBossMapKeepsTheNextLogin()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("chibi_mapper", u => Veteran(u, 4)).Pending["NextEvent"] = "TroveEvent";
+            GameRun.Tap(GameRun.Button("MainPageInfo/tiaozhan"));
+            run.Until(() => GameRun.Button("TiaoZhan/zhanchangbg") != null, "the challenge's home");
+            GameRun.Tap(GameRun.Button("TiaoZhan/zhanchangbg"));
+            run.Until(() => GameRun.Find<GainCardInfoUI>() != null && GameRun.Texts().Contains("treasure 2 part 2"), "the trove's page");
+            Assert.True(run.Sent("BossMap/eventProcess"));
+            Assert.False(GameDataMng.UserInfo.userCrossing.ContainsKey(6));
+        }
+        using (GameRun run = new GameRun())
+            run.AtHome("chibi_mapper");
     }
 
     // Job 22, without orders: the attack opens the page that refills them, and nothing is sent.
