@@ -67,7 +67,7 @@ public class CampaignTests
         }
     }
 
-    // Trove: a run of a stage not yet crossed meets the stage's trove (a treasure part); the user data stays
+    // Trove: a run of a stage not yet crossed meets the stage's trove (a general); the user data stays
     // readable, and back on the stage list the stage shows its trove found.
     [Fact]
     public void TroveOfAStageNotYetCrossedShowsFoundOnTheStageList()
@@ -76,13 +76,13 @@ public class CampaignTests
         {
             run.AtHome("trovefinder").Pending["NextEvent"] = "TroveEvent";
             OpenStageList(run);
-            Assert.DoesNotContain("treasure 1 part 1\n", GameRun.Texts());
+            Assert.DoesNotContain("card 1007\n", GameRun.Texts());
             GameRun.Tap(GameRun.Button("CHUANG_DANG_QIAN"));
-            run.Until(() => GameRun.Find<GainCardInfoUI>() != null && GameRun.Texts().Contains("treasure 1 part 1"), "the trove's page");
+            run.Until(() => GameRun.Find<GainCardInfoUI>() != null && GameRun.Texts().Contains("card 1007"), "the trove's page");
             Assert.Equal(1, GameDataMng.UserInfo.userCrossing[1].Find1);
             Assert.Equal(20, GameDataMng.UserInfo.userCrossing[1].Complete);
             GameRun.Tap(GameRun.Button("CommonBtnUI/ico_2"));
-            run.Until(() => GameRun.Find<cStageListItem>() != null && GameRun.Texts().Contains("treasure 1 part 1\n"), "the stage list with the trove found");
+            run.Until(() => GameRun.Find<cStageListItem>() != null && GameRun.Texts().Contains("card 1007\n"), "the stage list with the trove found");
         }
     }
 
