@@ -12,7 +12,7 @@ public class LoginTests
     {
         using (GameRun run = new GameRun())
         {
-                        GameRun.Tap(GameRun.Button("QUICK_ENTER"));
+            GameRun.Tap(GameRun.Button("QUICK_ENTER"));
             run.Until(() => GameRun.Find<Prologue1Page>() != null, "the prologue");
             run.Until(() => GameObject.Find("ChangeNamePage") != null, "the naming page", 60);
             run.Frames(2);
