@@ -596,16 +596,19 @@ namespace GameServer
 
         static readonly string[] dayCounters = { "LoginAward", "TaskDailyAward", "taskNum", "PIntimacyNum", "PYuanBao50Num", "PYuanBao200Num", "TaofaHuifu", "TiaozhanHuifu", "AddBPNum", "BossDayAward" };
 
-        // A new day: the day's counters start again, friends may be toasted again, new tasks.
+        // A new day: the day's counters start again (the daily gift packs bought too), friends may be toasted again,
+        // new tasks.
         string[] NewDay(Account account)
         {
             foreach (string name in dayCounters)
                 account.User[name] = 0;
+            foreach (var item in GameData["Item"].AsObject().Where(i => ToInt(i.Value["Type"]) == 11))
+                Obj(account, "userItem").Remove(item.Key);
             account.User["ChatFree"] = ToInt(data["newUser"]["ChatFree"]);
             foreach (var friend in Obj(account, "friendsList"))
                 friend.Value["Toast"] = 0;
             account.Pending.Remove("Tasks");
-            return dayCounters.Concat(new[] { "ChatFree", "friendsList" }).ToArray();
+            return dayCounters.Concat(new[] { "ChatFree", "friendsList", "userItem" }).ToArray();
         }
 
         // The client's day timer ran out: a new day begins once the date has changed.

@@ -430,11 +430,15 @@ namespace GameServer
                 req.Result(Result(ok ? "Succeed" : "Failure"));
                 return;
             }
-            if (item == null || !Pay(req, "userItem." + id, num))
+            // a gift pack (Type 10 and more) is opened once per purchase; its userItem stays as the purchase record
+            bool pack = ToInt(item?["Type"]) >= 10;
+            if (item == null || (pack ? ToInt(Kept(req.Account, "packs")[id.ToString()]) < num : !Pay(req, "userItem." + id, num)))
             {
                 req.Result(Result("Failure"));
                 return;
             }
+            if (pack)
+                Kept(req.Account, "packs")[id.ToString()] = ToInt(Kept(req.Account, "packs")[id.ToString()]) - num;
             int amount = ToInt(item["Params"]) * num;
             switch (id)
             {
@@ -464,19 +468,24 @@ namespace GameServer
             req.Result(reply);
         }
 
-        // [ID, Num]: bought with yuanbao (or silver when the item has only a silver price).
+        // [ID, Num]: bought with yuanbao (or silver when the item has only a silver price). A gift pack's userItem
+        // counts its purchases, as LibaoItem reads it: the one-time pack (Type 10) once, the daily pack (11) Params a day.
         void ShopBuyItem(Request req)
         {
             int id = req.PInt(0), num = Math.Max(1, req.PInt(1));
             JsonNode item = G("Item." + id);
             bool byGold = item != null && ToInt(item["Price"]) == 0;
+            bool pack = ToInt(item?["Type"]) >= 10;
             if (item == null || ToInt(item["Status"]) == 0 || Int(req.Account, "Vip") < ToInt(item["VipBuyLv"])
+                || pack && Int(req.Account, "userItem." + id) + num > (ToInt(item["Type"]) == 10 ? 1 : ToInt(item["Params"]))
                 || !Pay(req, byGold ? "Gold" : "YuanBao", num * ToInt(item[byGold ? "GoldPrice" : "Price"])))
             {
                 req.Result(Result("Failure"));
                 return;
             }
             Add(req, "userItem." + id, num);
+            if (pack)
+                Kept(req.Account, "packs")[id.ToString()] = ToInt(Kept(req.Account, "packs")[id.ToString()]) + num;
             req.Result(Result("Succeed"));
         }
 
@@ -523,16 +532,17 @@ namespace GameServer
 
         static readonly string[][] pumping =
         {
-            new[] { "PIntimacyCTime", "PIntimacyNum", "YuanBao", "PumpingIntimacy" },   // the client prices every tier in yuanbao
+            new[] { "PIntimacyCTime", "PIntimacyNum", "YuanBao", "PumpingIntimacy" },   // the client prices every tier in yuanbao (ZhaoMuInfoUI: 10, 50 and 200 a draw)
             new[] { "PYuanBao50CTime", "PYuanBao50Num", "YuanBao", "PumpingYuanBao_50" },
             new[] { "PYuanBao200CTime", "PYuanBao200Num", "YuanBao", "PumpingYuanBao_300" },
         };
 
-        // [type, num, free|nofree]: a free draw once its cool-down has passed, else paid; ten draws at a discount.
+        // [type, num, free|nofree]: a free draw once its cool-down has passed, else paid, each draw at the tier's price
+        // (ZhaoMuInfoUI's confirm box asks the price times the draws).
         void Pumping(Request req, int type, int num, bool free)
         {
             string[] kind = pumping[Math.Max(1, Math.Min(3, type)) - 1];
-            int cost = GInt(kind[3]) * num * (num >= 10 ? GInt("PumpingTen") : 10) / 10;
+            int cost = GInt(kind[3]) * num;
             bool isFree = free && num == 1 && CoolDown(req.Account, kind[0]) == 0 && Int(req.Account, kind[1]) < GInt("PumpingMaxNum")
                 || req.Method == "guidePumpingCard" && Int(req.Account, "FirstPump1") == 1;
             if (Obj(req.Account, "cards").Count + num > Int(req.Account, "MaxCardNum") || !isFree && !Pay(req, kind[2], cost))
@@ -549,7 +559,7 @@ namespace GameServer
                     Set(req, "FirstPump1", 0);
             }
             Add(req, "PumpingNum", num);
-            Progress(req, 2);
+            Progress(req, 4);
             var cards = Enumerable.Range(0, num).Select(i => (JsonNode)NewCard(req, DrawCard(type))).ToList();
             req.Result(new JsonObject { ["Card"] = Keyed(cards), ["Gold"] = 0, ["YuanBao"] = 0 });
         }
@@ -693,7 +703,8 @@ namespace GameServer
             req.Result(Result(result));
         }
 
-        // [UserID]: both sides lose the friendship.
+        // [UserID]: both sides lose the friendship. Nothing is pushed: the client removes the row and counts the
+        // friend off itself (HaoYouListObject).
         void FriendDelete(Request req)
         {
             Account other = FindId(req.PInt(0));
@@ -704,8 +715,8 @@ namespace GameServer
             }
             Obj(other, "friendsList").Remove(Int(req.Account, "ID").ToString());
             other.User["FriendNum"] = Obj(other, "friendsList").Count;
-            Delete(req, "friendsList." + req.PInt(0));
-            Set(req, "FriendNum", Obj(req.Account, "friendsList").Count);
+            Obj(req.Account, "friendsList").Remove(req.PInt(0).ToString());
+            req.Account.User["FriendNum"] = Obj(req.Account, "friendsList").Count;
             req.Result(Result("Succeed"));
         }
 
@@ -739,17 +750,20 @@ namespace GameServer
         }
 
         // [friendID(s), "all"]: a toast to each friend not toasted today gives silver and intimacy, and the
-        // user toast points.
+        // user toast points. The toast is marked on both sides (Toast 1 mine, 2 the friend's: the friend may toast
+        // back); the friend's intimacy is not pushed, as the client adds the reply's QinMiDu itself.
         void Toast(Request req)
         {
             int gold = 0, intimacy = 0;
             foreach (string id in req.P(0).Split(',', StringSplitOptions.RemoveEmptyEntries))
             {
                 string path = "friendsList." + id;
-                if (At(req.Account.User, path) == null || Int(req.Account, path + ".Toast") != 0)
+                if (At(req.Account.User, path) == null || (Int(req.Account, path + ".Toast") & 1) != 0)
                     continue;
-                Set(req, path + ".Toast", 1);
-                Add(req, path + ".Intimacy", 5);
+                Set(req, path + ".Toast", Int(req.Account, path + ".Toast") | 1);
+                At(req.Account.User, path)["Intimacy"] = Int(req.Account, path + ".Intimacy") + 5;
+                if (At(FindId(int.Parse(id))?.User, "friendsList." + Int(req.Account, "ID")) is JsonObject mine)
+                    mine["Toast"] = ToInt(mine["Toast"]) | 2;
                 gold += 100;
                 intimacy += 5;
             }
@@ -763,7 +777,7 @@ namespace GameServer
             Add(req, "ToastAdd", intimacy);
             Add(req, "ToastNum", 1);
             Set(req, "hasToast", 1);
-            req.Result(new JsonObject { ["result"] = "Succeed", ["hongBao"] = "0", ["Gold"] = gold.ToString(), ["Intimacy"] = intimacy.ToString(), ["QinMiDu"] = intimacy });
+            req.Result(new JsonObject { ["result"] = "Succeed", ["Gold"] = gold.ToString(), ["Intimacy"] = intimacy.ToString(), ["QinMiDu"] = intimacy });
         }
 
         // [fid]: a spar with a player's team, for nothing.
@@ -843,16 +857,16 @@ namespace GameServer
 
         // ---- mail ----------------------------------------------------------------------------------------------
 
-        // The messages of a kind that wait for the user, pushed into its message list.
+        // The messages of a kind that wait for the user, pushed into its message list. A gift waits until it is
+        // taken: MsgPage empties its gift list and asks for it again after each take.
         void SendMail(Request req, string kind)
         {
             List<JsonObject> list;
             if (req.Account.Mail.TryGetValue(kind, out list) && list.Count > 0)
             {
-                if (kind == "Gift")
-                    req.Account.Pending["Gifts"] = Keyed(list.Select(m => m.DeepClone()));
                 req.Push("add" + kind + "Msg", new JsonObject { ["data"] = Keyed(list.Select(m => m.DeepClone())) });
-                list.Clear();
+                if (kind != "Gift")
+                    list.Clear();
             }
             Set(req, "Msg" + kind, 0);
             req.Result(Result("Succeed"));
@@ -861,16 +875,16 @@ namespace GameServer
         // [GiftID]: a card given by a friend, taken into the user's cards.
         void AwardMessageGift(Request req)
         {
-            JsonNode gifts;
-            req.Account.Pending.TryGetValue("Gifts", out gifts);
-            var gift = (gifts as JsonObject)?.FirstOrDefault(g => ToInt(g.Value["ID"]) == req.PInt(0));
-            if (gift?.Value == null)
+            List<JsonObject> gifts;
+            req.Account.Mail.TryGetValue("Gift", out gifts);
+            JsonObject gift = gifts?.Find(g => ToInt(g["ID"]) == req.PInt(0));
+            if (gift == null)
             {
                 req.Result(Result("Failure"));
                 return;
             }
-            ((JsonObject)gifts).Remove(gift.Value.Key);
-            req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = NewCard(req, ToInt(gift.Value.Value["Params"])).ToString() });
+            gifts.Remove(gift);
+            req.Result(new JsonObject { ["result"] = "Succeed", ["CardID"] = NewCard(req, ToInt(gift["Params"])).ToString() });
         }
 
         // ---- tasks and one-time rewards ----------------------------------------------------------------------
@@ -915,7 +929,8 @@ namespace GameServer
             req.Result(Result("Succeed"));
         }
 
-        // An action a task counts (1 stage, 2 recruit, 3 training, 4 arena) done once more.
+        // An action a task counts done once more, by the client's task types (DayTaskItem: 1 stage, 2 raid, 4 recruit,
+        // 5 training, 11 arena), up to the task's number (the task page takes num == Number as done).
         void Progress(Request req, int type)
         {
             JsonNode tasks;
@@ -924,7 +939,7 @@ namespace GameServer
             foreach (var task in tasks.AsObject())
                 if (ToInt(task.Value["isAccept"]) == 1 && GInt("DailyTask." + task.Key + ".Type") == type)
                 {
-                    task.Value["num"] = ToInt(task.Value["num"]) + 1;
+                    task.Value["num"] = Math.Min(ToInt(task.Value["num"]) + 1, GInt("DailyTask." + task.Key + ".Number"));
                     if (ToInt(task.Value["num"]) >= GInt("DailyTask." + task.Key + ".Number"))
                         Set(req, "TaskAchieve", 1);
                 }
@@ -1097,7 +1112,7 @@ namespace GameServer
                 Mail(other.Account, "Battle", new JsonObject { ["Type"] = 1, ["Content"] = req.Account.User["NickName"] + (won ? " won" : " lost") + " in the arena" });
             }
             Set(req, "BattleTimer", 60);
-            Progress(req, 4);
+            Progress(req, 11);
             req.Result(battle);
         }
 
@@ -1140,6 +1155,7 @@ namespace GameServer
                 req.Result(Result("Failure"));
                 return;
             }
+            Progress(req, 2);
             string city = "citys." + req.PInt(2);
             if (other.Account != null && req.P(1) == "grabCity" && Int(other.Account, city + ".Ambush") > 0)
             {
@@ -1192,15 +1208,22 @@ namespace GameServer
             Pay(req, "userItem.9", (factor - 1) * vice.Count);
             int oldExp = ToInt(main["Exp"]);
             int maxExp = 100 * GInt("CardAllInfo." + ToInt(main["OrgCardID"]) + "._MaxLevel");
-            int newExp = Math.Min(maxExp, oldExp + factor * vice.Sum(v => 50 * GInt("CardAllInfo." + ToInt(v["OrgCardID"]) + ".Grade") + ToInt(v["Exp"]) / 2));
+            // the train page's preview (StrengthenInfoMeths): a vice card gives (20 + (its level+1)*10 + Soul*2/(Grade+1))
+            // over the fourth root of (main level+1), rounded; doubled, and raised by the drill talent's percent
+            double gain = vice.Sum(v => Math.Round(1 / Math.Sqrt(Math.Sqrt(oldExp / 100 + 1)) * (20 + (ToInt(v["Exp"]) / 100 + 1) * 10
+                + GInt("CardAllInfo." + ToInt(v["OrgCardID"]) + ".Soul") * 2 / (GInt("CardAllInfo." + ToInt(v["OrgCardID"]) + ".Grade") + 1))));
+            int talent = (int)Math.Round((float)((double?)G("TalentDetail." + GInt("TalentCaolian") + ".TalentInfo." + Int(req.Account, "Talents." + GInt("TalentCaolian")) + ".Value") ?? 0) * 100f);
+            int newExp = Math.Min(maxExp, (int)Math.Round(oldExp + gain * (factor + talent / 100.0f)));
             foreach (int id in ids.Skip(1))
                 Delete(req, "cards." + id);
             Set(req, "cards." + ids[0] + ".Exp", newExp);
-            Progress(req, 3);
+            Progress(req, 5);
             req.Result(new JsonObject { ["result"] = "Succeed", ["mainCardExp_old"] = oldExp, ["mainCardExp_new"] = newExp });
         }
 
-        // [main,vice, useSoulPill]: two cards of one kind make the main card a grade stronger.
+        // [main,vice, useSoulPill]: two cards of one kind (the material not the leader, as ViceCardSelectMeths offers
+        // them) make the main card its awakened general (OrgCardID + 200), as the awaken page previews it
+        // (CombinationInfoUIMeths): it absorbs a share of both cards' stats, and keeps its level only with the soul pill.
         void ComposeCard(Request req)
         {
             var ids = Ids(req.P(0)).ToList();
@@ -1208,7 +1231,8 @@ namespace GameServer
             int grade = main == null ? 0 : GInt("CardAllInfo." + ToInt(main["OrgCardID"]) + ".Grade");
             // The price the awaken page shows: 500 * grade + 1000 * (ComN + 1)^2.
             int cost = main == null ? 0 : 500 * grade + 1000 * (ToInt(main["ComN"]) + 1) * (ToInt(main["ComN"]) + 1);
-            bool ok = main != null && vice != null && ToInt(main["OrgCardID"]) == ToInt(vice["OrgCardID"]) && ToInt(vice["UseStatus"]) == 0
+            bool ok = main != null && vice != null && ToInt(main["OrgCardID"]) == ToInt(vice["OrgCardID"]) && ToInt(vice["UseStatus"]) != 1
+                && G("CardAllInfo." + (ToInt(main["OrgCardID"]) + 200)) != null
                 && Int(req.Account, "Gold") >= cost && (req.PInt(1) == 0 || Int(req.Account, "userItem.7") >= GInt("LiuHunDanShuLiang." + grade));
             if (!ok)
             {
@@ -1219,8 +1243,24 @@ namespace GameServer
             if (req.PInt(1) == 1)
                 Pay(req, "userItem.7", GInt("LiuHunDanShuLiang." + grade));
             Delete(req, "cards." + ids[1]);
-            Set(req, "cards." + ids[0] + ".ComN", ToInt(main["ComN"]) + 1);
+            JsonObject awake = main.DeepClone().AsObject();
+            foreach (string[] stat in new[] { new[] { "Attack", "ATN" }, new[] { "Defence", "DEF" }, new[] { "HP", "AHP" } })
+                awake[stat[1]] = ToInt(main[stat[1]]) + Absorbed(main, stat[0], stat[1]) + Absorbed(vice, stat[0], stat[1]);
+            awake["OrgCardID"] = ToInt(main["OrgCardID"]) + 200;
+            awake["ComN"] = ToInt(main["ComN"]) + 1;
+            awake["Exp"] = req.PInt(1) == 1 ? ToInt(main["Exp"]) : 0;
+            Set(req, "cards." + ids[0], awake);
             req.Result(Result("Succeed"));
+        }
+
+        // The share of a card's stat (with its bonus) that an awakening absorbs: ComHighSys percent at the card's
+        // max level, else ComLowSys percent.
+        int Absorbed(JsonNode card, string stat, string bonus)
+        {
+            JsonNode org = G("CardAllInfo." + ToInt(card["OrgCardID"]));
+            int level = ToInt(card["Exp"]) / 100, max = ToInt(org["_MaxLevel"]), level0 = ToInt(org[stat + "Level0"]);
+            int value = (int)(level0 + (float)(ToInt(org[stat + "All"]) - level0) / max * level + ToInt(card[bonus]));
+            return (int)(value * (GInt(level == max ? "ComHighSys" : "ComLowSys") * 0.01f));
         }
 
         // [ids]: cards not in use sold for their price.

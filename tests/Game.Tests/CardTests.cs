@@ -44,6 +44,8 @@ public class CardTests
             run.Until(() => GameRun.Find<StrengthenResultMeths>() != null, "the train result");
             run.Frames(5);
             Assert.Contains("JING_YAN\n", GameRun.Texts());
+            // the preview's exp for the main card (1003, level 0): 20 + (0 + 1) * 10 + Soul 10 * 2 / (Grade 1 + 1) of the vice card
+            Assert.Equal(40, GameDataMng.UserInfo.cards[(int)account.User["ID"] * 1000 + 3].Exp);
             Assert.Equal(3, CardCount(account));
             Assert.Equal(5000 - 380, GameDataMng.UserInfo.Gold);
             Assert.Equal(5000 - 380, (int)account.User["Gold"]);
@@ -130,18 +132,20 @@ public class CardTests
             ConfirmAwaken(run);
             Assert.Equal(1, (int)account.User["cards"][main.ToString()]["ComN"]);
             Assert.Equal(1, GameDataMng.UserInfo.cards[main].ComN);
+            Assert.Equal(1201, GameDataMng.UserInfo.cards[main].OrgCardID);
             Assert.Equal(3, CardCount(account));
             Assert.Equal(5000 - 1500, (int)account.User["Gold"]);
         }
     }
 
-    // With the soul pill (item 7) a grade-1 general needs one, which the player has: the awakening uses it.
+    // With the soul pill (item 7) a grade-1 general needs one, which the player has: the awakening uses it. The
+    // material is a vice card of the team, which the material list offers too.
     [Fact]
     public void AwakenWithASoulPillSpendsIt()
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("eawakenpill", user => { Veteran(user); user["userItem"]["7"] = 1; });
+            GameServer.Server.Account account = run.AtHome("eawakenpill", user => { Veteran(user); user["userItem"]["7"] = 1; user["cards"][((int)user["ID"] * 1000 + 4).ToString()]["UseStatus"] = 3; });
             ChooseAwakenCards(run, account);
             GameRun.Tap(Under(GameRun.Find<CombinationInfoUIMeths>(), "XUAN_ZE"));
             ConfirmAwaken(run);

@@ -76,8 +76,8 @@ public class ChatMailTests
             .First(c => c.GetComponentsInChildren<SpriteText>().Any(text => text.Text.StartsWith(label)));
     }
 
-    // The letter on the home page opens the messages: a friend's gift card is taken into the cards, and a
-    // friend's message is answered through the message editor.
+    // The letter on the home page opens the messages: a friend's gift card is taken into the cards (the other
+    // gift stays), and a friend's message is answered through the message editor.
     [Fact]
     public void TakeAGiftAndAnswerAMessage()
     {
@@ -87,7 +87,8 @@ public class ChatMailTests
             int friendId = (int)friend.User["ID"];
             GameServer.Server.Account me = run.Server.CreateAccount("liushan", "secret1", "liushan", "ls@example.com", false);
             int now = (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            me.Mail["Gift"] = new List<JsonObject> { new JsonObject { ["ID"] = 1, ["Type"] = 2, ["Name"] = "zhugeliang", ["Vip"] = 0, ["Content"] = "a card", ["Params"] = 1003, ["Time"] = now } };
+            me.Mail["Gift"] = new List<JsonObject> { new JsonObject { ["ID"] = 1, ["Type"] = 2, ["Name"] = "zhugeliang", ["Vip"] = 0, ["Content"] = "a card", ["Params"] = 1003, ["Time"] = now },
+                new JsonObject { ["ID"] = 2, ["Type"] = 2, ["Name"] = "zhugeliang", ["Vip"] = 0, ["Content"] = "another card", ["Params"] = 1004, ["Time"] = now } };
             me.Mail["Player"] = new List<JsonObject> { new JsonObject { ["SenderID"] = friendId, ["Name"] = "zhugeliang", ["Vip"] = 0, ["Content"] = "come to the south", ["Time"] = now } };
             me.User["MsgGift"] = 1;
             me.User["MsgPlayer"] = 1;
@@ -97,6 +98,7 @@ public class ChatMailTests
             // A message row makes all its parts its own children, so its buttons are found in the row by order.
             GameRun.Tap(GameRun.Find<MsgPage>().GetComponentsInChildren<MsgGiftBoxItem>()[0].GetComponentsInChildren<ImageButton>()[0]);
             run.Until(() => GameDataMng.UserInfo.cards.Count == 5, "the card taken");
+            run.Until(() => GameRun.Find<MsgPage>().GetComponentsInChildren<MsgGiftBoxItem>().Length == 1, "the other gift still there");
             run.Frames(2);
             GameRun.Tap(ButtonStartingWith("WAN_JIA_XIAO_XI"));
             run.Until(() => GameRun.Texts().Contains("come to the south"), "the friend's message");

@@ -71,6 +71,7 @@ public class FriendTests
             run.Until(() => GameRun.Texts().Contains("FIGHTRESULT_GAINGOLD100"), "the toast's silver");
             Assert.Equal(gold + 100, GameDataMng.UserInfo.Gold);
             Assert.Equal(10, GameDataMng.UserInfo.ToastAdd);
+            Assert.Equal(5, GameDataMng.UserInfo.friendsList[(int)friend.User["ID"]].Intimacy);
             Assert.NotNull(GameRun.Button("YI_JING_JIU"));
             GameRun.Tap(GameRun.Button("HaoYou/ico_zuijiu"));
             run.Until(() => GameRun.Find<JingJiuXiaoGuoPage>() != null, "the toast effects page");

@@ -1,17 +1,19 @@
 using System.Linq;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
 public class RecruitTests
 {
     // Recruit: the shop's recruit tab, the base tier's free draw, the drawing animation and the gained general;
-    // continuing returns to the recruit page.
+    // continuing returns to the recruit page. The draw counts for the day's recruit task taken (type 4).
     [Fact]
     public void FreeDrawGainsAGeneralAndShowsIt()
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("recruiter");
+            GameServer.Server.Account account = run.AtHome("recruiter");
+            account.Pending["Tasks"] = new JsonObject { ["4"] = new JsonObject { ["num"] = 0, ["isAccept"] = 1 } };
             GameRun.Tap(GameRun.Button("CommonBtnUI/ico_5"));
             run.Until(() => GameRun.Find<ZhaoMuInfoUI>() != null && GameRun.Button("CHOUKA_METHOD_FREERECRUIT_TAG") != null, "the recruit page");
             GameRun.Tap(GameRun.Button("CHOUKA_METHOD_FREERECRUIT_TAG"));
@@ -19,6 +21,7 @@ public class RecruitTests
             Assert.True(run.Sent("pumpingCard"));
             Assert.Equal(5, GameDataMng.UserInfo.cards.Count);
             Assert.Equal(1, GameDataMng.UserInfo.PIntimacyNum);
+            Assert.Equal(1, GameDataMng.UserInfo.TaskAchieve);
             int drawn = GameDataMng.UserInfo.cards.Keys.Max();
             Assert.Contains(GameDataMng.GameInfo.CardAllInfo[GameDataMng.UserInfo.cards[drawn].OrgCardID].Name + "\n", GameRun.Texts());
             GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));

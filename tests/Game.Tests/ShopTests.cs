@@ -75,6 +75,9 @@ public class ShopTests
                 run.Frames(3);
             }
             run.Until(() => GameRun.Find<cBaoXiang>() == null && GameRun.Find<LibaoPanel>() != null, "the packs again");
+            run.Frames(3);
+            // the one-time pack is owned now: its row offers no second purchase
+            Assert.NotNull(RowButton<LibaoItem>("gift pack", "Yiyongyou"));
             Assert.True(run.Sent("userItem/shopBuyItem") && run.Sent("userItem/useItem"));
             // 30 paid, 10 and 1000 silver in the pack (reward 3)
             Assert.Equal(80, GameDataMng.UserInfo.YuanBao);
