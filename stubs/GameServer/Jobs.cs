@@ -464,13 +464,14 @@ namespace GameServer
             }
             // a gift pack (Type 10 and more) is opened once per purchase; its userItem stays as the purchase record
             bool pack = ToInt(item?["Type"]) >= 10;
-            if (item == null || (pack ? ToInt(Kept(req.Account, "packs")[id.ToString()]) < num : !Pay(req, "userItem." + id, num)))
+            JsonObject unopened = Kept(req.Account, "packs");
+            if (item == null || (pack ? ToInt(unopened[id.ToString()]) < num : !Pay(req, "userItem." + id, num)))
             {
                 req.Result(Result("Failure"));
                 return;
             }
             if (pack)
-                Kept(req.Account, "packs")[id.ToString()] = ToInt(Kept(req.Account, "packs")[id.ToString()]) - num;
+                unopened[id.ToString()] = ToInt(unopened[id.ToString()]) - num;
             int amount = ToInt(item["Params"]) * num;
             switch (id)
             {
@@ -518,7 +519,10 @@ namespace GameServer
             }
             Add(req, "userItem." + id, num);
             if (pack)
-                Kept(req.Account, "packs")[id.ToString()] = ToInt(Kept(req.Account, "packs")[id.ToString()]) + num;
+            {
+                JsonObject unopened = Kept(req.Account, "packs");
+                unopened[id.ToString()] = ToInt(unopened[id.ToString()]) + num;
+            }
             req.Result(Result("Succeed"));
         }
 
