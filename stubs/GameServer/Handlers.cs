@@ -271,15 +271,16 @@ namespace GameServer
         }
 
         // One card in a battle, its strength from the card table and its level.
-        JsonObject Fighter(int id, int orgCardId, int level, int skill, int useStatus, int site)
+        // A user's card adds its own bonus stats (ATN, DEF, AHP: what awakening gives), as the team page shows them.
+        JsonObject Fighter(int id, int orgCardId, int level, int skill, int useStatus, int site, JsonNode card = null)
         {
             JsonNode row = G("CardAllInfo." + orgCardId);
             int max = Math.Max(1, ToInt(row["_MaxLevel"]));
-            Func<string, int> stat = name => ToInt(row[name + "Level0"]) + (ToInt(row[name + "All"]) - ToInt(row[name + "Level0"])) * level / max;
+            Func<string, string, int> stat = (name, bonus) => ToInt(row[name + "Level0"]) + (ToInt(row[name + "All"]) - ToInt(row[name + "Level0"])) * level / max + ToInt(card?[bonus]);
             return new JsonObject
             {
                 ["ID"] = id, ["CID"] = orgCardId, ["Level"] = level, ["Skill"] = skill, ["UseStatus"] = useStatus, ["Site"] = site,
-                ["Attack"] = stat("Attack"), ["Defense"] = stat("Defence"), ["HP"] = stat("HP"),
+                ["Attack"] = stat("Attack", "ATN"), ["Defense"] = stat("Defence", "DEF"), ["HP"] = stat("HP", "AHP"),
             };
         }
 
@@ -287,7 +288,7 @@ namespace GameServer
         List<JsonObject> Team(Account account)
         {
             var used = Obj(account, "cards").Select(c => c.Value).Where(c => ToInt(c["UseStatus"]) >= 1).OrderBy(c => ToInt(c["UseStatus"]));
-            return used.Take(5).Select((c, i) => Fighter(ToInt(c["ID"]), ToInt(c["OrgCardID"]), ToInt(c["Exp"]) / 100, ToInt(c["Skill"]), ToInt(c["UseStatus"]), i)).ToList();
+            return used.Take(5).Select((c, i) => Fighter(ToInt(c["ID"]), ToInt(c["OrgCardID"]), ToInt(c["Exp"]) / 100, ToInt(c["Skill"]), ToInt(c["UseStatus"]), i, c)).ToList();
         }
 
         // Cards of the game data's own forces (a stage's troops, a boss), with IDs no user card has.

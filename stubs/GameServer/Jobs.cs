@@ -139,6 +139,7 @@ namespace GameServer
                 {
                     BattleReward(req, battle, random.Next(ToInt(stage["GoldMin"]), ToInt(stage["GoldMax"]) + 1), ToInt(stage["Empirical"]), 0);
                     Crossed(req, id, 100);
+                    Progress(req, 1);
                 }
                 req.Result(new JsonObject { ["Fighting"] = battle });
                 return;
@@ -172,7 +173,7 @@ namespace GameServer
             if (ev == "NoEvent") reply["GetGold"] = gold.ToString();
             if (ev == "GoldEvent") reply["GetGold"] = (pending["Gold"] = gold / 2).ToString();
             if (ev == "YuanBaoEvent") reply["GetYuanBao"] = (pending["YuanBao"] = 1 + random.Next(3)).ToString();
-            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + ToInt(stage["BigMapID"]) + ".AreaCityID.0")) };
+            if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + (ToInt(stage["MapID"]) + (ToInt(stage["BigMapID"]) - 1) * 5) + ".AreaCityID.0")) };
             if (ev == "StrangerEvent")
             {
                 Account other = Accounts.FirstOrDefault(a => a != req.Account && a.User["NickName"] != null);
@@ -203,7 +204,8 @@ namespace GameServer
         {
             Set(req, "userCrossing." + stageId, new JsonObject
             {
-                ["ID"] = stageId, ["MapInfoID"] = stageId, ["Complete"] = complete, ["Find1"] = Int(req.Account, "userCrossing." + stageId + ".Find1"), ["Find2"] = 0, ["Find3"] = 0,
+                ["ID"] = stageId, ["MapInfoID"] = stageId, ["Complete"] = complete, ["Find1"] = Int(req.Account, "userCrossing." + stageId + ".Find1"), ["Find2"] = Int(req.Account, "userCrossing." + stageId + ".Find2"),
+                ["Find3"] = Int(req.Account, "userCrossing." + stageId + ".Find3"),
                 ["IsRecovery"] = Int(req.Account, "userCrossing." + stageId + ".IsRecovery"),
             });
             // a cleared stage opens the next: the client lists a normal stage only once it has a record
@@ -238,8 +240,11 @@ namespace GameServer
                     reply["data"] = new JsonObject { ["CityID"] = city };
                     break;
                 case "TroveEvent":
-                    // the stage's trove: a card (type 1) or a treasure part (type 2)
-                    int trove = GInt("MapInfoList." + ToInt(pending["Stage"]) + ".Trove1"), troveType = GInt("MapInfoList." + ToInt(pending["Stage"]) + ".TroveType1");
+                    // one of the stage's troves, the first not yet found (then any): a card (type 1) or a treasure part (type 2)
+                    string row = "MapInfoList." + ToInt(pending["Stage"]), record = "userCrossing." + ToInt(pending["Stage"]);
+                    var slots = Enumerable.Range(1, 3).Where(k => GInt(row + ".TroveType" + k) != 0).ToList();
+                    int slot = slots.FirstOrDefault(k => Int(req.Account, record + ".Find" + k) == 0, slots[random.Next(slots.Count)]);
+                    int trove = GInt(row + ".Trove" + slot), troveType = GInt(row + ".TroveType" + slot);
                     if (troveType == 1)
                         trove = NewCard(req, trove);
                     else
@@ -247,8 +252,8 @@ namespace GameServer
                     reply["data"] = new JsonObject { ["TroveType"] = troveType.ToString(), ["TroveID"] = trove.ToString() };
                     // the stage list shows the trove found; a stage the player has not reached (the boss map's) has
                     // no record to mark
-                    if (At(req.Account.User, "userCrossing." + ToInt(pending["Stage"])) != null)
-                        Set(req, "userCrossing." + ToInt(pending["Stage"]) + ".Find1", 1);
+                    if (At(req.Account.User, record) != null)
+                        Set(req, record + ".Find" + slot, 1);
                     break;
                 case "JinBaoXiangEvent":
                 case "YinBaoXiangEvent":
@@ -309,10 +314,12 @@ namespace GameServer
             req.Result(Result("Succeed"));
         }
 
-        // The boss map of the season: the last boss stage of the table as the season's map.
+        // The boss map of the season: the furthest normal stage the player has reached (the client continues on it
+        // by its crossing record), as the season's map.
         void GetBossMapData(Request req)
         {
-            JsonNode last = GameData["MapInfoList"].AsObject().Select(s => s.Value).Last(s => ToInt(s["IsBossStage"]) != 0);
+            JsonNode last = GameData["MapInfoList"].AsObject().Select(s => s.Value)
+                .Last(s => ToInt(s["IsBossStage"]) == 0 && At(req.Account.User, "userCrossing." + ToInt(s["ID"])) != null);
             JsonObject map = last.DeepClone().AsObject();
             map["MapType"] = 2;
             map["IsBossStage"] = 0;
@@ -585,13 +592,15 @@ namespace GameServer
                 || req.Method == "guidePumpingCard" && Int(req.Account, "FirstPump1") == 1;
             if (Obj(req.Account, "cards").Count + num > Int(req.Account, "MaxCardNum") || !isFree && !Pay(req, kind[2], cost))
             {
-                req.Result(Result("Failure"));
+                // the callback opens the draw's animation with the cards it reads: a refusal is a message box only
+                req.Refuse(Obj(req.Account, "cards").Count + num > Int(req.Account, "MaxCardNum") ? "No room for more generals" : "Too little yuanbao for this draw");
                 return;
             }
             if (isFree)
             {
                 Add(req, kind[1], 1);
-                req.Account.Pending[kind[0]] = Now() + 600;
+                // the base tier's free draw comes back after ten minutes, the upper tiers' once a day (PER_DAY_FREE_CHANCE_1)
+                req.Account.Pending[kind[0]] = Now() + (type <= 1 ? 600 : ToMidnight());
                 Set(req, kind[0], CoolDown(req.Account, kind[0]));
                 if (req.Method == "guidePumpingCard")
                     Set(req, "FirstPump1", 0);
@@ -1270,7 +1279,7 @@ namespace GameServer
             int grade = main == null ? 0 : GInt("CardAllInfo." + ToInt(main["OrgCardID"]) + ".Grade");
             // The price the awaken page shows: 500 * grade + 1000 * (ComN + 1)^2.
             int cost = main == null ? 0 : 500 * grade + 1000 * (ToInt(main["ComN"]) + 1) * (ToInt(main["ComN"]) + 1);
-            bool ok = main != null && vice != null && ToInt(main["OrgCardID"]) == ToInt(vice["OrgCardID"]) && ToInt(vice["UseStatus"]) != 1
+            bool ok = main != null && vice != null && Family(ToInt(main["OrgCardID"])) == Family(ToInt(vice["OrgCardID"])) && ToInt(vice["UseStatus"]) != 1
                 && G("CardAllInfo." + (ToInt(main["OrgCardID"]) + 200)) != null
                 && Int(req.Account, "Gold") >= cost && (req.PInt(1) == 0 || Int(req.Account, "userItem.7") >= GInt("LiuHunDanShuLiang." + grade));
             if (!ok)
@@ -1290,6 +1299,13 @@ namespace GameServer
             awake["Exp"] = req.PInt(1) == 1 ? ToInt(main["Exp"]) : 0;
             Set(req, "cards." + ids[0], awake);
             req.Result(Result("Succeed"));
+        }
+
+        // A card's family, as GameInfoHelp.GetRelatedCardID relates them: its general and the awakened forms, 200 apart.
+        static int Family(int orgCardId)
+        {
+            int sub = orgCardId % 1000;
+            return sub == 0 ? orgCardId : orgCardId - (sub - 1) / 200 * 200;
         }
 
         // The share of a card's stat (with its bonus) that an awakening absorbs: ComHighSys percent at the card's

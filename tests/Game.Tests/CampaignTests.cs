@@ -4,13 +4,13 @@ using Xunit;
 
 public class CampaignTests
 {
-    static JsonObject Crossing(int stage, int complete)
+    internal static JsonObject Crossing(int stage, int complete)
     {
         return new JsonObject { ["ID"] = stage, ["MapInfoID"] = stage, ["Complete"] = complete, ["Find1"] = 0, ["Find2"] = 0, ["Find3"] = 0, ["IsRecovery"] = 0 };
     }
 
     // From the home page to the first chapter's stage list.
-    static void OpenStageList(GameRun run)
+    internal static void OpenStageList(GameRun run)
     {
         GameRun.Tap(GameRun.Button("MainPageInfo/ChuangGuan"));
         run.Until(() => GameRun.Button("JIN_RU") != null && GameRun.Texts().Contains("[#84D8DA]map 1\n"), "the world map's chapter 1");
@@ -64,6 +64,31 @@ public class CampaignTests
             run.Frames(2);
             GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
             run.Until(() => GameRun.Find<cStageListUiPage>() != null || GameRun.Find<cMapMainUI>() != null, "the stages again");
+        }
+    }
+
+    // Campaign, map 2: past the chapter's boss the world map opens chapter 2, whose stage list shows its region
+    // (area 6, the first of big map 2) and runs stage 2-1.
+    [Fact]
+    public void PastStageOneThreeMapTwoOpensAndRunsStageTwoOne()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("mapper", user =>
+            {
+                for (int stage = 1; stage <= 3; stage++)
+                    user["userCrossing"][stage.ToString()] = Crossing(stage, 100);
+                user["userCrossing"]["4"] = Crossing(4, 0);
+            });
+            GameRun.Tap(GameRun.Button("MainPageInfo/ChuangGuan"));
+            run.Until(() => GameRun.Button("JIN_RU") != null && GameRun.Texts().Contains("[#84D8DA]map 2\n"), "the world map's chapter 2");
+            GameRun.Tap(GameRun.Button("JIN_RU"));
+            run.Until(() => GameRun.Find<cStageListItem>() != null && GameRun.Texts().Contains("area 6\n"), "chapter 2's stage list");
+            run.Frames(2);
+            GameRun.Tap(GameRun.Button("CHUANG_DANG_QIAN"));
+            run.Until(() => GameRun.Texts().Contains("WAN_CHENG 20%"), "the stage run");
+            Assert.Contains("2-1-1  stage 2-1\n", GameRun.Texts());
+            Assert.Equal(20, GameDataMng.UserInfo.userCrossing[4].Complete);
         }
     }
 

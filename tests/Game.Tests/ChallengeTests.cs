@@ -49,23 +49,60 @@ public class ChallengeTests
         }
     }
 
-    // Job 22, boss map: a trove met on the season's map, a stage the player never reached, keeps the user data
-    // readable and that stage closed, and the player logs in again.
+    // Job 22 from play: the two parts of treasure 1 are troves of stages 1-1 and 1-2 (each stage's general found
+    // before); found there, they summon the boss.
     [Fact]
-    public void TroveOnTheBossMapKeepsTheNextLogin()
+    public void PartsFoundOnStagesSummonTheBoss()
     {
         using (GameRun run = new GameRun())
         {
-            run.AtHome("chibi_mapper", u => Veteran(u, 4)).Pending["NextEvent"] = "TroveEvent";
+            GameServer.Server.Account account = run.AtHome("chibi_finder", user =>
+            {
+                Veteran(user, 4);
+                user["userCrossing"]["1"] = CampaignTests.Crossing(1, 100);
+                user["userCrossing"]["2"] = CampaignTests.Crossing(2, 20);
+                user["userCrossing"]["1"]["Find1"] = 1;
+                user["userCrossing"]["2"]["Find1"] = 1;
+            });
+            CampaignTests.OpenStageList(run);
+            foreach (string[] stage in new[] { new[] { "ZHI_XING", "treasure 1 part 1" }, new[] { "CHUANG_DANG_QIAN", "treasure 1 part 2" } })
+            {
+                account.Pending["NextEvent"] = "TroveEvent";
+                GameRun.Tap(GameRun.Button(stage[0]));
+                run.Until(() => GameRun.Find<GainCardInfoUI>() != null && GameRun.Texts().Contains(stage[1]), stage[1]);
+                GameRun.Tap(GameRun.Button("CommonBtnUI/ico_2"));
+                run.Until(() => GameRun.Find<cStageListItem>() != null && GameRun.Texts().Contains(stage[1] + "\n"), "the stage list with the part found");
+            }
+        }
+        using (GameRun run = new GameRun())
+        {
+            JsonObject user = run.AtHome("chibi_finder").User;
+            GameRun.Tap(GameRun.Button("MainPageInfo/tiaozhan"));
+            run.Until(() => GameRun.Button("WU_HUN_ZHAO_HUAN") != null, "the challenge's home");
+            GameRun.Tap(GameRun.Button("WU_HUN_ZHAO_HUAN"));
+            run.Until(() => GameRun.Find<TreasureNode>() != null && GameRun.Button("TiaoZhan/zhanchangbg") != null, "the summon list");
+            GameRun.Tap(GameRun.Button("TiaoZhan/zhanchangbg"));
+            run.Until(() => GameRun.Button("TiaoZhan/btn_attack") != null, "the boss");
+            Assert.Equal(0, (int)user["treasureScrap"]["2"]["Amount"]);
+        }
+    }
+
+    // Job 22, boss map: the season's map is a stage the player has reached, so JI_XU after a run runs it again.
+    [Fact]
+    public void BossMapRunGoesOnWithJiXu()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("chibi_mapper", u => Veteran(u, 4)).Pending["NextEvent"] = "NoEvent";
             GameRun.Tap(GameRun.Button("MainPageInfo/tiaozhan"));
             run.Until(() => GameRun.Button("TiaoZhan/zhanchangbg") != null, "the challenge's home");
             GameRun.Tap(GameRun.Button("TiaoZhan/zhanchangbg"));
-            run.Until(() => GameRun.Find<GainCardInfoUI>() != null && GameRun.Texts().Contains("treasure 2 part 2"), "the trove's page");
-            Assert.True(run.Sent("BossMap/eventProcess"));
-            Assert.False(GameDataMng.UserInfo.userCrossing.ContainsKey(6));
+            run.Until(() => GameRun.Button("JI_XU") != null, "the run's end");
+            Assert.True(run.Sent("BossMap/execute"));
+            int energy = GameDataMng.UserInfo.Energy;
+            GameRun.Tap(GameRun.Button("JI_XU"));
+            run.Until(() => GameDataMng.UserInfo.Energy == energy - 2, "the map run again");
         }
-        using (GameRun run = new GameRun())
-            run.AtHome("chibi_mapper");
     }
 
     // Job 22, without orders: the attack opens the page that refills them, and nothing is sent.
