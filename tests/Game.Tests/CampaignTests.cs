@@ -52,7 +52,7 @@ public class CampaignTests
                 user["userCrossing"]["2"] = Crossing(2, 100);
             });
             OpenStageList(run);
-            Assert.Contains("GUAN_KA1-1-3  card 1003\n", GameRun.Texts());
+            Assert.Contains("GUAN_KA1-1-3  card 1007\n", GameRun.Texts());
             GameRun.Tap(GameRun.Button("ZHAN_DOU"));
             run.Until(() => GameRun.Find<BattlePage>() != null && GameRun.Button("TIAO_GUO") != null, "the battle");
             Assert.Contains("bossfighter\n", GameRun.Texts());
