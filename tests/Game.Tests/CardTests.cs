@@ -139,13 +139,20 @@ public class CardTests
     }
 
     // With the soul pill (item 7) a grade-1 general needs one, which the player has: the awakening uses it. The
-    // material is a vice card of the team, which the material list offers too.
+    // material is a vice card of the team and of the general's family (its awakened form, GetRelatedCardID), which
+    // the material list offers too.
     [Fact]
     public void AwakenWithASoulPillSpendsIt()
     {
         using (GameRun run = new GameRun())
         {
-            GameServer.Server.Account account = run.AtHome("eawakenpill", user => { Veteran(user); user["userItem"]["7"] = 1; user["cards"][((int)user["ID"] * 1000 + 4).ToString()]["UseStatus"] = 3; });
+            GameServer.Server.Account account = run.AtHome("eawakenpill", user =>
+            {
+                Veteran(user);
+                user["userItem"]["7"] = 1;
+                user["cards"][((int)user["ID"] * 1000 + 4).ToString()]["UseStatus"] = 3;
+                user["cards"][((int)user["ID"] * 1000 + 4).ToString()]["OrgCardID"] = 1201;
+            });
             ChooseAwakenCards(run, account);
             GameRun.Tap(Under(GameRun.Find<CombinationInfoUIMeths>(), "XUAN_ZE"));
             ConfirmAwaken(run);
