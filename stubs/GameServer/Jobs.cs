@@ -590,10 +590,11 @@ namespace GameServer
             int cost = GInt(kind[3]) * num;
             bool isFree = free && num == 1 && CoolDown(req.Account, kind[0]) == 0 && Int(req.Account, kind[1]) < GInt("PumpingMaxNum")
                 || req.Method == "guidePumpingCard" && Int(req.Account, "FirstPump1") == 1;
-            if (Obj(req.Account, "cards").Count + num > Int(req.Account, "MaxCardNum") || !isFree && !Pay(req, kind[2], cost))
+            bool full = Obj(req.Account, "cards").Count + num > Int(req.Account, "MaxCardNum");
+            if (full || !isFree && !Pay(req, kind[2], cost))
             {
                 // the callback opens the draw's animation with the cards it reads: a refusal is a message box only
-                req.Refuse(Obj(req.Account, "cards").Count + num > Int(req.Account, "MaxCardNum") ? "No room for more generals" : "Too little yuanbao for this draw");
+                req.Refuse(full ? "No room for more generals" : "Too little yuanbao for this draw");
                 return;
             }
             if (isFree)

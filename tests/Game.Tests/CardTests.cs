@@ -150,8 +150,9 @@ public class CardTests
             {
                 Veteran(user);
                 user["userItem"]["7"] = 1;
-                user["cards"][((int)user["ID"] * 1000 + 4).ToString()]["UseStatus"] = 3;
-                user["cards"][((int)user["ID"] * 1000 + 4).ToString()]["OrgCardID"] = 1201;
+                JsonNode material = user["cards"][((int)user["ID"] * 1000 + 4).ToString()];
+                material["UseStatus"] = 3;
+                material["OrgCardID"] = 1201;
             });
             ChooseAwakenCards(run, account);
             GameRun.Tap(Under(GameRun.Find<CombinationInfoUIMeths>(), "XUAN_ZE"));
