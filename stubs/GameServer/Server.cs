@@ -210,6 +210,10 @@ namespace GameServer
                 else
                     handler(request);
             }
+            // boxes after the result: a run or battle that the result opens holds them (BlockWebResult) until it ends
+            List<JsonObject> boxes = request.Reply.FindAll(e => (string)e["msgType"] == "msgBox");
+            request.Reply.RemoveAll(boxes.Contains);
+            request.Reply.AddRange(boxes);
             return Encode(request.Reply);
         }
 

@@ -40,7 +40,7 @@ public class CampaignTests
     }
 
     // Battle: the chapter's boss stage is a battle played back from the server's rounds; skipping it shows the
-    // result page, whose continue leads back to the stages.
+    // result page, whose continue leads back to the stages. A win that levels up shows the level-up box only then.
     [Fact]
     public void BossStageBattlePlaysBackAndShowsTheResult()
     {
@@ -50,6 +50,7 @@ public class CampaignTests
             {
                 user["userCrossing"]["1"] = Crossing(1, 100);
                 user["userCrossing"]["2"] = Crossing(2, 100);
+                user["Exp"] = 55;
             });
             OpenStageList(run);
             Assert.Contains("GUAN_KA1-1-3  card 1007\n", GameRun.Texts());
@@ -60,9 +61,14 @@ public class CampaignTests
             GameRun.Tap(GameRun.Button("TIAO_GUO"));
             run.Until(() => GameRun.Find<FightResultMeths>() != null, "the result page");
             FightResultMeths result = GameRun.Find<FightResultMeths>();
-            Assert.Equal(result.fightResult.IsWin(), GameDataMng.UserInfo.userCrossing.ContainsKey(3));
+            Assert.True(result.fightResult.IsWin());
+            Assert.True(GameDataMng.UserInfo.userCrossing.ContainsKey(3));
+            Assert.Null(GameRun.Find<cUpgradePage>());
             run.Frames(2);
             GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
+            run.Until(() => GameRun.Find<cUpgradePage>() != null, "the level-up box");
+            run.Frames(2);
+            CloseLevelUpBox(run);
             run.Until(() => GameRun.Find<cStageListUiPage>() != null || GameRun.Find<cMapMainUI>() != null, "the stages again");
         }
     }
@@ -199,18 +205,24 @@ public class CampaignTests
             string texts = GameRun.Texts();
             Assert.Contains("GONG_XI_ZHU_GONG_SHENG_JI\n", texts);
             Assert.Contains("SHENG_JI_JIANG_LI\n600\n10\nGONG_XI_NIN_HUO_DE\n", texts);
-            GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
-            run.Until(() => GameRun.Find<cBaoXiang>() != null, "the level's bag");
-            // each tap shows the bag's next part (silver, yuanbao, soul, merit, the energy drug); the last closes all
-            for (int part = 0; part < 8 && GameRun.Find<cUpgradePage>() != null; part++)
-            {
-                run.Until(() => GameRun.Button("DIAN_JI_LING_QU") != null || GameRun.Find<cUpgradePage>() == null, "the bag's next part");
-                if (GameRun.Button("DIAN_JI_LING_QU") != null)
-                    GameRun.Tap(GameRun.Button("DIAN_JI_LING_QU"));
-                run.Frames(2);
-            }
-            run.Until(() => GameRun.Find<cUpgradePage>() == null, "the box closed");
+            CloseLevelUpBox(run);
             Assert.Equal(2 + 1, GameDataMng.UserInfo.userItem[4]);
         }
+    }
+
+    // Continuing opens the level's bag; each tap shows its next part (silver, yuanbao, soul, merit, the energy
+    // drug), and the last closes all.
+    internal static void CloseLevelUpBox(GameRun run)
+    {
+        GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
+        run.Until(() => GameRun.Find<cBaoXiang>() != null, "the level's bag");
+        for (int part = 0; part < 8 && GameRun.Find<cUpgradePage>() != null; part++)
+        {
+            run.Until(() => GameRun.Button("DIAN_JI_LING_QU") != null || GameRun.Find<cUpgradePage>() == null, "the bag's next part");
+            if (GameRun.Button("DIAN_JI_LING_QU") != null)
+                GameRun.Tap(GameRun.Button("DIAN_JI_LING_QU"));
+            run.Frames(2);
+        }
+        run.Until(() => GameRun.Find<cUpgradePage>() == null, "the box closed");
     }
 }

@@ -37,14 +37,7 @@ public class LoginTests
                     // the stage's next run brings level 2: the level-up box and its bag lead home
                     run.Until(() => GameRun.Find<cUpgradePage>() != null, "the level-up box");
                     run.Frames(2);
-                    GameRun.Tap(GameRun.Button("DIAN_JI_PING_MU_JI_XU"));
-                    for (int part = 0; part < 8 && GameRun.Find<cUpgradePage>() != null; part++)
-                    {
-                        run.Until(() => GameRun.Button("DIAN_JI_LING_QU") != null || GameRun.Find<cUpgradePage>() == null, "the bag's next part");
-                        if (GameRun.Button("DIAN_JI_LING_QU") != null)
-                            GameRun.Tap(GameRun.Button("DIAN_JI_LING_QU"));
-                        run.Frames(2);
-                    }
+                    CampaignTests.CloseLevelUpBox(run);
                 }
             }
             run.Until(() => GameRun.Find<JunShiZhuYanPage>() != null && GameRun.Button("GUAN_BI") != null, "the adviser's page");
