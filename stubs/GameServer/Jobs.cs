@@ -153,9 +153,15 @@ namespace GameServer
                 Crossed(req, id, newComplete);
                 Progress(req, 1);
             }
-            // a stage's first runs meet the events the tutorial guide shows (guideRuns), one a run; later runs one at random
-            JsonArray guideRuns = req.Option == "BossMap" ? null : At(data, "guideRuns." + id) as JsonArray;
-            int run = complete / Math.Max(1, ToInt(stage["Perfection"]));
+            // a stage's first runs meet the events the tutorial guides show (guideRuns: stage 1's for the first guide, the
+            // boss map's for the boss challenge's guide), one a run; later runs one at random
+            bool bossMap = req.Option == "BossMap";
+            JsonArray guideRuns = At(data, "guideRuns." + (bossMap ? "BossMap" : id.ToString())) as JsonArray;
+            JsonNode mapRuns;
+            int run = !bossMap ? complete / Math.Max(1, ToInt(stage["Perfection"]))
+                : req.Account.Pending.TryGetValue("BossMapRuns", out mapRuns) ? ToInt(mapRuns) : 0;
+            if (bossMap)
+                req.Account.Pending["BossMapRuns"] = run + 1;
             string ev = guideRuns != null && run < guideRuns.Count ? (string)guideRuns[run] : stageEvents[random.Next(stageEvents.Length)];
             JsonNode chosen;   // a test's own call may choose the event of an account's next run
             if (req.Account.Pending.Remove("NextEvent", out chosen))

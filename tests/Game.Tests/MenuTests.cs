@@ -300,6 +300,21 @@ public class MenuTests
         }
     }
 
+    // Reaching the boss challenge's level, the guide leads into the season's map, whose first run meets a rebel
+    // boss; taking it up leads through the challenge's tips to the guide's end.
+    [Fact]
+    public void TutorialGuideLeadsThroughTheBossChallenge()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("guide4", user => { user["Level"] = 4; user["Guide"]["100"] = 1; user["Guide"]["200"] = 1; });
+            foreach (string step in new[] { "ZhuYe_ChiBi", "ChiBi_ZhanChang", "TiaoZhan_DiJiangChuXian", "TiaoZhan_TiShi_1", "TiaoZhan_TiShi_2" })
+                TapGuide(run, "GT_" + step);
+            run.Until(() => !NewGuidePage.isGuiding, "the end of the guide");
+            Assert.True(run.Sent("BossAttack/bossKill"));
+        }
+    }
+
     // A player who has been through that guide gets none.
     [Fact]
     public void TutorialGuideIsNotRepeated()
