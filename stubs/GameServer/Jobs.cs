@@ -122,8 +122,9 @@ namespace GameServer
         void EnterCrossing(Request req)
         {
             int id = req.PInt(0);
-            JsonNode stage = req.Option == "BossMap" ? req.Account.User["UserBossMap"] : G("MapInfoList." + id);
-            bool open = stage != null && (req.Option == "BossMap" || StageOpen(req.Account, id));
+            bool bossMap = req.Option == "BossMap";
+            JsonNode stage = bossMap ? req.Account.User["UserBossMap"] : G("MapInfoList." + id);
+            bool open = stage != null && (bossMap || StageOpen(req.Account, id));
             if (!open || !SpendPoints(req, "Energy", ToInt(stage["ActionPoint"])))
             {
                 // the boss stage's callback reads its battle unasked: a refusal is a message box only
@@ -148,14 +149,13 @@ namespace GameServer
             Add(req, "Gold", gold);
             AddExp(req, exp);
             int newComplete = Math.Min(100, complete + ToInt(stage["Perfection"]));
-            if (req.Option != "BossMap")
+            if (!bossMap)
             {
                 Crossed(req, id, newComplete);
                 Progress(req, 1);
             }
             // a stage's first runs meet the events the tutorial guides show (guideRuns: stage 1's for the first guide, the
             // boss map's for the boss challenge's guide), one a run; later runs one at random
-            bool bossMap = req.Option == "BossMap";
             JsonArray guideRuns = At(data, "guideRuns." + (bossMap ? "BossMap" : id.ToString())) as JsonArray;
             JsonNode mapRuns;
             int run = !bossMap ? complete / Math.Max(1, ToInt(stage["Perfection"]))
