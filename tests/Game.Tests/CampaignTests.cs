@@ -9,11 +9,11 @@ public class CampaignTests
         return new JsonObject { ["ID"] = stage, ["MapInfoID"] = stage, ["Complete"] = complete, ["Find1"] = 0, ["Find2"] = 0, ["Find3"] = 0, ["IsRecovery"] = 0 };
     }
 
-    // From the home page to the first chapter's stage list.
-    internal static void OpenStageList(GameRun run)
+    // From the home page to the stage list of the chapter the world map shows (the furthest reached).
+    internal static void OpenStageList(GameRun run, int chapter = 1)
     {
         GameRun.Tap(GameRun.Button("MainPageInfo/ChuangGuan"));
-        run.Until(() => GameRun.Button("JIN_RU") != null && GameRun.Texts().Contains("[#84D8DA]map 1\n"), "the world map's chapter 1");
+        run.Until(() => GameRun.Button("JIN_RU") != null && GameRun.Texts().Contains("[#84D8DA]map " + chapter + "\n"), "the world map's chapter " + chapter);
         GameRun.Tap(GameRun.Button("JIN_RU"));
         run.Until(() => GameRun.Find<cStageListUiPage>() != null && GameRun.Find<cStageListItem>() != null, "the stage list");
         run.Frames(2);
@@ -86,11 +86,8 @@ public class CampaignTests
                     user["userCrossing"][stage.ToString()] = Crossing(stage, 100);
                 user["userCrossing"]["4"] = Crossing(4, 0);
             });
-            GameRun.Tap(GameRun.Button("MainPageInfo/ChuangGuan"));
-            run.Until(() => GameRun.Button("JIN_RU") != null && GameRun.Texts().Contains("[#84D8DA]map 2\n"), "the world map's chapter 2");
-            GameRun.Tap(GameRun.Button("JIN_RU"));
-            run.Until(() => GameRun.Find<cStageListItem>() != null && GameRun.Texts().Contains("area 6\n"), "chapter 2's stage list");
-            run.Frames(2);
+            OpenStageList(run, 2);
+            run.Until(() => GameRun.Texts().Contains("area 6\n"), "chapter 2's region");
             GameRun.Tap(GameRun.Button("CHUANG_DANG_QIAN"));
             run.Until(() => GameRun.Texts().Contains("WAN_CHENG 20%"), "the stage run");
             Assert.Contains("2-1-1  stage 2-1\n", GameRun.Texts());
