@@ -163,6 +163,30 @@ public class CardTests
         }
     }
 
+    // An awakened general (grade 4, awakened once) awakens again with a general of its family: the preview shows the
+    // next form (OrgCardID + 200) and the soul pills its grade needs, and the card becomes that form.
+    [Fact]
+    public void AnAwakenedGeneralAwakensAgain()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("eawaken2", user =>
+            {
+                Veteran(user);
+                user["Gold"] = 10000;
+                JsonNode leader = user["cards"][((int)user["ID"] * 1000 + 1).ToString()];
+                leader["OrgCardID"] = 1201;
+                leader["ComN"] = 1;
+            });
+            int main = ChooseAwakenCards(run, account);
+            Assert.Contains("card 1001 awake 2\n", GameRun.Texts());
+            ConfirmAwaken(run);
+            Assert.Equal(1401, GameDataMng.UserInfo.cards[main].OrgCardID);
+            Assert.Equal(2, (int)account.User["cards"][main.ToString()]["ComN"]);
+            Assert.Equal(10000 - 6000, (int)account.User["Gold"]);
+        }
+    }
+
     // Home -> generals: one general sold for its price, then a general's details.
     [Fact]
     public void GeneralListSellsAGeneralAndShowsOne()
