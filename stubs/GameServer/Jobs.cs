@@ -166,6 +166,10 @@ namespace GameServer
             JsonNode chosen;   // a test's own call may choose the event of an account's next run
             if (req.Account.Pending.Remove("NextEvent", out chosen))
                 ev = (string)chosen;
+            // only real players are met on the road: with no other player, the run has another event
+            Account other = Accounts.FirstOrDefault(a => a != req.Account && a.User["NickName"] != null);
+            while (ev == "StrangerEvent" && other == null)
+                ev = stageEvents[random.Next(stageEvents.Length)];
             JsonObject reply = new JsonObject
             {
                 ["Result"] = new JsonObject
@@ -182,13 +186,10 @@ namespace GameServer
             if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + (ToInt(stage["MapID"]) + (ToInt(stage["BigMapID"]) - 1) * 5) + ".AreaCityID.0")) };
             if (ev == "StrangerEvent")
             {
-                Account other = Accounts.FirstOrDefault(a => a != req.Account && a.User["NickName"] != null);
-                reply["EventResult"] = other == null
-                    ? new JsonObject { ["ID"] = 0, ["NickName"] = (string)stage["Name"], ["Level"] = id, ["head"] = "", ["MainCardID"] = ToInt(stage["ZabinType"]["1"]), ["Intimacy"] = 0, ["Number"] = gold }
-                    : new JsonObject { ["ID"] = Int(other, "ID"), ["NickName"] = (string)other.User["NickName"], ["Level"] = Int(other, "Level"), ["head"] = "", ["MainCardID"] = MainCardId(other), ["Intimacy"] = Int(other, "Intimacy"), ["Number"] = gold };
+                reply["EventResult"] = new JsonObject { ["ID"] = Int(other, "ID"), ["NickName"] = (string)other.User["NickName"], ["Level"] = Int(other, "Level"), ["head"] = "", ["MainCardID"] = MainCardId(other), ["Intimacy"] = Int(other, "Intimacy"), ["Number"] = gold };
                 pending["Stranger"] = reply["EventResult"].DeepClone();
                 // a friend met on the road is the friend event (greet or toast), a stranger the stranger's
-                if (other != null && At(req.Account.User, "friendsList." + Int(other, "ID")) != null)
+                if (At(req.Account.User, "friendsList." + Int(other, "ID")) != null)
                 {
                     reply["Event"] = "FriendEvent";
                     pending["Event"] = "FriendEvent";
@@ -287,8 +288,7 @@ namespace GameServer
             string param = req.P(2);
             if (param == "Fighting")
             {
-                List<JsonObject> enemy = other != null ? Team(other) : Troops(new[] { ToInt(stranger["MainCardID"]) }, ToInt(stranger["Level"]));
-                JsonObject battle = Battle(Team(req.Account), Player(req.Account), enemy, Player(ToInt(stranger["ID"]), (string)stranger["NickName"], ToInt(stranger["Level"])));
+                JsonObject battle = Battle(Team(req.Account), Player(req.Account), Team(other), Player(ToInt(stranger["ID"]), (string)stranger["NickName"], ToInt(stranger["Level"])));
                 if (Won(battle))
                     BattleReward(req, battle, ToInt(stranger["Number"]), 5, 0);
                 data["Fighting"] = battle;
