@@ -186,10 +186,11 @@ namespace GameServer
             if (ev == "AreaEvent") reply["data"] = new JsonObject { ["CityID"] = ToInt(pending["City"] = GInt("AreaInfo." + (ToInt(stage["MapID"]) + (ToInt(stage["BigMapID"]) - 1) * 5) + ".AreaCityID.0")) };
             if (ev == "StrangerEvent")
             {
-                reply["EventResult"] = new JsonObject { ["ID"] = Int(other, "ID"), ["NickName"] = (string)other.User["NickName"], ["Level"] = Int(other, "Level"), ["head"] = "", ["MainCardID"] = MainCardId(other), ["Intimacy"] = Int(req.Account, "friendsList." + Int(other, "ID") + ".Intimacy"), ["Number"] = gold };
+                JsonNode friend = At(req.Account.User, "friendsList." + Int(other, "ID"));
+                reply["EventResult"] = new JsonObject { ["ID"] = Int(other, "ID"), ["NickName"] = (string)other.User["NickName"], ["Level"] = Int(other, "Level"), ["head"] = "", ["MainCardID"] = MainCardId(other), ["Intimacy"] = ToInt(friend?["Intimacy"]), ["Number"] = gold };
                 pending["Stranger"] = reply["EventResult"].DeepClone();
                 // a friend met on the road is the friend event (greet or toast), a stranger the stranger's
-                if (At(req.Account.User, "friendsList." + Int(other, "ID")) != null)
+                if (friend != null)
                 {
                     reply["Event"] = "FriendEvent";
                     pending["Event"] = "FriendEvent";
