@@ -691,13 +691,13 @@ public class Goblin : MonoBehaviour{
         if(dstRect.Contains(new Vector2(srcRect.x,srcRect.yMin)))
         {
             float Ymax = Mathf.Min(srcRect.y,dstRect.y);
-            return new Rect(srcRect.x,Ymax,Mathf.Min(dstRect.xMax - srcRect.width),Mathf.Min(Ymax - srcRect.xMin,srcRect.height));
+            return new Rect(srcRect.x,Ymax,Mathf.Min(dstRect.xMax - srcRect.x,srcRect.width),Mathf.Min(Ymax - srcRect.yMin,srcRect.height));
         }
 
         if(dstRect.Contains(new Vector2(srcRect.xMax,srcRect.y)))
         {
             float Xmin = Mathf.Min(srcRect.x,dstRect.x);
-            return new Rect(Xmin,srcRect.y,srcRect.xMax - Xmin,Mathf.Min(srcRect.y - dstRect.xMin,srcRect.height ));
+            return new Rect(Xmin,srcRect.y,srcRect.xMax - Xmin,Mathf.Min(srcRect.y - dstRect.yMin,srcRect.height ));
         }
         return null;
     }
@@ -706,6 +706,10 @@ public class Goblin : MonoBehaviour{
     {
         int texId = GB_Res.Inst.CreateTexture(cellInfo.AnimFrames[0].TexName, true);
         Rect texRect = GB_Res.Inst.GetTextureRectById(texId);
+        if (texId > 0)
+        {
+            GB_Res.Inst.ReleaseTexture(texId);
+        }
     }
 
     public static Goblin CreateSimple(Transform parent,Vector3 localWordPos,string texName,Rect? srcRect = null ,GBE_Anchor anchor = GBE_Anchor.MiddleCenter)
