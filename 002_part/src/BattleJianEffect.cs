@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class BattleJianEffect : MonoBehaviour {
     Transform parent;
+    GameObject jianObj;
 
     public GameObject GetInstance()
     {
@@ -11,6 +12,7 @@ public class BattleJianEffect : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         AsyncTextureSprite jian = ComUICtrl.CreateAsyncTextureSprite(parent.gameObject,new Vector3(0,20,0),"Effects/jian");
+        jianObj = jian.gameObject;
         jian.transform.localScale = Vector3.one * 0.7f;
         // The x target is computed from the local y position minus 40.
         iTween.MoveTo(jian.gameObject, iTween.Hash("x", jian.transform.localPosition.y - 40, "time", 1,
@@ -22,6 +24,10 @@ public class BattleJianEffect : MonoBehaviour {
     }
     void DestroyjianObj()
     {
+        if (jianObj != null)
+        {
+            Destroy(jianObj);
+        }
         Destroy(gameObject);
     }
     /// <summary>
