@@ -11,9 +11,10 @@ public class BgmManager {
 
     public static void SetEnable(bool b) {
         UserPrefsSetting.EnableBGM = b;
-        if (b)
-            StartPlay();
-        else
+        if (b) {
+            if (nowAudio == null)
+                StartPlay();
+        } else
             StopPlay();
     }
 
