@@ -33,11 +33,17 @@ public class CardInfoUI : PageBase
         ComUICtrl.CreatText(bg.gameObject, new Vector3(0, 84.77325f, -5f), "KaPaiXiangXi", edStr.Inst.GetStr("KAPAI_XIANGXI"), Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 100, 0f);
         ComUICtrl.CreatText(bg.gameObject, new Vector3(0, -56.26223f, -5), "weiWangInfo", edStr.Inst.GetStr("WEI_WANG_SHI_WU_JIANG"), Color.white, FontSize.MID, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Center, 113, 0);
 
+        CardObj = gameObject;
         // JudgeTheCardType must run before initAction is invoked, because it assigns initAction.
         // Any value not handled by its switch leaves initAction null and this call throws.
         JudgeTheCardType();
 
         initAction();
+
+        if (ThisCardInfo == null)
+        {
+            return;
+        }
 
         Goblin CardInfoBg = Goblin.Create(bg.transform, "CardGroupItem/WuJiangLieZhuan", new Vector3(42.5f, 33.87767f, -1f), gbd_CardGroupItem.WuJiangLieZhuan);
 
