@@ -299,7 +299,7 @@ public class CombinationInfoUIMeths : PageBase
         OneCardInfo orgCardID = GameDataMng.UserInfo.cards[mainCardID];
         if (orgCardID.Grade > 1)
         {
-            string weiboContent = edStr.Inst.GetStr("HE_CHENG_info.ComN - 1") + orgCardID.Name.Substring(2); //不带卡牌等级
+            string weiboContent = edStr.Inst.GetStr("HE_CHENG_" + (orgCardID.ComN - 1)) + orgCardID.Name.Substring(2); //不带卡牌等级
             SocialNetworkHelper.Bonus = SocialNetworkHelper.EBonus.JueXingJiangLi;
             SocialNetworkDialog Dialog = PagesRoot.CreatePage<SocialNetworkDialog>(false);
             Dialog.Tip = string.Format(edStr.Inst.GetStr("WEI_BO_TIP_JIA_TONG_QIAN"), 200);
