@@ -187,10 +187,14 @@ public class DaoJuNode : DaoJuNodeBase
         if (itemInfo.Type == ItemType.BAO_XIANG)
         {
             int ownedJinpaiNum = 0;
-            // The indexer throws KeyNotFoundException for chests missing from DaoJuMatchDic; this
+            // Chests missing from DaoJuMatchDic keep their own count; this
             // assigns to the field itemNum, which the count text has already shown.
-            GameDataMng.UserInfo.userItem.TryGetValue((int)DaoJuMatchDic[(DaoJuID)itemInfo.ID], out ownedJinpaiNum);
-            if (ownedJinpaiNum < itemNum) itemNum = ownedJinpaiNum;
+            DaoJuID keyId;
+            if (DaoJuMatchDic.TryGetValue((DaoJuID)itemInfo.ID, out keyId))
+            {
+                GameDataMng.UserInfo.userItem.TryGetValue((int)keyId, out ownedJinpaiNum);
+                if (ownedJinpaiNum < itemNum) itemNum = ownedJinpaiNum;
+            }
         }
 
         if (itemNum >= 10)
