@@ -29,7 +29,7 @@ public class DynamicChildObject : MyPanelBase
         }
         else if (www.isDone)
         {
-            GameObject go = www.assetBundle.mainAsset as GameObject;
+            GameObject go = Object.Instantiate(www.assetBundle.mainAsset) as GameObject;
 
             // Placed under this object's parent with identity rotation and unit scale so it
             // appears where this helper sat.
@@ -38,6 +38,7 @@ public class DynamicChildObject : MyPanelBase
             go.transform.rotation = Quaternion.identity;
             go.transform.localScale = Vector3.one;
 
+            www.assetBundle.Unload(false);
             www.Dispose();
             DestroySelf();
         }

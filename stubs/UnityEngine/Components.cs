@@ -276,5 +276,6 @@ namespace UnityEngine
     public sealed class AssetBundle : Object
     {
         public Object mainAsset { get; internal set; }
+        public void Unload(bool unloadAllLoadedObjects) { mainAsset = null; }
     }
 }
