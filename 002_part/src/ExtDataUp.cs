@@ -604,6 +604,7 @@ public class ExtDataUp : PageBase {
             }
 			if( GameServerList == null || GameServerList.Length == 0 ) {
 				myStartGame();
+				curState = du_State = duState_WaitServerSelect;
 			} else {
 				ServerURL.instance.Url = curGameServer.baseUrl;
 				SetGameServerSelected( curGameServer.Name );
