@@ -97,7 +97,10 @@ public class FbPlatformHelper : PlatformHelper
         int result = 2;
         try
         {
-            int.TryParse((string)data["result"], out result);
+            if (!int.TryParse((string)data["result"], out result))
+            {
+                result = 2;
+            }
         }
         catch (System.Exception e)
         {

@@ -59,7 +59,10 @@ public class SocialNetworkHelper
         int result = 2;
         try
         {
-            int.TryParse((string)data["result"], out result);
+            if (!int.TryParse((string)data["result"], out result))
+            {
+                result = 2;
+            }
         }
         catch (System.Exception e)
         {

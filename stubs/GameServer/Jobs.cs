@@ -104,8 +104,8 @@ namespace GameServer
             foreach (string method in new[] { "chouka", "bangdingweibo", "jinsheng", "juexing", "junling", "shengji", "tili" })
                 h["sns/" + method] = Share;
             h["Activity/facebookShare"] = Share;
-            h["sns/bindSinaweibo"] = req => { Set(req, "IsBindSNS", 1); Set(req, "SNSName", req.P(0)); req.Result(Result("Succeed")); };
-            h["sns/bindFacebook"] = req => { Set(req, "IsBindSNS", 1); Set(req, "IsBindFacebook", 1); req.Result(Result("Succeed")); };
+            h["sns/bindSinaweibo"] = req => { Set(req, "IsBindSNS", 1); Set(req, "SNSName", req.P(0)); req.Result(Result("0")); };
+            h["sns/bindFacebook"] = req => { Set(req, "IsBindSNS", 1); Set(req, "IsBindFacebook", 1); req.Result(Result("0")); };
             h["sns/unbind"] = req => { Set(req, "IsBindSNS", 0); Set(req, "IsBindFacebook", 0); Set(req, "SNSName", ""); req.Result(Result("Succeed")); };
             h["rate"] = req => req.Result(new JsonObject { ["result"] = "Succeed", ["RewardMsg"] = Int(req.Account, "IsNeedRate") == 0 ? new JsonObject() : GiveBag(req, 1) });
         }
