@@ -70,7 +70,7 @@ public class FirstLogin_TextPage : PageBase
 		{
 				// The index grows by exactly 1 per call, so it reaches infoStr.Length before it
 				// could pass it, and Substring stays in range.
-				int index = (curStep % STEP_FRAME_LINE) / STEP_FRAME_CHAR;
+				int index = curStep / STEP_FRAME_CHAR;
 				info.Text = infoStr.Substring (0, index);
 				info.SetColor (Color.white);
 
