@@ -217,7 +217,7 @@ class FuBenPage : PageBase
     /// <summary>
     /// Animates the reward counters from a point above the screen. Item and card counts are summed
     /// over their entries, and card shards count toward the card total. A null bagReward does
-    /// nothing. The same endAction is passed to every counter that updates.
+    /// nothing. endAction is passed only to the first counter that updates.
     /// </summary>
     void GetRewardAnimation(bagReward bagReward, bool getNewReward = false, Action endAction = null)
     {
@@ -231,6 +231,7 @@ class FuBenPage : PageBase
         if (bagReward.Gold > 0)
         {
             goldValue.SetData(from, bagReward.Gold, getNewReward, endAction);
+            endAction = null;
         }
         int totalNum = 0;
         if (bagReward.Item != null)
@@ -240,6 +241,7 @@ class FuBenPage : PageBase
                 totalNum += item.Value;
             }
             itemValue.SetData(from, totalNum, getNewReward, endAction);
+            endAction = null;
         }
 
         // Returns early when there are neither cards nor shards, so the card counter is left
@@ -747,8 +749,8 @@ class FuBenPage : PageBase
         // sent.
         lastComplete = GameDataMng.UserInfo.UserFuBenData.Complete;
 
-        // eventObj is reused if it still exists. WebCallBack destroys it on success, but Destroy
-        // is deferred to the end of the frame, so a fresh one is only built on a later call.
+        // eventObj is reused if it still exists. WebCallBack destroys it on success and clears the
+        // reference, so a fresh one is built for the next event.
         if (eventObj)
         {
             return;
@@ -818,6 +820,7 @@ class FuBenPage : PageBase
         if (((string)msg["result"]).Equals("Succeed"))
         {
             Destroy(eventObj);
+            eventObj = null;
 
             // Before the last stop, the background scrolls first and the next event is picked
             // afterwards. At or past PerfectionTotal, the next event is picked directly.
