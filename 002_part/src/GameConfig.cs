@@ -156,6 +156,9 @@ public class GameConfig
 	     case kAndroidML:
 		setAndroidML();
 		break;
+            case kIPhoneML:
+                setIPhoneML();
+                break;
      case kAndroidCW:
     setAndroidCW();
      break;
