@@ -41,8 +41,8 @@ public class GetReward : MonoBehaviour {
 		if (getNewReward) {
 			addGoblin = Goblin.CreateSimple (transform.parent, startPos, texPath, null, GBE_Anchor.MIDDLE_CENTER);
 			addGoblin.transform.localScale = new Vector3 (0.5f, 0.5f, 1.0f);
-			// The x and y values passed are the differences between the end and start positions.
-			iTween.MoveTo (addGoblin.gameObject, iTween.Hash ("x", endPos.x - startPos.x, "y", endPos.y - startPos.y , "onComplete", "LightScale", "onCompleteTarget", gameObject, "easeType", iTween.EaseType.easeOutBounce, "time", 1.0f));
+			// The x and y values passed are the end position in the parent's local space.
+			iTween.MoveTo (addGoblin.gameObject, iTween.Hash ("x", endPos.x, "y", endPos.y , "islocal", true, "onComplete", "LightScale", "onCompleteTarget", gameObject, "easeType", iTween.EaseType.easeOutBounce, "time", 1.0f));
 			MyDebug.LogError ("endX : "+endPos.x +"\nendY : "+endPos.y);
 			guang = Goblin.CreateSimple (addGoblin.transform, Vector3.forward, "TiaoZhan/guang");
 			guang.transform.localScale = new Vector3 (0.6327208f, 0.6327208f, 1.0f);

@@ -45,7 +45,7 @@ public class iTween : MonoBehaviour
     float? speed;
     EaseType easeType;
     LoopType loopType;
-    bool started, reverse;
+    bool started, reverse, isLocal;
     Vector3 from, to, applied;
     Renderer[] renderers;
     Color[] fromColors;
@@ -117,7 +117,8 @@ public class iTween : MonoBehaviour
         switch (kind)
         {
             case Kind.MoveTo:
-                from = t.position;
+                isLocal = Named("islocal", false);
+                from = isLocal ? t.localPosition : t.position;
                 to = Target("position", from);
                 break;
             case Kind.MoveFrom:
@@ -202,7 +203,10 @@ public class iTween : MonoBehaviour
             case Kind.MoveTo:
             case Kind.MoveFrom:
             case Kind.MoveBy:
-                t.position = from + (to - from) * eased;
+                if (isLocal)
+                    t.localPosition = from + (to - from) * eased;
+                else
+                    t.position = from + (to - from) * eased;
                 break;
             case Kind.ScaleTo:
             case Kind.ScaleFrom:
