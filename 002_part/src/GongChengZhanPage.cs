@@ -181,10 +181,10 @@ public class GongChengZhanPage : PageBase
 
     void requestAreaInfoAndCreateMap()
     {
-        // The map is drawn at once, with no server round trip, only when the area has no traps and
-        // is either occupied or has zero occupation total; otherwise fresh area info is fetched
-        // first.
-        if (getXianJingNum() == 0)
+        // The map is drawn at once, with no server round trip, only when every city of the area is
+        // in UserInfo.citys, the area has no traps and it is either occupied or has zero occupation
+        // total; otherwise fresh area info is fetched first.
+        if (GameDataMng.GameInfo.AreaInfo[curAreaID].AreaCityID.Values.All(GameDataMng.UserInfo.citys.ContainsKey) && getXianJingNum() == 0)
         {
             if (UserInfoUtils.IsAreaOccupied(curAreaID) || getZhanyouDu() == 0)
             {

@@ -114,6 +114,25 @@ public class ArenaTests
         }
     }
 
+    // Job 26, the next area: with the first two areas held and rewarded, the raid page opens on area 3, whose city
+    // the player has no record of yet, and shows it.
+    [Fact]
+    public void CityFightOpensOnAnAreaNotYetEntered()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.AtHome("city_newcomer", user =>
+            {
+                Strong(user);
+                for (int city = 1; city <= 4; city++)
+                    user["citys"][city.ToString()]["PentAll"] = city * 100;
+                user["areaReward"] = new JsonObject { ["1"] = 1, ["2"] = 1 };
+            });
+            ToCityFight(run);
+            run.Until(() => GameObject.Find("SNSCardApp").GetComponentsInChildren<ImageButton>().Any(b => b.name.StartsWith("CityFightUIInfo/city_5_")), "area 3's city");
+        }
+    }
+
     // Job 26, traps: a held city takes no more traps than the player has; the rest stay held back.
     [Fact]
     public void TrapsAreSetOnlyAsFarAsThePlayerHasThem()
