@@ -33,18 +33,20 @@ public class HaoYouListObject:MyFriendItemBase
 	{
 		this.proxy = proxy;
 		this.btnDelete.ButtonCallBack = delegate {
-			PopWindowRoot.instance.MsgBox(string.Format(edStr.Inst.GetStr("QUE_DING_SHAN_CHU_HAO_YOU"),this.proxy.FriendInfo.NickName), edStr.Inst.GetStr("QU_XIAO"), null, edStr.Inst.GetStr("QUE_DING"), new Action(() => {
-				WebRequestHelper.DeleteFriend(this.proxy.FriendInfo.FriendID, new Action<LitJson.JsonData>(
+			HaoYouListObjectProxy target = this.proxy;
+			int targetIndex = target.GetImplement().Index;
+			PopWindowRoot.instance.MsgBox(string.Format(edStr.Inst.GetStr("QUE_DING_SHAN_CHU_HAO_YOU"),target.FriendInfo.NickName), edStr.Inst.GetStr("QU_XIAO"), null, edStr.Inst.GetStr("QUE_DING"), new Action(() => {
+				WebRequestHelper.DeleteFriend(target.FriendInfo.FriendID, new Action<LitJson.JsonData>(
 					delegate(LitJson.JsonData x) {//删除好友
 					// Saves the row position before the list rebuilds, so the page can scroll back
 					// near where the deleted friend was.
-					NewHaoYouPage.ListIndex = this.proxy.GetImplement().Index;
+					NewHaoYouPage.ListIndex = targetIndex;
 					MyDebug.Log("Index = "+ NewHaoYouPage.ListIndex);
 					// Local count and dictionary are updated by hand here; the server reply is
 					// only passed on to DeleteFriendCallback for the rebuild.
 					GameDataMng.UserInfo.FriendNum -= 1;
-					GameDataMng.UserInfo.friendsList.Remove(this.proxy.FriendInfo.FriendID);
-					this.proxy.DeleteFriendCallback(x);
+					GameDataMng.UserInfo.friendsList.Remove(target.FriendInfo.FriendID);
+					target.DeleteFriendCallback(x);
 				}
 				));
 			}));
@@ -93,7 +95,8 @@ public class HaoYouListObject:MyFriendItemBase
 	/// second tap sees the new state.
 	/// </summary>
 	private void jingjiu(){
-		WebRequestHelper.Jingjiu ( proxy.FriendInfo.FriendID, jingjiuCallback );
+		HaoYouListObjectProxy target = proxy;
+		WebRequestHelper.Jingjiu ( target.FriendInfo.FriendID, msg => jingjiuCallback ( msg, target ) );
 		if( proxy.FriendInfo.Toast == ToastType.NO ){
 			proxy.FriendInfo.Toast = ToastType.YI_JINGJIU;
 		}else if( proxy.FriendInfo.Toast == ToastType.HUI_JING ){
@@ -101,7 +104,7 @@ public class HaoYouListObject:MyFriendItemBase
 		}
 
 	}
-	private void jingjiuCallback(LitJson.JsonData msg) {
+	private void jingjiuCallback(LitJson.JsonData msg, HaoYouListObjectProxy target) {
 		string tip = string.Empty;
 		int gold = 0;
 		if( msg.ContainsKey ("hongBao")){
@@ -132,8 +135,11 @@ public class HaoYouListObject:MyFriendItemBase
         // QinMiDu is read as an int, unlike Gold and Intimacy; a missing or string-typed field
         // throws here and the list is not updated.
         int qinmidu = (int)msg["QinMiDu"];
+		target.FriendInfo.Intimacy += qinmidu;
+		if ( target != proxy ){
+			return;
+		}
 		btnJingJiu.controlIsEnabled = (false);
-		friendInfoBase.Intimacy += qinmidu;
 		updateCtrls ();
 	}
 	private void updateJingJiuButton(string text,Action callback,bool enable){
