@@ -44,15 +44,13 @@ internal class HuFuPanel : MyPanelBase
         {
             list.Add(new KeyValuePair<CardOrgAttr, int>(GameDataMng.GameInfo.CardAllInfo[item.Key], item.Value));
         }
-        // Comparison is not a consistent ordering: equal pairs return 1 both ways. The intent is
+        // Comparison is a consistent ordering: equal pairs return 0. The intent is
         // to put exchangeable entries (count >= CShred) ahead of short ones.
         list.Sort((cardInfo_1, cardInfo_2) =>
             {
-                if (cardInfo_2.Value < cardInfo_2.Key.CShred && cardInfo_1.Value >= cardInfo_1.Key.CShred)
-                {
-                    return -1;
-                }
-                return 1;
+                bool ready_1 = cardInfo_1.Value >= cardInfo_1.Key.CShred;
+                bool ready_2 = cardInfo_2.Value >= cardInfo_2.Key.CShred;
+                return ready_2.CompareTo(ready_1);
             });
 
         // i advances twice per pass, once here and once in the loop header, so each node takes a
