@@ -15,7 +15,7 @@ public class JingYingEnemyAccur : MonoBehaviour {
 	public void SetData(Transform parent,string texPath,Vector3 startPos,Vector3 endPos,Vector3 endScale, float delayTime = 0) {
 		// Nudging x keeps the divisions by the x distance from being zero.
 		if(endPos.x == startPos.x)
-			endPos.x += 0.00001f;
+			endPos.x += Mathf.Max(0.00001f, Mathf.Abs(endPos.x) * 0.00001f);
 		this.startPos = startPos;
 		this.endPos = endPos;
 		this.delayTime = delayTime;
