@@ -670,6 +670,16 @@ namespace GameServer
             return main == null ? 0 : ToInt(main["OrgCardID"]);
         }
 
+        // the areas held one after another from area 1, each city at its Occupancy, as UserInfoUtils.GetAreaNum counts them
+        int AreasHeld(Account account)
+        {
+            int n = 0;
+            while (G("AreaInfo." + (n + 1)) is JsonNode area
+                && area["AreaCityID"].AsObject().All(c => Int(account, "citys." + ToInt(c.Value) + ".PentAll") >= GInt("AreaCityInfo." + ToInt(c.Value) + ".Occupancy")))
+                n++;
+            return n;
+        }
+
         int FriendsMax(Account account)
         {
             return GInt("VipInfoList." + Int(account, "Vip") + ".HaoyouMaxAddend");
@@ -797,7 +807,7 @@ namespace GameServer
                     ["UserID"] = Int(other, "ID"), ["NickName"] = (string)other.User["NickName"], ["Level"] = Int(other, "Level"),
                     ["MainCardID"] = MainCardId(other), ["Rank"] = Int(other, "ArenaRank"), ["CardNum"] = Obj(other, "cards").Count,
                     ["CardNumMax"] = Int(other, "MaxCardNum"), ["CardTrove"] = Obj(other, "treasureScrap").Count, ["CardTroveMax"] = GameData["TreasureScrap"].AsObject().Count,
-                    ["FriendNum"] = Obj(other, "friendsList").Count, ["FriendNumMax"] = FriendsMax(other), ["AreaNum"] = Obj(other, "citys").Count,
+                    ["FriendNum"] = Obj(other, "friendsList").Count, ["FriendNumMax"] = FriendsMax(other), ["AreaNum"] = AreasHeld(other),
                     ["Intimacy"] = ToInt(At(req.Account.User, "friendsList." + req.PInt(0) + ".Intimacy")), ["TreasureNum"] = Obj(other, "treasures").Count,
                     ["ArenaWinNum"] = Int(other, "AFwin"), ["FightingWinNum"] = Int(other, "Pstreak"), ["Vip"] = Int(other, "Vip"),
                 },
