@@ -137,7 +137,7 @@ public class MainMenuMeths : PagesRoot
 		// already destroyed on the engine side.
 		if(cMainPlayerInfo.Inst != null && cMainPlayerInfo.Inst)
 		{
-			Destroy(cMainPlayerInfo.Inst);
+			Destroy(cMainPlayerInfo.Inst.gameObject);
 		}
 		if(MainBtnGO != null && MainBtnGO)
 		{
