@@ -217,15 +217,15 @@ public class MsgPage : PageBase
     {
         isOnceOpen = true;
         MyDebug.Log("user----------"+GameDataMng.UserInfo.MsgGifts.msgList.Count);
+        int MsgGiftNewTemp = GameDataMng.MsgGiftNew1;
         for (int i = 0; i < GameDataMng.UserInfo.MsgGifts.msgList.Count; i++)
         {
             // The copy of i gives each delegate its own index; the delegates run later through
             // addInitAction, after i has reached the list count.
             int temp = i;
             Action act = delegate() {
-                // Every delegate runs after the loop ends with i equal to Count, and temp is
-                // always below Count, so every gift item is drawn as new.
-                bool isNew = temp < i;
+                // Entries at the head of the list, up to the captured count, are drawn as new.
+                bool isNew = temp < MsgGiftNewTemp;
                 MsgGiftBoxItem theItemObj = ComUICtrl.CreateComponent<MsgGiftBoxItem>(transform, Vector3.zero);
                 theItemObj.SetItemData(GameDataMng.UserInfo.MsgGifts.msgList[temp], RemoveGiftBoxListItem,
                     delegate(float y_Range)
