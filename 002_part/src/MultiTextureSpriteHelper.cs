@@ -63,9 +63,10 @@ public class MultiTextureSpriteHelper
                 {
                     if (texIds[i] > 0)
                     {
-                        // Ids are not reset after release, so a second release would release them
-                        // again.
+                        // Ids are reset after release, so a second release does nothing and a later
+                        // load creates them again.
                         GB_Res.Inst.ReleaseTexture(texIds[i]);
+                        texIds[i] = 0;
                     }
                 }
                 i++;
