@@ -114,10 +114,11 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
 
     private void DoToast()
     {
-        WebRequestHelper.Jingjiu(m_itemInfo.friendInfo.FriendID, DoToastCallback);
+        MyFriendItemForHaoYouPage item = m_itemInfo;
+        WebRequestHelper.Jingjiu(item.friendInfo.FriendID, msg => DoToastCallback(msg, item));
     }
 
-    private void DoToastCallback(JsonData msg)
+    private void DoToastCallback(JsonData msg, MyFriendItemForHaoYouPage item)
     {
         string content = string.Empty;
         
@@ -163,10 +164,14 @@ public class MyFriendItemForHaoYouPageImp : MyFriendItemBase
         int tmpQinMiDu = (int)msg["QinMiDu"];
 
 
+        item.friendInfo.Intimacy += tmpQinMiDu;
+        if (item != m_itemInfo)
+        {
+            return;
+        }
         // Disabled before updateCtrls, which then sets the button from the already-changed toast
         // state.
         btnJingJiu.Btn.controlIsEnabled = false;
-        friendInfoBase.Intimacy += tmpQinMiDu;
         if(UserInfoUtils.getIntimacyType(friendInfoBase.Intimacy) != IntimacyType.RenShi)
         {
             btnQieCuo.SetCommon();
