@@ -323,7 +323,7 @@ public class NewGuidePage : MyPanelBase
                 // do not finish the step while taps elsewhere do.
                 UIButton bg = ComUICtrl.CreateBGButton(
                     gameObject,
-                    new Rect(r.x - r.width / 2, r.y - r.height / 2, r.width, r.height),
+                    new Rect(r.x - r.width / 2, r.y + r.height / 2, r.width, r.height),
                     null, 0);
                 // The ring scales with the diagonal of the area: an 80x60 area has a diagonal of
                 // 100, giving scale 2.5.
@@ -348,8 +348,7 @@ public class NewGuidePage : MyPanelBase
         }
         else
         {
-            // Here the y is the top edge (y + height / 2), unlike the rect branch above, which
-            // uses y - height / 2.
+            // Here the y is the top edge (y + height / 2), as in the rect branch above.
             ComUICtrl.CreateBGButton(
                 gameObject,
                 new Rect(
