@@ -77,11 +77,15 @@ internal class NoviceConPage : QingbaoPageBase
                 try
                 {
                     // A type missing from achievement throws KeyNotFoundException and counts as
-                    // unfinished; a present value other than -1 draws no mark at all.
+                    // unfinished; a present value other than -1 is handled the same way.
                     if (achievement[kv.Value.Type] == -1)
                     {
                         Goblin.CreateSimple(common.transform, new Vector3(condition, 0), text + "ok");
                         i++;
+                    }
+                    else
+                    {
+                        throw new KeyNotFoundException();
                     }
                 }
                 catch (KeyNotFoundException)
