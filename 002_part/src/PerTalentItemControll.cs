@@ -164,8 +164,11 @@ public class PerTalentItemControll : UIListItemContainer
         }
         else if (PreID_2 > 0)
         {
-            if (GameDataMng.UserInfo.Talents.ContainsKey(PreID_2)
-                && GameDataMng.UserInfo.Talents[PreID_2] >= PreLevel_2)
+            bool met1 = GameDataMng.UserInfo.Talents.ContainsKey(PreID_1)
+                && GameDataMng.UserInfo.Talents[PreID_1] >= PreLevel_1;
+            bool met2 = GameDataMng.UserInfo.Talents.ContainsKey(PreID_2)
+                && GameDataMng.UserInfo.Talents[PreID_2] >= PreLevel_2;
+            if (met1 && met2)
             {
                 CanUpgrade = true;
                 PreRequest += string.Empty;
@@ -173,7 +176,14 @@ public class PerTalentItemControll : UIListItemContainer
             else
             {
                 CanUpgrade = false;
-                PreRequest += PreColor_2 + GameDataMng.GameInfo.Talent[PreID_2].Name + PreLevel_2 + edStr.Inst.GetStr("JI");
+                if (!met1)
+                {
+                    PreRequest += PreColor_1 + GameDataMng.GameInfo.Talent[PreID_1].Name + PreLevel_1 + edStr.Inst.GetStr("JI");
+                }
+                if (!met2)
+                {
+                    PreRequest += (met1 ? string.Empty : " ") + PreColor_2 + GameDataMng.GameInfo.Talent[PreID_2].Name + PreLevel_2 + edStr.Inst.GetStr("JI");
+                }
             }
         }
         //===========================显示前置需求和解锁信息
