@@ -99,6 +99,7 @@ public class PhotoListItemWujiangImp : UIListItemContainer
             // button and wires the claim callback.
             if (GameDataMng.UserInfo.illCompleted.ContainsKey(photoInfo.ID))
             {
+                WanChengIcon.gameObject.SetActive(true);
                 WanChengIcon.transform.localScale = Vector3.one;
                 Btn_Reward.transform.localScale = Vector3.zero;
                 Btn_Reward.controlIsEnabled = false;

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +53,10 @@ public class MenuTests
             Assert.Equal(5200, GameDataMng.UserInfo.Gold);
             Assert.Equal(1, (int)account.User["illCompleted"]["1"]);
             Assert.DoesNotContain("album 1\n", GameRun.Texts());
+            // The claimed set is listed under the finished sets, marked as finished.
+            GameRun.Tap(GameRun.Button("CardGroupItem/ListSelect"));
+            run.Until(() => GameRun.Texts().Contains("album 1\n") && GameRun.Find<PhotoListItemWujiangImp>().GetComponentsInChildren<Goblin>()
+                .Any(g => g.name == "PhotoInfo/Finish"), "the finished set, marked as finished");
         }
     }
 
