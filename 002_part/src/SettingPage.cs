@@ -168,7 +168,7 @@ public class SettingPage : PageBase {
         base.OnPageEnable();
         // The bind state may change while the page is hidden, so the Weibo row is rebuilt on each
         // return. It is skipped before Start because goWeibo does not exist yet.
-        if (m_started) {
+        if (m_started && goWeibo != null) {
             this.createWeiboButton();
         }
     }
