@@ -75,7 +75,7 @@ public class StrengthenEquipResultMeths : PageBase
         // The text always shows the final experience, not the animated value; new = 250 gives "50
         // / 100".
         expCurValue.Text = (strengthenEquipResult.mainEquipExp_new % CurLvEXPValue).ToString() + " / " + CurLvEXPValue.ToString();
-        levelValue.Text = (Convert.ToInt32(CurrentExp / 100f) + 1).ToString();
+        levelValue.Text = (Mathf.FloorToInt(CurrentExp / 100f) + 1).ToString();
     }
 
     #endregion
@@ -156,9 +156,8 @@ public class StrengthenEquipResultMeths : PageBase
     int LevelChange()
     {
 
-        // Rounds the difference of the two level fractions: old 150 and new 320 give 3.2 - 1.5 =
-        // 1.7, which rounds to 2.
-        int change = Convert.ToInt32(strengthenEquipResult.mainEquipExp_new / (float)CurLvEXPValue - strengthenEquipResult.mainEquipExp_old / (float)CurLvEXPValue);
+        // Takes the difference of the two whole levels: old 150 and new 320 give 3 - 1 = 2.
+        int change = Mathf.FloorToInt(strengthenEquipResult.mainEquipExp_new / (float)CurLvEXPValue) - Mathf.FloorToInt(strengthenEquipResult.mainEquipExp_old / (float)CurLvEXPValue);
 
         return change;
     }

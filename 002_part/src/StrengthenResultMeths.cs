@@ -444,9 +444,8 @@ public class StrengthenResultMeths : PageBase
 	//等级变化
 	int LevelChange()
 	{
-		// Levels gained; e.g. 150 to 420 exp gives 4.2 - 1.5 = 2.7, and Convert.ToInt32 rounds
-		// that to 3.
-		int temp = Convert.ToInt32(strengthenResult.mainCardExp_new / CurLvEXPValue - strengthenResult.mainCardExp_old / CurLvEXPValue);
+		// Levels gained, the difference of the two whole levels; e.g. 150 to 420 exp gives 4 - 1 = 3.
+		int temp = Mathf.FloorToInt(strengthenResult.mainCardExp_new / CurLvEXPValue) - Mathf.FloorToInt(strengthenResult.mainCardExp_old / CurLvEXPValue);
 		return temp;
 	}
 
