@@ -28,6 +28,7 @@ public class TiLiJunLingBuZuPage : PageBase
 	private AsyncTextureSprite atsBg_2;
 	private OneItemInfo itemInfoTemp;
 	private FromTyep fromType;
+	private bool coolingRequesting;
 
 	/// <summary>
 	/// Each value except yuanbaobuzu doubles as a key into GameDataMng.GameInfo.Item. yuanbaobuzu
@@ -589,8 +590,8 @@ public class TiLiJunLingBuZuPage : PageBase
 		else
 		{
 			// YuanBao is spent on clearing the arena cooldown. The button is enabled by any
-			// positive balance, and the server decides whether it is enough.
-			if(GameDataMng.UserInfo.YuanBao > 0)
+			// positive balance while no cooldown request is pending, and the server decides whether it is enough.
+			if(GameDataMng.UserInfo.YuanBao > 0 && !coolingRequesting)
 			{
 				shiYongBtn.controlIsEnabled = true;
 			}
@@ -602,8 +603,11 @@ public class TiLiJunLingBuZuPage : PageBase
 			shiYongBtn.ButtonCallBack = delegate(){
 				// The button is disabled before sending so a second tap can't fire a duplicate
 				// request while the first is in flight.
+				coolingRequesting = true;
 				shiYongBtn.controlIsEnabled = false;
-				new WebRequest("coolingTime", string.Empty, DoShiYongFunCallback, "params", "arena");
+				WebRequest request = new WebRequest("coolingTime", string.Empty, DoShiYongFunCallback, "params", "arena");
+				// A failed or timed-out request leaves the page open, so the button may be used again.
+				request.mErrorCallback = request.TimeoutCallback = delegate() { coolingRequesting = false; };
 			};
 		}
 	}
