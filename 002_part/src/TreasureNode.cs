@@ -12,6 +12,7 @@ class TreasureNode : UIListItemContainer
     OneBoss bossInfo;
     Action toCurTiaozhanPanel;
     Goblin atsBoos;
+    ImageButton blocker;
     public void Init(OneBoss bossInfo, Action toCurTiaozhanPanel)
     {
         this.bossInfo = bossInfo;
@@ -162,7 +163,7 @@ class TreasureNode : UIListItemContainer
             float l = 0.8f;
             float time = 0.06f;
             float delay = 0;
-            ComUICtrl.CreatBlackBgFullScreen(gameObject, new Vector3(0, -transform.position.y, -230), 0);
+            blocker = ComUICtrl.CreatBlackBgFullScreen(gameObject, new Vector3(0, -transform.position.y, -230), 0);
             // Each fragment flies onto the boss portrait. Travel time shrinks by 0.06 per slot and
             // start delays overlap: slot 0 takes 0.8s from 0, slot 1 takes 0.74s from 0.6, slot 2
             // takes 0.68s from 1.14.
@@ -231,13 +232,17 @@ class TreasureNode : UIListItemContainer
     }
 
     /// <summary>
-    /// Only asserts success; the current challenge panel opens whatever the result.
+    /// Asserts success; the current challenge panel opens only when the summon succeeded, else the
+    /// blocker set up by OnTiaozhanBtn is taken away.
     /// </summary>
     void OnTiaoZhanMsg(LitJson.JsonData msg)
     {
         MyDebug.Assert((string)msg["result"] == "Succeed");
 
-        toCurTiaozhanPanel();
+        if ((string)msg["result"] == "Succeed")
+            toCurTiaozhanPanel();
+        else
+            Destroy(blocker.gameObject);
     }
     void ShowLockedTip()
     {
