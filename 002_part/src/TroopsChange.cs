@@ -4,14 +4,14 @@ public class TroopsChange : MonoBehaviour {
 	float lastValue;
 	float nextValue;
 	/// <summary>
-	/// The clamping checks the old stored value, not the incoming one; speed is recalculated to
+	/// The incoming value is clamped to [0, maxValue]; speed is recalculated to
 	/// reach the target in pTimeOrg seconds.
 	/// </summary>
 	public int NextValue {
 		set{
-			if(nextValue > maxValue){
+			if(value > maxValue){
 				nextValue = maxValue;
-			}else if(nextValue < 0){
+			}else if(value < 0){
 				nextValue = 0;
 			}else{
 				nextValue = value;
@@ -33,17 +33,17 @@ public class TroopsChange : MonoBehaviour {
 
 	public void SetData(int maxValue, int nextValue){
 		MyDebug.Assert (maxValue != 0);
-		// maxValue is assigned after NextValue, so the setter compares against the previous
+		// maxValue is assigned before NextValue, so the setter compares against the new
 		// maxValue.
-		NextValue = nextValue;
 		this.maxValue = maxValue;
+		NextValue = nextValue;
 	}
 
 	public void SetData(int maxValue, int nextValue, int lastValue){
 		MyDebug.Assert (maxValue != 0);
-		NextValue = nextValue;
 		this.maxValue = maxValue;
 		this.lastValue = lastValue;
+		NextValue = nextValue;
 	}
 
 	// Use this for initialization
