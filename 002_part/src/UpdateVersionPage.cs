@@ -38,7 +38,7 @@ public class UpdateVersionPage : PageBase
         //出现文件损坏的情况下，删除更新目录
         if (mUpdateVersionData.error == "updateError")
         {
-            Directory.Delete(GameSaveLoadMng.getUpdateDataPath(string.Empty));
+            Directory.Delete(GameSaveLoadMng.getUpdateDataPath(string.Empty), true);
         }
         else
         {
@@ -95,7 +95,9 @@ public class UpdateVersionPage : PageBase
             }
             else if (mCurUpdateWWW.isDone)
             {
-                File.WriteAllBytes(GameSaveLoadMng.getUpdateDataPath(mCurUpdateFile), mCurUpdateWWW.bytes);
+                string path = GameSaveLoadMng.getUpdateDataPath(mCurUpdateFile);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllBytes(path, mCurUpdateWWW.bytes);
                 //已经更新的文件大小和未更新的文件数量修改
                 mUpdatedSize += mUpdateVersionData.add[mCurUpdateFile];
                 mUpdateVersionData.add.Remove(mCurUpdateFile);
