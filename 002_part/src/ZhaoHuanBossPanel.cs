@@ -324,9 +324,9 @@ internal class ZhaoHuanBossPanel : PageBase
             SpriteText goldname = ComUICtrl.CreatText(GoldImg.gameObject, new Vector3(0, nameY), "Name", edStr.Inst.GetStr("TONG_QIAN") + " X " + br.Gold, Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Center, SpriteText.Alignment_Type.Left, 100);
             goldname.transform.localScale = txt_scale;
 
-            // Gold and yuanbao are always the last slots, so nodeX is no longer advanced after
-            // them; yuanbao therefore lands on the same x as gold.
+            // Gold is followed only by yuanbao, so nodeX is advanced to give yuanbao its own slot.
             jiangliCount++;
+            nodeX += deltaX;
         }
 
         //case5: 元宝
