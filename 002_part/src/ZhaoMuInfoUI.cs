@@ -22,7 +22,7 @@ public class ZhaoMuInfoUI : MyPanelBase
 
     private UIScrollList PageList;
     /// <summary>
-    /// Card count taken when the list is built; batch and callback capacity checks compare against
+    /// Card count taken when the list is built; the callback capacity check compares against
     /// this snapshot, not the live count.
     /// </summary>
     private int BeforeZhaoMuCardNum;
@@ -374,10 +374,10 @@ public class ZhaoMuInfoUI : MyPanelBase
         if ((int)GameDataMng.UserInfo.PYuanBao50CTime <= 0)
         {
             // The free draw here is gated by the timer plus PYuanBao50Num; the dialog for the paid
-            // draw shows 10, not midCost.
+            // draw shows midCost.
             if (GameDataMng.UserInfo.PYuanBao50Num >= 1)
             {
-                PopWindowRoot.instance.MsgBox(string.Format(edStr.Inst.GetStr("ZHAO_MU_HUA_FEI_YUAN_BAO"), 10),
+                PopWindowRoot.instance.MsgBox(string.Format(edStr.Inst.GetStr("ZHAO_MU_HUA_FEI_YUAN_BAO"), midCost),
                                                             edStr.Inst.GetStr("FAN_HUI"), null, edStr.Inst.GetStr("QUE_DING"), 
                                                             delegate 
                                                             {
@@ -436,11 +436,11 @@ public class ZhaoMuInfoUI : MyPanelBase
         houseType = 3;
         if ((int)GameDataMng.UserInfo.PYuanBao200CTime <= 0)
         {
-            // Same gate as the mid tier using the 200 counters; the dialog again shows 10, not
+            // Same gate as the mid tier using the 200 counters; the dialog shows
             // upperCost.
             if (GameDataMng.UserInfo.PYuanBao200Num >= 1)
             {
-                PopWindowRoot.instance.MsgBox(string.Format(edStr.Inst.GetStr("ZHAO_MU_HUA_FEI_YUAN_BAO"), 10),
+                PopWindowRoot.instance.MsgBox(string.Format(edStr.Inst.GetStr("ZHAO_MU_HUA_FEI_YUAN_BAO"), upperCost),
                                                             edStr.Inst.GetStr("FAN_HUI"), null, edStr.Inst.GetStr("QUE_DING"), 
                                                             delegate 
                                                             {
@@ -479,12 +479,12 @@ public class ZhaoMuInfoUI : MyPanelBase
     }
 
     /// <summary>
-    /// Blocks the batch when the snapshot count plus num would pass the card limit. The total shown
+    /// Blocks the batch when the current card count plus num would pass the card limit. The total shown
     /// is cost * num, e.g. 4 mid draws show 200.
     /// </summary>
     private void ContinuousBase(int num, string type, int cost)
     {
-        if (BeforeZhaoMuCardNum + num > GameDataMng.UserInfo.MaxCardNum)
+        if (GameDataMng.UserInfo.ownCards.Count + num > GameDataMng.UserInfo.MaxCardNum)
         {
             MyPanelBase.CreatePanel<NoEnoughGold>(transform, new Vector3(0f, 0f, -460f)).SetData(gbd_XinShou.BoxWithoutTitle,
                                                                                                 edStr.Inst.GetStr("ZHAO_MU_WU_JIANG_YI_MANG"),
