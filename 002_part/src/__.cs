@@ -106,8 +106,11 @@ public class Prologue1Page : PageBase
             {
                 ++step;
                 txtMessage.Text = string.Empty;
-                UnityEngine.Object.Destroy(lvbu);
-                UnityEngine.Object.Destroy(dongzhuo);
+                if (lvbu != null)
+                {
+                    UnityEngine.Object.Destroy(lvbu.gameObject);
+                }
+                UnityEngine.Object.Destroy(dongzhuo.gameObject);
             }
         }
         else if (step == 2)
