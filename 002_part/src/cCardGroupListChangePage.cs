@@ -54,9 +54,9 @@ public class cCardGroupListChangePage : PageBase , IGuiZePage
 			}
 		}
 		// Drops any candidate that shares an OrgCardID with another formation card, unless the
-		// candidate is itself a vice card. Main cards are not exempt.
+		// candidate is itself a vice card or a main card.
 		tmp.RemoveAll((int cardID) => {
-			return orgIDs.Contains(GameDataMng.UserInfo.cards[cardID].OrgCardID) && !MainMenuMeths.viceCards.Contains(cardID);
+			return orgIDs.Contains(GameDataMng.UserInfo.cards[cardID].OrgCardID) && !MainMenuMeths.viceCards.Contains(cardID) && !MainMenuMeths.mainCards.Contains(cardID);
 		});
 		tmp.Remove(usingCardsID);
 		return tmp;
