@@ -1713,8 +1713,13 @@ public class cDoStageWindow : PageBase
                 EventObjPoxX = 35;
                 ZeiNotAccur();
                 break;
-            // HongBao creates no timers, so nothing calls OnMaEnd for it from here.
+            // HongBao has no fight or reward animation. It only waits for the run to finish and then calls OnMaEnd.
             case EventTypes.HongBao:
+                addTimerAction(GetMaTimeByPosX(COLLISION_POS + 30), () =>
+                {
+                    Destroy(zhixingRoot.gameObject);
+                    OnMaEnd();
+                });
                 break;
             default:
                 MyDebug.LogError("Such type of (" + eventType + ") is not possible!");
