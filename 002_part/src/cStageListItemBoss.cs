@@ -64,9 +64,9 @@ public class cStageListItemBoss : UIListItemContainer
     {
         const int leftOffset = 8;
 
-        // The y position comes from this item's own list position plus 20, but the text is
-        // parented to this item. Moving the item shifts the text twice.
-        float upY = transform.localPosition.y + 20;
+        // The y position is 20 above this item's own origin, since the text is parented to
+        // this item.
+        float upY = 20;
         Goblin boss_txt_1 = Goblin.CreateSimple(transform, new Vector3(7 + leftOffset, upY, -6), "RenWu/boss_txt_1");
         Goblin boss_txt_2 = Goblin.CreateSimple(transform, new Vector3(20 + leftOffset, upY, -6), "RenWu/boss_txt_2");
         Goblin boss_txt_3 = Goblin.CreateSimple(transform, new Vector3(33 + leftOffset, upY, -6), "RenWu/boss_txt_3");
