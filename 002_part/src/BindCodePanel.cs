@@ -103,7 +103,7 @@ class BindCodePanel : CodePanelBase
             return;
         }
         new WebRequest("InviteCode", "inviteCodeBind", ConfirmMsg,
-                   new string[] { "inviteCode", inputString });
+                   new string[] { "inviteCode", LeaveMessageUI.ProgressInput(inputString) });
     }
 
     private void ConfirmMsg(JsonData msg)

@@ -368,7 +368,7 @@ public class HaoYouPage : PageBase
             // the reply.
             inputString = theTextField.Text;
 
-            WebRequestHelper.SearchPlayerByName(theTextField.Text, FindFriendCallBack);
+            WebRequestHelper.SearchPlayerByName(LeaveMessageUI.ProgressInput(theTextField.Text), FindFriendCallBack);
         }
         else
         {

@@ -356,7 +356,8 @@ public class LoadingUIMeths : PageBase // 加载UI
     {
         lastLoginUsername = username;
         lastLoginPassword = password;
-        new WebRequest("logIn", String.Empty, callbackAction, "userName", lastLoginUsername, "PassWord", lastLoginPassword,
+        new WebRequest("logIn", String.Empty, callbackAction, "userName", LeaveMessageUI.ProgressInput(lastLoginUsername ?? String.Empty),
+                       "PassWord", LeaveMessageUI.ProgressInput(lastLoginPassword ?? String.Empty),
                        "GameDataVersion", GameDataMng.GameInfo.Version == null ? "0" : GameDataMng.GameInfo.Version,
                        "ClientVersion", String.Empty, "Uid", strUid, "SessionId", strSessionIdAndNickName, "Platform",
                        SerializeGameData.getPlatFormName(), "deviceNumber", SystemInfo.deviceUniqueIdentifier, "systemType", SystemInfo.operatingSystem, "deviceId2", GetDeviceId2());

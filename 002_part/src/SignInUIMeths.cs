@@ -124,16 +124,17 @@ public class SignInUIMeths : PageBase
 
 		if(QuickEnterAutoLogin)
 		{
-			new WebRequest("newUserRegister", string.Empty, registerCallback, "UserName"       , txtUsername.Text
-																			, "NickName"       , txtNickname.Text
-																			, "PassWord"       , txtPassword.Text
+			new WebRequest("newUserRegister", string.Empty, registerCallback, "UserName"       , LeaveMessageUI.ProgressInput(txtUsername.Text)
+																			, "NickName"       , LeaveMessageUI.ProgressInput(txtNickname.Text)
+																			, "PassWord"       , LeaveMessageUI.ProgressInput(txtPassword.Text)
 																			, "QuickEnterName" , QuickEnterName
 																			, "QuickEnterPassWord", QuickEnterPassWord
-																			, "Email"          , txtEmail.Text);
+																			, "Email"          , LeaveMessageUI.ProgressInput(txtEmail.Text));
 		}
 		else
 		{
-		WebRequestHelper.RegisterAccount(txtUsername.Text, txtNickname.Text, txtPassword.Text, txtEmail.Text, registerCallback);
+		WebRequestHelper.RegisterAccount(LeaveMessageUI.ProgressInput(txtUsername.Text), LeaveMessageUI.ProgressInput(txtNickname.Text),
+		                                 LeaveMessageUI.ProgressInput(txtPassword.Text), LeaveMessageUI.ProgressInput(txtEmail.Text), registerCallback);
 		}
 	}
 

@@ -93,7 +93,7 @@ public class WebRequestBase : IWebRequest
 		// ["1","2"].
 		for(int i=0;i< paramArr.Length;i+=2)
 		{
-            // Values are not escaped, so a quote inside a value breaks the JSON.
+            // Values are not escaped here; callers escape user text with LeaveMessageUI.ProgressInput.
             paramData += "\"" + paramArr[i + 1] + "\"";
 			if(i < paramArr.Length - 2)
 				paramData +=",";

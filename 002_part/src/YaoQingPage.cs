@@ -55,7 +55,7 @@ public class YaoQingPage : HaoYouBasePage
             MyPanelBase.CreatePopTip<Tip>().SetData(edStr.Inst.GetStr("BuNengChaZhaoZiJi"), 2.5f);
             return;
         }
-        WebRequestHelper.SearchPlayerByName(name, searchCallback);
+        WebRequestHelper.SearchPlayerByName(LeaveMessageUI.ProgressInput(name), searchCallback);
     }
 
     void searchCallback(JsonData msg)

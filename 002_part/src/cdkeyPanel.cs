@@ -76,7 +76,7 @@ public class cdkeyPanel : MyPanelBase
 		if(inputString == edStr.Inst.GetStr("LIBAO_CDKEY") || inputString == string.Empty) {
 			CreatePopTip<Tip>(new Vector3(0,50,0),null).SetData(edStr.Inst.GetStr("QINGSHURU_LIBAO_CDKEY"), 2.5f);
 		}else{
-        	WebRequestHelper.ApplyCdkeyInfo(inputString.ToUpper().Trim(), RequestCallBack);
+        	WebRequestHelper.ApplyCdkeyInfo(LeaveMessageUI.ProgressInput(inputString.ToUpper().Trim()), RequestCallBack);
 		}
      }
 	

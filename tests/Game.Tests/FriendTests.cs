@@ -46,6 +46,29 @@ public class FriendTests
         }
     }
 
+    // A name with a quote in it is searched for as it was typed, and the player is found.
+    [Fact]
+    public void SearchFindsANameWithAQuote()
+    {
+        using (GameRun run = new GameRun())
+        {
+            run.Server.CreateAccount("zhangfei", "secret1", "zhang\"fei", "zf@example.com", false);
+            run.AtHome("machao");
+            GameRun.Tap(GameRun.Button("MainPageInfo/ico_haoyou"));
+            run.Until(() => GameRun.Find<NewHaoYouPage>() != null, "the friends page");
+            run.Frames(2);
+            GameRun.Tap(GameRun.Button("INVITE_FRIEND"));
+            run.Until(() => GameRun.Find<YaoQingPage>() != null && run.Sent("userFriends/showRecommendFriends"), "the invite page");
+            run.Frames(3);
+            GameRun.Tap(GameRun.Button("HaoYou/ico_chazhao"));
+            run.Frames(1);
+            GameObject.Find("InputBox").GetComponentInChildren<UITextField>().Text = "zhang\"fei";
+            GameRun.Tap(GameRun.Button("ChaZhao"));
+            run.Until(() => run.Sent("userFriends/friendSearch") && GameRun.Find<YaoQingPage>().GetComponentsInChildren<TuiJianHaoYouListObject>().Length == 1, "the one player found");
+            Assert.Contains("zhang\"fei\n", GameRun.Texts());
+        }
+    }
+
     // Makes the user and the other account friends in the server's data (as an accepted invitation leaves them).
     internal static void MakeFriends(JsonObject user, GameServer.Server.Account other)
     {
