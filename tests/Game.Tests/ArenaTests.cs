@@ -13,7 +13,7 @@ public class ArenaTests
             card.Value["Exp"] = 900;
     }
 
-    // Job 24: an arena fight from the opponent list, played back, costs a battle point and shows in the history.
+    // Arena: an arena fight from the opponent list, played back, costs a battle point and shows in the history.
     [Fact]
     public void ArenaFightIsPlayedAndRecorded()
     {
@@ -33,7 +33,7 @@ public class ArenaTests
         }
     }
 
-    // Job 24, below the arena's level: the locked button tells the level and the arena is not asked for.
+    // Arena, below the arena's level: the locked button tells the level and the arena is not asked for.
     [Fact]
     public void ArenaIsLockedBelowItsLevel()
     {
@@ -48,7 +48,7 @@ public class ArenaTests
         }
     }
 
-    // Job 25: a raid on a player of the list, for a raid order, brings silver.
+    // Raid: a raid on a player of the list, for a raid order, brings silver.
     [Fact]
     public void RaidOnAPlayerBringsSilver()
     {
@@ -64,7 +64,7 @@ public class ArenaTests
         }
     }
 
-    // Job 25, without raid orders: the raid opens the page that refills them, and nothing is sent.
+    // Raid, without raid orders: the raid opens the page that refills them, and nothing is sent.
     [Fact]
     public void RaidWithoutOrdersOffersToRefillThem()
     {
@@ -87,7 +87,7 @@ public class ArenaTests
         run.Until(() => GameRun.Button("CityFightUIInfo/xianjing") != null, "the city fight's map");
     }
 
-    // Job 26: the last city of the first area is won from one of its lords; the area, now held, gives its card
+    // City fight: the last city of the first area is won from one of its lords; the area, now held, gives its card
     // and the promotion it brings.
     [Fact]
     public void CityWonCompletesTheAreaAndPromotes()
@@ -114,7 +114,7 @@ public class ArenaTests
         }
     }
 
-    // Job 26, the next area: with the first two areas held and rewarded, the raid page opens on area 3, whose city
+    // City fight, the next area: with the first two areas held and rewarded, the raid page opens on area 3, whose city
     // the player has no record of yet, and shows it.
     [Fact]
     public void CityFightOpensOnAnAreaNotYetEntered()
@@ -133,7 +133,7 @@ public class ArenaTests
         }
     }
 
-    // Job 26, traps: a held city takes no more traps than the player has; the rest stay held back.
+    // City fight, traps: a held city takes no more traps than the player has; the rest stay held back.
     [Fact]
     public void TrapsAreSetOnlyAsFarAsThePlayerHasThem()
     {
@@ -157,7 +157,7 @@ public class ArenaTests
         }
     }
 
-    // Job 25/26, a trapped city: raiding the lord of a city with traps in it springs one; the raider loses silver.
+    // Raid on a city, a trapped city: raiding the lord of a city with traps in it springs one; the raider loses silver.
     [Fact]
     public void RaidOnATrappedCitySpringsATrap()
     {

@@ -20,7 +20,7 @@ public class ChallengeTests
         user["treasureScrap"]["2"] = new JsonObject { ["ID"] = 2, ["Amount"] = 1 };
     }
 
-    // Job 22: the two parts of a treasure summon its boss, which is then attacked with an order; the attack's
+    // Boss challenge: the two parts of a treasure summon its boss, which is then attacked with an order; the attack's
     // points pass the group's 100 points tier, whose reward is given and shown.
     [Fact]
     public void SummonedBossIsAttackedWithAnOrder()
@@ -49,7 +49,7 @@ public class ChallengeTests
         }
     }
 
-    // Job 22 from play: the two parts of treasure 1 are troves of stages 1-1 and 1-2 (each stage's general found
+    // Boss challenge from play: the two parts of treasure 1 are troves of stages 1-1 and 1-2 (each stage's general found
     // before); found there, they summon the boss.
     [Fact]
     public void PartsFoundOnStagesSummonTheBoss()
@@ -87,7 +87,7 @@ public class ChallengeTests
         }
     }
 
-    // Job 22, boss map: the season's map is a stage the player has reached, so JI_XU after a run runs it again.
+    // Boss challenge, boss map: the season's map is a stage the player has reached, so JI_XU after a run runs it again.
     [Fact]
     public void BossMapRunGoesOnWithJiXu()
     {
@@ -105,7 +105,7 @@ public class ChallengeTests
         }
     }
 
-    // Job 22, without orders: the attack opens the page that refills them, and nothing is sent.
+    // Boss challenge, without orders: the attack opens the page that refills them, and nothing is sent.
     [Fact]
     public void BossAttackWithoutOrdersOffersToRefillThem()
     {
@@ -124,7 +124,7 @@ public class ChallengeTests
         }
     }
 
-    // Job 23: the daily rank and the season rank list the players by their boss points.
+    // Boss ranks: the daily rank and the season rank list the players by their boss points.
     [Fact]
     public void BossRanksListThePlayers()
     {
@@ -147,7 +147,7 @@ public class ChallengeTests
         }
     }
 
-    // Job 22, hero bonus: the season's reward card is shown with its top attack, defence and life.
+    // Boss challenge, hero bonus: the season's reward card is shown with its top attack, defence and life.
     [Fact]
     public void RewardCardShowsItsTopStats()
     {
