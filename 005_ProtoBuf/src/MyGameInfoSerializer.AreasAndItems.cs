@@ -5,17 +5,17 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// reader that finds no field leaves the default in place. A zero ID and an absent ID read back
     /// the same.
     /// </summary>
-    private static void Write(global::OneAreaInfo a, ProtoBuf.ProtoWriter dest) {
+    private static void Write(global::OneAreaInfo obj, ProtoBuf.ProtoWriter dest) {
         // Only the exact type may be written. A derived instance throws here instead of silently
         // losing its extra members, because this writer knows no other field layout.
-        if ((a.GetType() != typeof(global::OneAreaInfo))) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::OneAreaInfo), a.GetType());
+        if ((obj.GetType() != typeof(global::OneAreaInfo))) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::OneAreaInfo), obj.GetType());
         }
         // A zero value is left out of the stream, not written as 0. The field header and varint
         // are emitted only for non-zero values; for example, 300 takes a one-byte header plus two
         // varint bytes.
-        if ((a.ID != 0)) {
-            int val0 = a.ID;
+        if ((obj.ID != 0)) {
+            int val0 = obj.ID;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
         }
@@ -23,43 +23,43 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
         }
         // Only null is skipped. An empty string is still written as field 2 with length 0, so it
         // reads back as empty, not null.
-        if ((a.Name != null)) {
-            string val1 = a.Name;
+        if ((obj.Name != null)) {
+            string val1 = obj.Name;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val1, dest);
         }
         else {
         }
-        if ((a.Image != null)) {
-            string val2 = a.Image;
+        if ((obj.Image != null)) {
+            string val2 = obj.Image;
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val2, dest);
         }
         else {
         }
-        if ((a.Descr != null)) {
-            string val3 = a.Descr;
+        if ((obj.Descr != null)) {
+            string val3 = obj.Descr;
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val3, dest);
         }
         else {
         }
-        if ((a.RewardType != 0)) {
-            int val4 = a.RewardType;
+        if ((obj.RewardType != 0)) {
+            int val4 = obj.RewardType;
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val4, dest);
         }
         else {
         }
-        if ((a.RewardVal != 0)) {
-            int val5 = a.RewardVal;
+        if ((obj.RewardVal != 0)) {
+            int val5 = obj.RewardVal;
             ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val5, dest);
         }
         else {
         }
-        if ((a.RewardID != 0)) {
-            int val6 = a.RewardID;
+        if ((obj.RewardID != 0)) {
+            int val6 = obj.RewardID;
             ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val6, dest);
         }
@@ -67,7 +67,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
         }
         // Each map entry goes out as its own field 8 occurrence, and there is no outer list
         // wrapper. A null or empty dictionary writes nothing, so both read back as "no field 8".
-        global::System.Collections.Generic.Dictionary<int, int> kvs = a.AreaCityID;
+        global::System.Collections.Generic.Dictionary<int, int> kvs = obj.AreaCityID;
         if ((kvs != null)) {
             // Entries go out in whatever order the dictionary enumerates them. Readers must not
             // rely on key order.
@@ -95,7 +95,7 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// Write above. If a caller passes an existing instance, it is filled in place. Otherwise an
     /// instance is created on the first field.
     /// </summary>
-    private static global::OneAreaInfo Read(global::OneAreaInfo a, ProtoBuf.ProtoReader source) {
+    private static global::OneAreaInfo Read(global::OneAreaInfo obj, ProtoBuf.ProtoReader source) {
         int num;
         for (
         ; ((num = source.ReadFieldHeader()) > 0); 
@@ -103,23 +103,23 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
             if ((num == 1)) {
                 // The object is created lazily and registered with NoteObject before any value is
                 // stored, so that reference tracking sees the same instance the caller gets back.
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaInfo created = new global::OneAreaInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
                 // A later occurrence of the same field overwrites an earlier one; the last value
                 // wins.
-                a.ID = source.ReadInt32();
+                obj.ID = source.ReadInt32();
                 continue;
             }
             if ((num == 2)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaInfo created = new global::OneAreaInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::OneAreaInfo val = a;
+                global::OneAreaInfo val = obj;
                 string tmp = source.ReadString();
                 // A null read keeps the current property value instead of clearing it.
                 if ((tmp == null)) {
@@ -130,12 +130,12 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 continue;
             }
             if ((num == 3)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaInfo created = new global::OneAreaInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::OneAreaInfo val = a;
+                global::OneAreaInfo val = obj;
                 string tmp = source.ReadString();
                 if ((tmp == null)) {
                 }
@@ -145,12 +145,12 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 continue;
             }
             if ((num == 4)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaInfo created = new global::OneAreaInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::OneAreaInfo val = a;
+                global::OneAreaInfo val = obj;
                 string tmp = source.ReadString();
                 if ((tmp == null)) {
                 }
@@ -160,39 +160,39 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 continue;
             }
             if ((num == 5)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaInfo created = new global::OneAreaInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.RewardType = source.ReadInt32();
+                obj.RewardType = source.ReadInt32();
                 continue;
             }
             if ((num == 6)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaInfo created = new global::OneAreaInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.RewardVal = source.ReadInt32();
+                obj.RewardVal = source.ReadInt32();
                 continue;
             }
             if ((num == 7)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaInfo created = new global::OneAreaInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.RewardID = source.ReadInt32();
+                obj.RewardID = source.ReadInt32();
                 continue;
             }
             if ((num == 8)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaInfo created = new global::OneAreaInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::OneAreaInfo val = a;
+                global::OneAreaInfo val = obj;
                 // The dictionary already on the instance is reused when it exists, so entries read
                 // here are added to it, not replacing it.
                 global::System.Collections.Generic.Dictionary<int, int> arg = val.AreaCityID;
@@ -227,10 +227,10 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
             }
             // An unknown field still creates the object, so that a message holding only unknown
             // fields yields an instance instead of null.
-            if ((a == null)) {
+            if ((obj == null)) {
                 global::OneAreaInfo created = new global::OneAreaInfo();
                 ProtoBuf.ProtoReader.NoteObject(created, source);
-                a = created;
+                obj = created;
             }
             // Unknown field numbers are skipped, not rejected, so streams with extra fields still
             // load.
@@ -238,75 +238,75 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
         }
         // An empty message, or one with no fields at all, returns a new default instance, never
         // null.
-        if ((a == null)) {
+        if ((obj == null)) {
             global::OneAreaInfo created = new global::OneAreaInfo();
             ProtoBuf.ProtoReader.NoteObject(created, source);
-            a = created;
+            obj = created;
         }
-        return a;
+        return obj;
     }
     
     /// <summary>
     /// Writes one city record. It follows the same rule of leaving out zero and null values. AreaID
     /// ties the city to its area record.
     /// </summary>
-    private static void Write(global::OneAreaCityInfo a, ProtoBuf.ProtoWriter dest) {
-        if ((a.GetType() != typeof(global::OneAreaCityInfo))) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::OneAreaCityInfo), a.GetType());
+    private static void Write(global::OneAreaCityInfo obj, ProtoBuf.ProtoWriter dest) {
+        if ((obj.GetType() != typeof(global::OneAreaCityInfo))) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::OneAreaCityInfo), obj.GetType());
         }
         // Negative values are written as ten-byte varints, because WriteInt32 sign-extends. They
         // still round-trip correctly.
-        if ((a.ID != 0)) {
-            int val0 = a.ID;
+        if ((obj.ID != 0)) {
+            int val0 = obj.ID;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
         }
         else {
         }
-        if ((a.AreaID != 0)) {
-            int val1 = a.AreaID;
+        if ((obj.AreaID != 0)) {
+            int val1 = obj.AreaID;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
         }
         else {
         }
-        if ((a.Name != null)) {
-            string val2 = a.Name;
+        if ((obj.Name != null)) {
+            string val2 = obj.Name;
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val2, dest);
         }
         else {
         }
-        if ((a.Image != null)) {
-            string val3 = a.Image;
+        if ((obj.Image != null)) {
+            string val3 = obj.Image;
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val3, dest);
         }
         else {
         }
-        if ((a.Type != 0)) {
-            int val4 = a.Type;
+        if ((obj.Type != 0)) {
+            int val4 = obj.Type;
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val4, dest);
         }
         else {
         }
-        if ((a.Salary != 0)) {
-            int val5 = a.Salary;
+        if ((obj.Salary != 0)) {
+            int val5 = obj.Salary;
             ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val5, dest);
         }
         else {
         }
-        if ((a.NeedLevel != 0)) {
-            int val6 = a.NeedLevel;
+        if ((obj.NeedLevel != 0)) {
+            int val6 = obj.NeedLevel;
             ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val6, dest);
         }
         else {
         }
-        if ((a.Occupancy != 0)) {
-            int val7 = a.Occupancy;
+        if ((obj.Occupancy != 0)) {
+            int val7 = obj.Occupancy;
             ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val7, dest);
         }
@@ -317,36 +317,36 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// <summary>
     /// Reads one city record. Field numbers 1 to 8 must stay aligned with Write(OneAreaCityInfo).
     /// </summary>
-    private static global::OneAreaCityInfo Read(global::OneAreaCityInfo a, ProtoBuf.ProtoReader source) {
+    private static global::OneAreaCityInfo Read(global::OneAreaCityInfo obj, ProtoBuf.ProtoReader source) {
         int num;
         for (
         ; ((num = source.ReadFieldHeader()) > 0); 
         ) {
             if ((num == 1)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaCityInfo created = new global::OneAreaCityInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.ID = source.ReadInt32();
+                obj.ID = source.ReadInt32();
                 continue;
             }
             if ((num == 2)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaCityInfo created = new global::OneAreaCityInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.AreaID = source.ReadInt32();
+                obj.AreaID = source.ReadInt32();
                 continue;
             }
             if ((num == 3)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaCityInfo created = new global::OneAreaCityInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::OneAreaCityInfo val = a;
+                global::OneAreaCityInfo val = obj;
                 string tmp = source.ReadString();
                 if ((tmp == null)) {
                 }
@@ -356,12 +356,12 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 continue;
             }
             if ((num == 4)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaCityInfo created = new global::OneAreaCityInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::OneAreaCityInfo val = a;
+                global::OneAreaCityInfo val = obj;
                 string tmp = source.ReadString();
                 if ((tmp == null)) {
                 }
@@ -371,77 +371,77 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 continue;
             }
             if ((num == 5)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaCityInfo created = new global::OneAreaCityInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.Type = source.ReadInt32();
+                obj.Type = source.ReadInt32();
                 continue;
             }
             if ((num == 6)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaCityInfo created = new global::OneAreaCityInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.Salary = source.ReadInt32();
+                obj.Salary = source.ReadInt32();
                 continue;
             }
             if ((num == 7)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaCityInfo created = new global::OneAreaCityInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.NeedLevel = source.ReadInt32();
+                obj.NeedLevel = source.ReadInt32();
                 continue;
             }
             if ((num == 8)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneAreaCityInfo created = new global::OneAreaCityInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.Occupancy = source.ReadInt32();
+                obj.Occupancy = source.ReadInt32();
                 continue;
             }
             // Unknown fields are skipped after the object is created, the same as for area
             // records.
-            if ((a == null)) {
+            if ((obj == null)) {
                 global::OneAreaCityInfo created = new global::OneAreaCityInfo();
                 ProtoBuf.ProtoReader.NoteObject(created, source);
-                a = created;
+                obj = created;
             }
             source.SkipField();
         }
         // A message with no fields gives back a default city, with all numbers 0 and all strings
         // null.
-        if ((a == null)) {
+        if ((obj == null)) {
             global::OneAreaCityInfo created = new global::OneAreaCityInfo();
             ProtoBuf.ProtoReader.NoteObject(created, source);
-            a = created;
+            obj = created;
         }
-        return a;
+        return obj;
     }
     
     /// <summary>
     /// Writes one shop item. Type is the only enum field, and it is mapped to explicit wire numbers
     /// instead of its underlying value.
     /// </summary>
-    private static void Write(global::OneItemInfo a, ProtoBuf.ProtoWriter dest) {
-        if ((a.GetType() != typeof(global::OneItemInfo))) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::OneItemInfo), a.GetType());
+    private static void Write(global::OneItemInfo obj, ProtoBuf.ProtoWriter dest) {
+        if ((obj.GetType() != typeof(global::OneItemInfo))) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::OneItemInfo), obj.GetType());
         }
-        if ((a.ID != 0)) {
-            int val0 = a.ID;
+        if ((obj.ID != 0)) {
+            int val0 = obj.ID;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
         }
         else {
         }
-        if ((a.Name != null)) {
-            string val1 = a.Name;
+        if ((obj.Name != null)) {
+            string val1 = obj.Name;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val1, dest);
         }
@@ -449,8 +449,8 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
         }
         // An enum whose value is 0 is treated as unset and left out. None of the listed ItemType
         // members map to 0 on the wire.
-        if ((a.Type != 0)) {
-            global::ItemType val2 = a.Type;
+        if ((obj.Type != 0)) {
+            global::ItemType val2 = obj.Type;
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             // The wire numbers are fixed as 1, 2, 3, 4, 10 and 11. They are not consecutive, so
             // new members need an explicit number here and in Read.
@@ -491,72 +491,72 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
         }
         else {
         }
-        if ((a.Descr != null)) {
-            string val3 = a.Descr;
+        if ((obj.Descr != null)) {
+            string val3 = obj.Descr;
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val3, dest);
         }
         else {
         }
-        if ((a.Image != null)) {
-            string val4 = a.Image;
+        if ((obj.Image != null)) {
+            string val4 = obj.Image;
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val4, dest);
         }
         else {
         }
-        if ((a.Price != 0)) {
-            int val5 = a.Price;
+        if ((obj.Price != 0)) {
+            int val5 = obj.Price;
             ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val5, dest);
         }
         else {
         }
-        if ((a.Status != 0)) {
-            int val6 = a.Status;
+        if ((obj.Status != 0)) {
+            int val6 = obj.Status;
             ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val6, dest);
         }
         else {
         }
-        if ((a.GoldPrice != 0)) {
-            int val7 = a.GoldPrice;
+        if ((obj.GoldPrice != 0)) {
+            int val7 = obj.GoldPrice;
             ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val7, dest);
         }
         else {
         }
-        if ((a.Uses != 0)) {
-            int val8 = a.Uses;
+        if ((obj.Uses != 0)) {
+            int val8 = obj.Uses;
             ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val8, dest);
         }
         else {
         }
         // Params is a single int. Any packing of several settings into it is left to the callers.
-        if ((a.Params != 0)) {
-            int val9 = a.Params;
+        if ((obj.Params != 0)) {
+            int val9 = obj.Params;
             ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val9, dest);
         }
         else {
         }
-        if ((a.VipBuyLv != 0)) {
-            int val10 = a.VipBuyLv;
+        if ((obj.VipBuyLv != 0)) {
+            int val10 = obj.VipBuyLv;
             ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val10, dest);
         }
         else {
         }
-        if ((a.RewardID != 0)) {
-            int val11 = a.RewardID;
+        if ((obj.RewardID != 0)) {
+            int val11 = obj.RewardID;
             ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val11, dest);
         }
         else {
         }
-        if ((a.LianxuUse != 0)) {
-            int val12 = a.LianxuUse;
+        if ((obj.LianxuUse != 0)) {
+            int val12 = obj.LianxuUse;
             ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val12, dest);
         }
@@ -568,28 +568,28 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// Reads one shop item. itemType is shared across repeats of field 3, so each occurrence
     /// overwrites it before it is assigned.
     /// </summary>
-    private static global::OneItemInfo Read(global::OneItemInfo a, ProtoBuf.ProtoReader source) {
+    private static global::OneItemInfo Read(global::OneItemInfo obj, ProtoBuf.ProtoReader source) {
         global::ItemType itemType = default(global::ItemType);
         int num;
         for (
         ; ((num = source.ReadFieldHeader()) > 0); 
         ) {
             if ((num == 1)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.ID = source.ReadInt32();
+                obj.ID = source.ReadInt32();
                 continue;
             }
             if ((num == 2)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::OneItemInfo val = a;
+                global::OneItemInfo val = obj;
                 string tmp = source.ReadString();
                 if ((tmp == null)) {
                 }
@@ -599,12 +599,12 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 continue;
             }
             if ((num == 3)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::OneItemInfo val = a;
+                global::OneItemInfo val = obj;
                 // The raw wire number must be one of the six known values.
                 int raw = source.ReadInt32();
                 if ((raw == 1)) {
@@ -646,12 +646,12 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 continue;
             }
             if ((num == 4)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::OneItemInfo val = a;
+                global::OneItemInfo val = obj;
                 string tmp = source.ReadString();
                 if ((tmp == null)) {
                 }
@@ -661,12 +661,12 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 continue;
             }
             if ((num == 5)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::OneItemInfo val = a;
+                global::OneItemInfo val = obj;
                 string tmp = source.ReadString();
                 if ((tmp == null)) {
                 }
@@ -676,105 +676,105 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 continue;
             }
             if ((num == 6)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.Price = source.ReadInt32();
+                obj.Price = source.ReadInt32();
                 continue;
             }
             if ((num == 7)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.Status = source.ReadInt32();
+                obj.Status = source.ReadInt32();
                 continue;
             }
             if ((num == 8)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.GoldPrice = source.ReadInt32();
+                obj.GoldPrice = source.ReadInt32();
                 continue;
             }
             if ((num == 9)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.Uses = source.ReadInt32();
+                obj.Uses = source.ReadInt32();
                 continue;
             }
             if ((num == 10)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.Params = source.ReadInt32();
+                obj.Params = source.ReadInt32();
                 continue;
             }
             if ((num == 11)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.VipBuyLv = source.ReadInt32();
+                obj.VipBuyLv = source.ReadInt32();
                 continue;
             }
             if ((num == 12)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.RewardID = source.ReadInt32();
+                obj.RewardID = source.ReadInt32();
                 continue;
             }
             if ((num == 13)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::OneItemInfo created = new global::OneItemInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.LianxuUse = source.ReadInt32();
+                obj.LianxuUse = source.ReadInt32();
                 continue;
             }
-            if ((a == null)) {
+            if ((obj == null)) {
                 global::OneItemInfo created = new global::OneItemInfo();
                 ProtoBuf.ProtoReader.NoteObject(created, source);
-                a = created;
+                obj = created;
             }
             // Fields 14 and up, and anything unknown, are skipped so that older readers can still
             // load newer item data.
             source.SkipField();
         }
         // A message with no fields returns a default item.
-        if ((a == null)) {
+        if ((obj == null)) {
             global::OneItemInfo created = new global::OneItemInfo();
             ProtoBuf.ProtoReader.NoteObject(created, source);
-            a = created;
+            obj = created;
         }
-        return a;
+        return obj;
     }
     
     /// <summary>
     /// Writes one equipment card kind. AID is an enum with wire numbers 1 to 3, and an AID of 0 is
     /// left out.
     /// </summary>
-    private static void Write(global::CardArmInfo a, ProtoBuf.ProtoWriter dest) {
-        if ((a.GetType() != typeof(global::CardArmInfo))) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::CardArmInfo), a.GetType());
+    private static void Write(global::CardArmInfo obj, ProtoBuf.ProtoWriter dest) {
+        if ((obj.GetType() != typeof(global::CardArmInfo))) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::CardArmInfo), obj.GetType());
         }
-        if ((a.AID != 0)) {
-            global::CardArmType val0 = a.AID;
+        if ((obj.AID != 0)) {
+            global::CardArmType val0 = obj.AID;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             global::CardArmType val = val0;
             if ((val == global::CardArmType.武器)) {
@@ -799,22 +799,22 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
         else {
         }
         // Type is a plain int, separate from the AID enum above. Both are written independently.
-        if ((a.Type != 0)) {
-            int val1 = a.Type;
+        if ((obj.Type != 0)) {
+            int val1 = obj.Type;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
         }
         else {
         }
-        if ((a.Name != null)) {
-            string val2 = a.Name;
+        if ((obj.Name != null)) {
+            string val2 = obj.Name;
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val2, dest);
         }
         else {
         }
-        if ((a.Image != null)) {
-            string val3 = a.Image;
+        if ((obj.Image != null)) {
+            string val3 = obj.Image;
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val3, dest);
         }
@@ -825,19 +825,19 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
     /// <summary>
     /// Reads one equipment card kind. armType keeps the last mapped value for field 1.
     /// </summary>
-    private static global::CardArmInfo Read(global::CardArmInfo a, ProtoBuf.ProtoReader source) {
+    private static global::CardArmInfo Read(global::CardArmInfo obj, ProtoBuf.ProtoReader source) {
         global::CardArmType armType = default(global::CardArmType);
         int num;
         for (
         ; ((num = source.ReadFieldHeader()) > 0); 
         ) {
             if ((num == 1)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::CardArmInfo created = new global::CardArmInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::CardArmInfo val = a;
+                global::CardArmInfo val = obj;
                 int raw = source.ReadInt32();
                 if ((raw == 1)) {
                     armType = global::CardArmType.武器;
@@ -861,21 +861,21 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 continue;
             }
             if ((num == 2)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::CardArmInfo created = new global::CardArmInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                a.Type = source.ReadInt32();
+                obj.Type = source.ReadInt32();
                 continue;
             }
             if ((num == 3)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::CardArmInfo created = new global::CardArmInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::CardArmInfo val = a;
+                global::CardArmInfo val = obj;
                 string tmp = source.ReadString();
                 if ((tmp == null)) {
                 }
@@ -885,12 +885,12 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 continue;
             }
             if ((num == 4)) {
-                if ((a == null)) {
+                if ((obj == null)) {
                     global::CardArmInfo created = new global::CardArmInfo();
                     ProtoBuf.ProtoReader.NoteObject(created, source);
-                    a = created;
+                    obj = created;
                 }
-                global::CardArmInfo val = a;
+                global::CardArmInfo val = obj;
                 string tmp = source.ReadString();
                 if ((tmp == null)) {
                 }
@@ -899,46 +899,46 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
                 }
                 continue;
             }
-            if ((a == null)) {
+            if ((obj == null)) {
                 global::CardArmInfo created = new global::CardArmInfo();
                 ProtoBuf.ProtoReader.NoteObject(created, source);
-                a = created;
+                obj = created;
             }
             source.SkipField();
         }
         // A message with no fields returns a default card kind.
-        if ((a == null)) {
+        if ((obj == null)) {
             global::CardArmInfo created = new global::CardArmInfo();
             ProtoBuf.ProtoReader.NoteObject(created, source);
-            a = created;
+            obj = created;
         }
-        return a;
+        return obj;
     }
     
     /// <summary>
     /// Writes one photo album. Card1 to Card5 are separate fields 4 to 8, not a list, so there are
     /// exactly five slots and an empty slot is 0.
     /// </summary>
-    private static void Write(global::PhotoInfo_m a, ProtoBuf.ProtoWriter dest) {
-        if ((a.GetType() != typeof(global::PhotoInfo_m))) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PhotoInfo_m), a.GetType());
+    private static void Write(global::PhotoInfo_m obj, ProtoBuf.ProtoWriter dest) {
+        if ((obj.GetType() != typeof(global::PhotoInfo_m))) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::PhotoInfo_m), obj.GetType());
         }
-        if ((a.ID != 0)) {
-            int val0 = a.ID;
+        if ((obj.ID != 0)) {
+            int val0 = obj.ID;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
         }
         else {
         }
-        if ((a.Name != null)) {
-            string val1 = a.Name;
+        if ((obj.Name != null)) {
+            string val1 = obj.Name;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val1, dest);
         }
         else {
         }
-        if ((a.Image != null)) {
-            string val2 = a.Image;
+        if ((obj.Image != null)) {
+            string val2 = obj.Image;
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val2, dest);
         }
@@ -946,50 +946,50 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
         }
         // A card slot of 0 is not written, and it reads back as 0, which makes an empty slot the
         // same as a missing one.
-        if ((a.Card1 != 0)) {
-            int val3 = a.Card1;
+        if ((obj.Card1 != 0)) {
+            int val3 = obj.Card1;
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
         }
         else {
         }
-        if ((a.Card2 != 0)) {
-            int val4 = a.Card2;
+        if ((obj.Card2 != 0)) {
+            int val4 = obj.Card2;
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val4, dest);
         }
         else {
         }
-        if ((a.Card3 != 0)) {
-            int val5 = a.Card3;
+        if ((obj.Card3 != 0)) {
+            int val5 = obj.Card3;
             ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val5, dest);
         }
         else {
         }
-        if ((a.Card4 != 0)) {
-            int val6 = a.Card4;
+        if ((obj.Card4 != 0)) {
+            int val6 = obj.Card4;
             ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val6, dest);
         }
         else {
         }
-        if ((a.Card5 != 0)) {
-            int val7 = a.Card5;
+        if ((obj.Card5 != 0)) {
+            int val7 = obj.Card5;
             ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val7, dest);
         }
         else {
         }
-        if ((a.RewardID != 0)) {
-            int val8 = a.RewardID;
+        if ((obj.RewardID != 0)) {
+            int val8 = obj.RewardID;
             ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(val8, dest);
         }
         else {
         }
-        if ((a.Descr != null)) {
-            string val9 = a.Descr;
+        if ((obj.Descr != null)) {
+            string val9 = obj.Descr;
             ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(val9, dest);
         }
@@ -997,24 +997,24 @@ public sealed partial class MyGameInfoSerializer : ProtoBuf.Meta.TypeModel {
         }
         // Stat bonuses are written as fixed 4-byte floats. A value of 0, including negative zero,
         // is left out. NaN compares unequal to 0, so it is written.
-        if ((a.AddAttack != 0)) {
-            float val10 = a.AddAttack;
+        if ((obj.AddAttack != 0)) {
+            float val10 = obj.AddAttack;
             ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Fixed32, dest);
             ProtoBuf.ProtoWriter.WriteSingle(val10, dest);
         }
         else {
         }
         // Field 12 follows the same float rule as field 11.
-        if ((a.Adddefense != 0)) {
-            float val11 = a.Adddefense;
+        if ((obj.Adddefense != 0)) {
+            float val11 = obj.Adddefense;
             ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Fixed32, dest);
             ProtoBuf.ProtoWriter.WriteSingle(val11, dest);
         }
         else {
         }
         // Field 13 follows the same float rule.
-        if ((a.AddHP != 0)) {
-            float val12 = a.AddHP;
+        if ((obj.AddHP != 0)) {
+            float val12 = obj.AddHP;
             ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Fixed32, dest);
             ProtoBuf.ProtoWriter.WriteSingle(val12, dest);
         }
