@@ -24,8 +24,8 @@ public class edStr
     }
 
     /// <summary>
-    /// Missing keys give an empty string, not null, since TryGetValue's out value is overwritten
-    /// only on success.
+    /// Missing keys give null, not an empty string, since TryGetValue resets its out value on
+    /// failure; NewGuidePage relies on that for guide steps that have no "GT_" string.
     /// </summary>
     public string GetStr(string strName)
     {
