@@ -15,16 +15,7 @@ public class FriendTests
         {
             run.Server.CreateAccount("guanyu", "secret1", "guanyu", "gy@example.com", false);
             zhaoyun = run.AtHome("zhaoyun");
-            GameRun.Tap(GameRun.Button("MainPageInfo/ico_haoyou"));
-            run.Until(() => GameRun.Find<NewHaoYouPage>() != null, "the friends page");
-            run.Frames(2);
-            GameRun.Tap(GameRun.Button("INVITE_FRIEND"));
-            run.Until(() => GameRun.Find<YaoQingPage>() != null && run.Sent("userFriends/showRecommendFriends"), "the invite page");
-            run.Frames(3);
-            GameRun.Tap(GameRun.Button("HaoYou/ico_chazhao"));
-            run.Frames(1);
-            GameObject.Find("InputBox").GetComponentInChildren<UITextField>().Text = "guanyu";
-            GameRun.Tap(GameRun.Button("ChaZhao"));
+            SearchOnTheInvitePage(run, "guanyu");
             run.Until(() => run.Sent("userFriends/friendSearch") && GameRun.Find<YaoQingPage>().GetComponentsInChildren<TuiJianHaoYouListObject>().Length == 1 && GameRun.Button("YAO_QING") != null, "the one player found");
             run.Frames(2);
             GameRun.Tap(GameRun.Button("YAO_QING"));
@@ -46,6 +37,21 @@ public class FriendTests
         }
     }
 
+    // From the home page to the friends page's invite page, where a name is searched for.
+    static void SearchOnTheInvitePage(GameRun run, string name)
+    {
+        GameRun.Tap(GameRun.Button("MainPageInfo/ico_haoyou"));
+        run.Until(() => GameRun.Find<NewHaoYouPage>() != null, "the friends page");
+        run.Frames(2);
+        GameRun.Tap(GameRun.Button("INVITE_FRIEND"));
+        run.Until(() => GameRun.Find<YaoQingPage>() != null && run.Sent("userFriends/showRecommendFriends"), "the invite page");
+        run.Frames(3);
+        GameRun.Tap(GameRun.Button("HaoYou/ico_chazhao"));
+        run.Frames(1);
+        GameObject.Find("InputBox").GetComponentInChildren<UITextField>().Text = name;
+        GameRun.Tap(GameRun.Button("ChaZhao"));
+    }
+
     // A name with a quote in it is searched for as it was typed, and the player is found.
     [Fact]
     public void SearchFindsANameWithAQuote()
@@ -54,16 +60,7 @@ public class FriendTests
         {
             run.Server.CreateAccount("zhangfei", "secret1", "zhang\"fei", "zf@example.com", false);
             run.AtHome("machao");
-            GameRun.Tap(GameRun.Button("MainPageInfo/ico_haoyou"));
-            run.Until(() => GameRun.Find<NewHaoYouPage>() != null, "the friends page");
-            run.Frames(2);
-            GameRun.Tap(GameRun.Button("INVITE_FRIEND"));
-            run.Until(() => GameRun.Find<YaoQingPage>() != null && run.Sent("userFriends/showRecommendFriends"), "the invite page");
-            run.Frames(3);
-            GameRun.Tap(GameRun.Button("HaoYou/ico_chazhao"));
-            run.Frames(1);
-            GameObject.Find("InputBox").GetComponentInChildren<UITextField>().Text = "zhang\"fei";
-            GameRun.Tap(GameRun.Button("ChaZhao"));
+            SearchOnTheInvitePage(run, "zhang\"fei");
             run.Until(() => run.Sent("userFriends/friendSearch") && GameRun.Find<YaoQingPage>().GetComponentsInChildren<TuiJianHaoYouListObject>().Length == 1, "the one player found");
             Assert.Contains("zhang\"fei\n", GameRun.Texts());
         }
