@@ -58,11 +58,11 @@ public class FriendTests
     {
         using (GameRun run = new GameRun())
         {
-            run.Server.CreateAccount("zhangfei", "secret1", "zhang\"fei", "zf@example.com", false);
-            run.AtHome("machao");
-            SearchOnTheInvitePage(run, "zhang\"fei");
+            run.Server.CreateAccount("zhangbao", "secret1", "zhang\"bao", "zb@example.com", false);
+            run.AtHome("mateng");
+            SearchOnTheInvitePage(run, "zhang\"bao");
             run.Until(() => run.Sent("userFriends/friendSearch") && GameRun.Find<YaoQingPage>().GetComponentsInChildren<TuiJianHaoYouListObject>().Length == 1, "the one player found");
-            Assert.Contains("zhang\"fei\n", GameRun.Texts());
+            Assert.Contains("zhang\"bao\n", GameRun.Texts());
         }
     }
 
