@@ -74,29 +74,21 @@ internal class NoviceConPage : QingbaoPageBase
                 Goblin common = Goblin.CreateSimple(sel.transform, new Vector3(-9.030214f, 0, -1), text + "common");
                 ComUICtrl.CreatText(common.gameObject, new Vector3(-32.19981f, 0, -1f), "Condition", kv.Value.Name, Color.white, FontSize.BIG, SpriteText.Anchor_Pos.Middle_Left);
                 var condition = 244.0f / UIManager.ScreenPos2LocalPos;
-                try
+                // A type missing from achievement, or present with a value other than -1, counts as
+                // unfinished.
+                int progress;
+                if (achievement.TryGetValue(kv.Value.Type, out progress) && progress == -1)
                 {
-                    // A type missing from achievement throws KeyNotFoundException and counts as
-                    // unfinished; a present value other than -1 is handled the same way.
-                    if (achievement[kv.Value.Type] == -1)
-                    {
-                        Goblin.CreateSimple(common.transform, new Vector3(condition, 0), text + "ok");
-                        i++;
-                    }
-                    else
-                    {
-                        throw new KeyNotFoundException();
-                    }
+                    Goblin.CreateSimple(common.transform, new Vector3(condition, 0), text + "ok");
+                    i++;
                 }
-                catch (KeyNotFoundException)
+                else
                 {
-                    {
-                        // Copied to a local so the lambda takes this condition, not the loop
-                        // variable.
-                        NoviceCondition noc = kv.Value;
-                        ComUICtrl.CreateTexturesAnimation(common.gameObject, new Vector3(condition, 0), text + "weidacheng",
-                                                            5, 2, true, string.Empty, () => SelectMeth(noc.Type));
-                    }
+                    // Copied to a local so the lambda takes this condition, not the loop
+                    // variable.
+                    NoviceCondition noc = kv.Value;
+                    ComUICtrl.CreateTexturesAnimation(common.gameObject, new Vector3(condition, 0), text + "weidacheng",
+                                                        5, 2, true, string.Empty, () => SelectMeth(noc.Type));
                 }
                 conditionList.AddItem(sel.gameObject);
             }
