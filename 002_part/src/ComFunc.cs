@@ -16,7 +16,7 @@ public class ComFunc
 						if (reward.bagRewardGetType == bagRewardGetType.EnergyMax) {
 								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_TILI") + reward.bagObjValue;
 						}
-						if (reward.bagRewardGetType == bagRewardGetType.Cardid) {
+						if (reward.bagRewardGetType == bagRewardGetType.MaxCardNum) {
 								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_KABAO") + reward.bagObjValue;
 						}
 						if (reward.bagRewardGetType == bagRewardGetType.Exploit) {
@@ -34,9 +34,7 @@ public class ComFunc
 								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_EXPLOIT") + GameDataMng.GameInfo.Item [reward.bagObjValue].Name + " x " + reward.bagObjNum;
 						}
 						if (reward.bagRewardGetType == bagRewardGetType.Cardid) {
-								// KaBao rewards also pass this check, so each KaBao reward adds
-								// both the text above and this card text.
-								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_CARD") + GameDataMng.GameInfo.CardAllInfo [reward.bagObjValue];
+								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_CARD") + GameDataMng.GameInfo.CardAllInfo [reward.bagObjValue].Name;
 						}
 						if (reward.bagRewardGetType == bagRewardGetType.Soulid) {
 								rewardStr += edStr.Inst.GetStr ("PHOTO_REWARD_SOULID") + reward.bagObjValue;
