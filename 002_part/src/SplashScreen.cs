@@ -11,13 +11,13 @@ public class SplashScreen : MonoBehaviour {
 	public int NextLevel = 1;
 	// Use this for initialization
 	void Start () {
-	    setPixelInset();
         // Scene 1 shows a second, shorter splash with a 3:2 aspect that leads on to scene 2.
         if (Application.loadedLevel == 1) {
             Aspect = 3f/2f;
             StayTime = 1;
             NextLevel = 2;
         }
+	    setPixelInset();
 	}
 
     void setPixelInset()
