@@ -71,11 +71,11 @@ public class StrengthenResultMeths : PageBase
 	{
 		SEManager.playSE("Audios/xunlian");
 
+		iMaxLevel = 0;//初始化
+
 		PageStart();
 
 		NewGuidePage.checkGuide(this, NewGuidePage.GuideType.QiangHua_WujiangUpdate, null, doBlink);
-
-		iMaxLevel = 0;//初始化
 	}
 
 	void doBlink()

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -51,6 +52,23 @@ public class CardTests
             Assert.Equal(5000 - 380, (int)account.User["Gold"]);
             GameRun.Tap(GameRun.Button("CommonBg/LoadingUIBG"));
             run.Until(() => GameRun.Find<MainCardSelectMeths>() != null, "the main card list again");
+        }
+    }
+
+    // A train that takes the main card past 100 exp shows the level-up: it leaves the expup sprite for LvUp.
+    [Fact]
+    public void TrainThatRaisesTheLevelShowsTheLevelUp()
+    {
+        using (GameRun run = new GameRun())
+        {
+            GameServer.Server.Account account = run.AtHome("etrainlevel", user => { Veteran(user); user["cards"][((int)user["ID"] * 1000 + 3).ToString()]["Exp"] = 80; });
+            ChooseTrainCards(run);
+            run.Until(() => GameRun.Find<StrengthenInfoMeths>() != null, "the train preview");
+            run.Frames(3);
+            GameRun.Tap(GameRun.Button("QUE_DING"));
+            run.Until(() => GameRun.Find<StrengthenResultMeths>() != null, "the train result");
+            run.Until(() => GameRun.Find<StrengthenResultMeths>().GetComponentsInChildren<Goblin>().Any(g => g.name == "StrengthenResultInfo/LvUp"), "the level-up");
+            Assert.Equal(120, GameDataMng.UserInfo.cards[(int)account.User["ID"] * 1000 + 3].Exp);
         }
     }
 
