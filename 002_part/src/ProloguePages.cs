@@ -198,7 +198,7 @@ public class Prologue2Page : PageBase
 
         txtMessage.Text = string.Empty;
 
-        // curMessage stays empty, so the first typing step indexes past the end and throws.
+        // curMessage stays empty, so the first step types nothing and goes on to the main menu.
         curMessage = string.Empty;
 
         txtMessage.Text = string.Empty;
@@ -214,7 +214,7 @@ public class Prologue2Page : PageBase
         }
         if (step == 0)
         {
-            if (curMessage[messageCnt] == '[')
+            if (messageCnt < curMessage.Length && curMessage[messageCnt] == '[')
             {
                 while (curMessage[messageCnt] != ']')
                 {
@@ -222,7 +222,7 @@ public class Prologue2Page : PageBase
                 }
             }
             ++messageCnt;
-            txtMessage.Text = curMessage.Substring(0, messageCnt);
+            txtMessage.Text = curMessage.Substring(0, Math.Min(messageCnt, curMessage.Length));
             if (messageCnt >= curMessage.Length)
             {
                 ++step;
