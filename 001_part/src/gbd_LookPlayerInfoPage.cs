@@ -328,15 +328,15 @@ public class gbd_LookPlayerInfoPage
 	});
 
 	/// <summary>
-	/// A single nine-grid cell made from a 635 by 325 texture. Its Vector2 pair is (0, 230) and (0,
-	/// 228); the x values of 0 show that only the vertical extent is split.
+	/// A single nine-grid cell made from a 635 by 325 texture. Its Vector2 pair is (0, 228) and (0,
+	/// 230); the x values of 0 show that only the vertical extent is split.
 	/// </summary>
 	public static GB_Goblin_Info playerbg_3 = new GB_Goblin_Info(0f, new GB_CELL_INFO[]
 	{
 		new GB_CELL_INFO(
 			GBE_DrawType.NineGrid,
-			new UnityEngine.Vector2(0f, 230f),
 			new UnityEngine.Vector2(0f, 228f),
+			new UnityEngine.Vector2(0f, 230f),
 			new UnityEngine.Rect(-319f, -403f, 638f, 806f),
 			new UnityEngine.Rect(0f, 0f, 635f, 325f),
 			new GB_CELL_ANIM_FRAME[]

@@ -72,6 +72,10 @@ public class MenuTests
             run.Frames(2);
             Assert.Contains("profile1   DENG_JI 7\n", GameRun.Texts());
             Assert.Contains("PLAYERINFO_WUJIANGSHU:\n4/30\n", GameRun.Texts());
+            // the stretched background takes its texture's rows top to bottom, the middle band between them
+            Vector2[] uv = GameRun.Find<LookPlayerInfoPage>().GetComponentsInChildren<Goblin>()
+                .First(g => g.name == "LookPlayerInfoPage/playerbg").GetComponent<MeshFilter>().mesh.uv;
+            Assert.True(uv[4].y > uv[8].y);
             Assert.NotNull(GameRun.Button("DENG_JI_PAI_HANG"));
             Assert.Null(GameRun.Button("INVITE_FRIEND"));
         }
