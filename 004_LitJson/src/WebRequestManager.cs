@@ -210,9 +210,9 @@ public class WebMessageDisposer
             }
             LitJson.JsonData msg = LitJson.JsonMapper.ToObject(msgText);
 
-            // The flag is cleared per reply and set by any updateUserData entry. The deferred
-            // updateUserInfo calls consume it once.
-            isUserInfoUpdated = false;
+            // The flag is cleared when no earlier reply's actions wait in the queue, and set by any
+            // updateUserData entry. The deferred updateUserInfo calls consume it once.
+            if (mResultActionList.Count == 0) isUserInfoUpdated = false;
             bool isTiliUpdated = false;
             bool isJunlingUpdated = false;
 

@@ -75,6 +75,15 @@ public class ServerReplyTests : IDisposable
 
         Send("{\"0\":{\"msgType\":\"deleteUserData\",\"path\":\"userItem.14\"},\"1\":{\"msgType\":\"curReqResult\"}}");
         Assert.False(GameDataMng.UserInfo.userItem.ContainsKey(14));
+
+        // A reply's user data reaches the lists made from it even when the next reply comes while its actions wait.
+        int blocked = 1;
+        AppActions.Func_GetBlockWebResultCnt = () => blocked;
+        Send("{\"0\":{\"msgType\":\"updateUserData\",\"path\":\"cards\",\"data\":{\"7\":{\"ID\":7,\"UseStatus\":0}}},\"1\":{\"msgType\":\"curReqResult\"}}");
+        Send("{\"0\":{\"msgType\":\"curReqResult\"}}");
+        blocked = 0;
+        WebMessageDisposer.getInstance().update();
+        Assert.Contains(7, GameDataMng.UserInfo.ownCards);
     }
 
     [Fact]
