@@ -13,6 +13,7 @@ public class DebugMenuItem
             button.transform.parent = parent.transform;
         button.transform.localRotation = Quaternion.identity;
         button.transform.localScale = Vector3.one;
+        button.ButtonCallBack = callback;
         DrawText = drawText;
         Callback = callback;
     }
